@@ -12,9 +12,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 
-using Alrinex.Extension.ItiSetting;
 
-using Alrinex.Extension.ItiPropertyEditor;
 using Alrinex.Extension.ItiDataGrid;
 
 namespace Alrinex.Extension

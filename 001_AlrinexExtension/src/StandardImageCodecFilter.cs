@@ -1,4 +1,3 @@
-using Alrinex.Resource;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Alrinex.Extension
+{
+    /// <summary>
+    /// 一覧ダイアログの基底フォーム
+    /// </summary>
+    public class FormEx : Form
+    {
+    }
+}
