@@ -7,5 +7,9 @@ namespace Alrinex.Extension
     /// </summary>
     public class FormEx : Form
     {
+        /// <summary>
+        /// 顧客マニュアルへのリンクに使うメッセージID
+        /// </summary>
+        protected string m_strStatus = "";
     }
 }

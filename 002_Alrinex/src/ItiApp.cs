@@ -13,10 +13,8 @@ using FarPoint.Win.Spread.CellType;
 using Alrinex.PropSheet;
 using Alrinex.Extension;
 using Alrinex.Objects;
-using Alrinex.Extension.Jalrelin4Linker;
 using System.Security.AccessControl;
 using System.Security;
-using ItiRegistry;
 using System.Drawing;
 using System.Threading;
 using Alrinex.MainClasses;
@@ -277,7 +275,7 @@ namespace Alrinex
         static string PrepareLogPath()
         {
             LogPath = Application.ExecutablePath;
-            int findLocation = LogPath.LastIndexOf('\\');
+            int findLocation = LogPath.LastIndexOf(Path.DirectorySeparatorChar);
             if (findLocation >= 0 && findLocation < LogPath.Length - 1)
                 LogPath = LogPath.Substring(0, findLocation + 1);
 
@@ -292,12 +290,13 @@ namespace Alrinex
         {
             // Itiproのパス
             WorkPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
-            WorkPath += @"\SolviRio_Japan";
-            WorkPath += Properties.Resources.PathWork; ;
+            WorkPath = Path.Combine(WorkPath, "SolviRio_Japan");
+            WorkPath = Path.Combine(WorkPath, Properties.Resources.PathWork) + Path.DirectorySeparatorChar;
             if (!System.IO.Directory.Exists(WorkPath))
             {
                 System.IO.Directory.CreateDirectory(WorkPath);
             }
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;   // ACL は Windows のみ
             DirectoryInfo directoryInfo = new DirectoryInfo(WorkPath);
             DirectorySecurity ds = directoryInfo.GetAccessControl();
             FileSystemAccessRule fsar = new FileSystemAccessRule(Environment.UserDomainName + "\\" + Environment.UserName,
@@ -329,6 +328,13 @@ namespace Alrinex
             }
         }
 
+        /// <summary>
+        /// イベント・例外のログを書き込む(WriteBJYLogFile と同じログファイル)
+        /// </summary>
+        internal static void WriteEVNETECLogFile(string strWrite)
+        {
+            WriteBJYLogFile(strWrite);
+        }
         /// <summary>
         /// Check if the string is number
         /// </summary>

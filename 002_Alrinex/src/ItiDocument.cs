@@ -25,7 +25,6 @@ using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Alrinex.PropSheet;
 using Alrinex.PropSheet.Commons;
-using Alrinex.PropSheet.ItiRecogRegion;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 
@@ -79,6 +78,11 @@ namespace Alrinex
     /// ImageFromScanner, OnSerializing and Dispose dispose it before replacing it.
     /// </summary>
     private Bitmap m_bmpBackImage;
+    /// <summary>
+    /// 背景画像の解像度。Mono では画像の保存・シリアライズで解像度が失われるため、別に保存して復元する。
+    /// </summary>
+    [OptionalField]
+    private PointF m_ptfBackImageDpi;
     /// <summary>
     /// Rotation in degrees that RecogRectCount and RecogeRectangle apply around the image centre
     /// before handing the background to the recognizer.
@@ -390,6 +394,8 @@ namespace Alrinex
     {
       try
       {
+        if (BackgroundImage != null && m_ptfBackImageDpi.X > 0 && m_ptfBackImageDpi.Y > 0)
+          BackgroundImage.SetResolution(m_ptfBackImageDpi.X, m_ptfBackImageDpi.Y);
         ItiRegistry.AutoValue.PrintAdjustUnit = (int)m_enumUnit;
         ItiRegistry.AutoValue.PrevPrintAdjustUnit = (int)m_prevenumUnit;
         ItiRegistry.AutoValue.PrintStretch = m_bStretchToPage;
@@ -535,6 +541,7 @@ namespace Alrinex
       Size resoloution = ItiApp.MainFrame.Document.BackgroundImage.Size;
       Bitmap forsaveImage = new Bitmap(resoloution.Width, resoloution.Height);
       forsaveImage.SetResolution(ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution, ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution);
+      m_ptfBackImageDpi = new PointF(forsaveImage.HorizontalResolution, forsaveImage.VerticalResolution);
       Graphics gsave = Graphics.FromImage(forsaveImage);
       gsave.FillRectangle(Brushes.White, new RectangleF(0, 0, resoloution.Width, resoloution.Height));
       // Translating to the centre and drawing at minus half the size places the image at the
@@ -568,6 +575,7 @@ namespace Alrinex
       forsaveImage = null;
       System.IO.File.Copy(ItiApp.WorkPath + "bmpTempBackSave", strPre, true);
       BackgroundImage = ImageCodec.Decode(strPre);
+      BackgroundImage.SetResolution(m_ptfBackImageDpi.X, m_ptfBackImageDpi.Y);
       File.Delete(strPre);
 
     }
@@ -963,7 +971,7 @@ namespace Alrinex
       {
         // The temporary XML takes the file's base name; "C:\\forms\\a.tp3" becomes WorkPath +
         // "a.xml".
-        int idx = strFilePathName.LastIndexOf('\\');
+        int idx = strFilePathName.LastIndexOf(Path.DirectorySeparatorChar);
         string strOpenFileName = strFilePathName.Substring(idx + 1, strFilePathName.Length - idx - 1);
         idx = strOpenFileName.IndexOf(".");
         if (idx == -1)

@@ -8,13 +8,8 @@ using Microsoft.Win32;
 
 using Alrinex.Objects;
 using Alrinex.Properties;
-using Alrinex.Dialog;
 using Alrinex.MainClasses;
 using Alrinex.PropSheet;
-using Alrinex.PropSheet.ItiRectSet;
-using Alrinex.PropSheet.TextureBrush;
-using Alrinex.FunctionPanel;
-using Alrinex.FormulaEditor;
 
 using FarPoint.Win.Spread;
 
@@ -55,8 +50,8 @@ namespace Alrinex
                     if (((ItiRect)objTarget).Index >= 0 && ((ItiRect)objTarget).m_TableCellLabel == null
                         || ((ItiRect)objTarget).m_TableCellLabel == "") 
                     {
-                        this.SelectedObjectIdx = "n" + ((ItiRect)objTarget).Index;
-                        this.SelectedObjectName = objTarget.Name;
+                        SelectedObjectIdx = "n" + ((ItiRect)objTarget).Index;
+                        SelectedObjectName = objTarget.Name;
                     }
                     else
                     {

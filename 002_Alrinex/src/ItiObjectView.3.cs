@@ -13,7 +13,6 @@ using FarPoint.Win.Spread.Model;
 using Microsoft.Win32;
 using Alrinex;
 using Alrinex.Objects;
-using Alrinex.Dialogs;
 
 namespace Alrinex
 {
@@ -407,7 +406,7 @@ namespace Alrinex
 			if(itiObj is Objects.ItiShape)	//shape
 			{
 				rt = (Objects.ItiShape)itiObj;
-				if(rt.m_shape < ItiKindShape.pentagon)
+				if(rt.m_shape < ItiKindShape.line)
 				{
 					RectangleF r = rt.Region;
 					r = new RectangleF(Math.Min(r.Left, r.Right), Math.Min(r.Top, r.Bottom), Math.Abs(r.Width), Math.Abs(r.Height));
@@ -421,7 +420,7 @@ namespace Alrinex
 					g.ResetTransform();
 
 					g.TranslateTransform(rt.Center.X, rt.Center.Y,MatrixOrder.Append);
-					g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
+					PageToWorld(g, pts);
 
 					GetItiRotatePath(rt, out shape);
 					if(rt.m_shape != ItiKindShape.line && rt.m_bFilled && shape.IsVisible(pts[0], g))
@@ -442,7 +441,7 @@ namespace Alrinex
 							g.RotateTransform(rt.Curl, MatrixOrder.Append);
 							g.TranslateTransform(rt.Center.X, rt.Center.Y, MatrixOrder.Append);
 							pts[0]=ptLocation;
-							g.TransformPoints(CoordinateSpace.World,CoordinateSpace.Page,pts);
+							PageToWorld(g, pts);
 							if(shape.IsVisible(pts[0], g))
 							{
 								RetObject = rt;
@@ -549,7 +548,7 @@ namespace Alrinex
 					{
 						g.ResetTransform();				
 						g.TranslateTransform(itiObj.Center.X, itiObj.Center.Y,MatrixOrder.Append); 
-						g.TransformPoints(CoordinateSpace.World,CoordinateSpace.Page,pts);
+						PageToWorld(g, pts);
 
 						GetItiRotatePath(itiObj, out shape);
 						if(shape.IsVisible(pts[0], g))
@@ -579,7 +578,7 @@ namespace Alrinex
 		}
 
 		public ItiDrawObject GetObjectOnPoint(PointF pt, object sender, 
-			bool bFindChildOnGroup, bool bFindChildOnTable, bool bUpDown)
+			bool bFindChildOnGroup, bool bFindChildOnTable, bool bUpDown = true)
 		{
 			if(ItiApp.MainFrame.ForcedEdit_LabelTable != null &&
 			   ItiApp.MainFrame.ForcedEdit_LabelTable.State == ItiLabelTable.ItiLabelTableState.EDITING)

@@ -12,10 +12,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using FarPoint.Excel;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
-using Alrinex.PrintOptionSheet;
 using Alrinex.PropSheet;
 using Alrinex;
 using System.Security.Policy;

@@ -26,36 +26,9 @@ namespace Alrinex
     internal partial class MainFrame : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
     {
         #region メンバ
-        private bool bIsHoldView;       //  ホールド中か
-        private System.Windows.Forms.ToolStripButton toolStripObjectFieldInfo;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewText;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewMatrix;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewImage;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewTableLinker;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectSelectObject;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectFieldInfo;
-        private Alrinex.MainClasses.Background _picturebox;
-        private System.Windows.Forms.PictureBox panelHRuler;
-        private System.Windows.Forms.PictureBox panelVRuler;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewLabelTableLnk;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectNewCheck;
-        private Alrinex.MainClasses.CustomToolStrip toolStripCreateShape;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeNewLine;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeRect;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeRound;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeRoundRect;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeStar;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeDiamond;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeHeart;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeCheck1;
-        private System.Windows.Forms.ToolStripMenuItem menuObjectShapeCheck2;
-        private ItiDocument _itidocument;
-        private ItiObjectView _itiobject_viewer;
         #endregion
         #region ネイティブ関数を呼ぶ
         // 開く画像を選択する
-        [DllImport("FileOpenWithPreview.dll", CharSet = CharSet.Ansi)]
-        static extern int GetFileOpenNameWithPreview(string strOutXML, string strInputXML);
         #endregion
         #region メソッド
         /// <summary>

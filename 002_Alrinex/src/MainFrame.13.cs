@@ -21,34 +21,10 @@ namespace Alrinex
 	/// </summary>
 	internal partial class MainFrame : Form, IMessageFilter
 	{
-        private StartUpDialog startupdlg;
 
-		private System.Windows.Forms.ToolStripComboBox toolStripComboBoxZoom;		// 줌 콤보박스 툴바 바
-        private System.Windows.Forms.ToolStripButton toolStripFilePrintWithBackground;//배경과 함께 인쇄 툴바 바
-        private System.Windows.Forms.ToolStripButton toolStripViewRuler;			// 눈금자 보기 툴바 바
-        private System.Windows.Forms.ToolStripMenuItem menuFilePrintWithBackground;// 배경과 함께 인쇄 메뉴
-        private System.Windows.Forms.ToolStripMenuItem menuViewRuler;				// 눈금자 보기 메뉴
-		private System.Windows.Forms.ToolStripMenuItem menuBackgroundSetDPI;		// 배경 해상도 메뉴
-		private System.Windows.Forms.ToolStripMenuItem menuWindowObjectView;		// 객체 뷰 창 보기/숨기기 메뉴
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPane;				// 전체화면 출력용 전체 영역 판련 테이블레이아웃
-        private Alrinex.MainClasses.Background _picturebox;							// 배경
-        private VScrollBar vscrollObjectView;										// 수직 스크롤바
-        private System.Windows.Forms.HScrollBar hscrollObjectView;							// 수평 스크롤바
-		public FarPoint.Win.Spread.FpSpread fpSpread;								// 객체정보 스프레드시트
-        private ItiEditBox m_itiInBox;												// 문서 편집용 포맷 박스
-        private PictureBox panelHRuler;												// 수평 눈금자
-		private PictureBox panelVRuler;												// 수직 눈금자
-		private CustomSplitConatiner splitContainerView;							// 분할 창 (배경화면, 객체 뷰 창)
-		public FarPoint.Win.Spread.FpSpread fpTempSpread;							// 표 객체 출력용 스프레드시트 (비보이도록 처리)
 
 		#region 멤버변수
-		public int m_nUndoRedoCounter;					// 마지막 저장 시점으로부터의 진행한도
-		bool m_bCancel;
-		private ItiDocument _itidocument;				// 문서 객체
-		private ItiObjectView _itiobject_viewer;		// 객체 뷰 컨트롤
-		public DlgViewRectObject form_view_text_object;	// 객체 상관관계 보기 DlgViewRectObject 객체
 
-		private bool bIsOnlyTextAssign;					// 줌콤보박스 텍스트만 변경시 참조값
 		#endregion
 
 		#region 메뉴핸들러
@@ -56,8 +32,6 @@ namespace Alrinex
 		/// [프로젝트 파일을 다른 이름/경로로 저장하기] 메뉴 핸들러입니다.
 		/// 파일저장대화상자를 출력합니다.
 		/// </summary>
-		[DllImport("FileOpenWithPreview.dll", CharSet = CharSet.Ansi)]
-		private static extern int GetJalrelinFileSave(string lpstrReadXmlPath, string lpstrWriteXmlPath);
 		private void menuFileSaveAs_Click(object sender, System.EventArgs e)
 		{
 			if (_itidocument == null)
@@ -220,22 +194,6 @@ namespace Alrinex
 		#endregion
 
 		#region 보조 속성 관련
-
-		/// <summary>
-		/// 문서 객체 프로퍼티입니다.
-		/// </summary>
-		public ItiDocument Document
-		{
-			get { return _itidocument; }
-		}
-
-		/// <summary>
-		/// 문서 객체를 출력하는 뷰 컨트롤 프로퍼티입니다.
-		/// </summary>
-		public ItiObjectView View
-		{
-			get { return _itiobject_viewer; }
-		}
 
         /// <summary>
         /// 문서 객체의 편집 컨트롤의 프로퍼티입니다.

@@ -4,22 +4,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
-using Alrinex.Spreadsheet;
 using System.Drawing.Imaging;
-using Alrinex.Adaptor;
 using System.Net.Mail;
 using System.Net.Sockets;
-using Alrinex.Connect;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using Alrinex.PropSheet;
 using Alrinex.PropSheet.Background;
-using Alrinex.Interface;
 using System.Drawing.Drawing2D;
 using System.Security.Cryptography;
-using Ipro.dialogs.Import;
-using Ipro.dialogs.Export;
-using Ipro.shared.Automation;
 
 
 
@@ -357,7 +350,7 @@ namespace Alrinex
                     _picturebox.Invalidate(region);
                     return true;
                 }
-                else if (_picturebox.Focused && keyData == (Keys.OemComma | Keys.Shift | Keys.Control))
+                else if (_picturebox.Focused && keyData == (Keys.Oemcomma | Keys.Shift | Keys.Control))
                 {
                     Region region = new Region();
                     foreach (ItiDrawObject di in _itiobject_viewer.SelctedObjectAll)

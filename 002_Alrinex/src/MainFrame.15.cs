@@ -17,7 +17,6 @@ using System.Drawing.Printing;
 using System.Resources;
 using System.Windows.Forms;
 
-using FarPoint.Excel;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -585,7 +584,7 @@ namespace Alrinex
                 if (bCtrlPressed != curControlPressed || bShiftPressed != curShiftPressed)
                 {
                     System.Drawing.Point ptNow = new System.Drawing.Point();
-                    GetCursorPos(ref ptNow);
+                    ptNow = Cursor.Position;
                     ptNow = Workspace.PointToClient(ptNow);
 
                     // The synthetic move reports the left button, one click and zero wheel delta.
@@ -639,7 +638,7 @@ namespace Alrinex
                 if (bCtrlPressed != curControlPressed || bShiftPressed != curShiftPressed)
                 {
                     System.Drawing.Point ptNow = new System.Drawing.Point();
-                    GetCursorPos(ref ptNow);
+                    ptNow = Cursor.Position;
                     ptNow = Workspace.PointToClient(ptNow);
 
                     _itiobject_viewer.On_MouseMoving(Workspace, new System.Windows.Forms.MouseEventArgs(MouseButtons.Left, 1, ptNow.X, ptNow.Y, 0));

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using Alrinex.interfaces;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Alrinex.Properties;
@@ -221,6 +220,8 @@ namespace Alrinex
             this.toolStripContainer.LeftToolStripPanel.Controls.Clear();
             this.toolStripContainer.BottomToolStripPanel.Controls.Clear();
             this.toolStripContainer.RightToolStripPanel.Controls.Clear();
+            this.itiMenuBar.Location = new Point(0, 0);
+            this.toolStripContainer.TopToolStripPanel.Controls.Add(this.itiMenuBar);
             this.toolStripStandard.Location = new Point(0, 24);
             this.toolStripStandard.Visible = true;
             this.toolStripStandard.GripStyle = ToolStripGripStyle.Visible;
@@ -245,8 +246,6 @@ namespace Alrinex
             this.toolStripControlObject.Visible = true;
             this.toolStripControlObject.GripStyle = ToolStripGripStyle.Visible;
             this.toolStripContainer.TopToolStripPanel.Controls.Add(this.toolStripControlObject);
-            this.itiMenuBar.Location = new Point(0, 0);
-            this.toolStripContainer.TopToolStripPanel.Controls.Add(this.itiMenuBar);
             this.toolStripContainer.ResumeLayout();
             ItiRegistry.AutoValue.IsMainTBar = true;
             ItiRegistry.AutoValue.IsFontTBar = true;
@@ -319,7 +318,7 @@ namespace Alrinex
             }
             else
             {
-                DataObject dataObject = (DataObject)Clipboard.GetDataObject();
+                DataObject dataObject = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
                 if (dataObject.ContainsText(TextDataFormat.UnicodeText) || dataObject.ContainsText(TextDataFormat.Text))
                 {
                     ItiUndoRedoAction.Add(this._itidocument.m_listObjects);

@@ -15,28 +15,14 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
-using FarPoint.Excel;
 using System.Xml.XPath;
 using System.Xml.Linq;
 
 using Alrinex.MainClasses;
 using Alrinex.PropSheet;
-using Alrinex.PropSheet.Control;
-using Alrinex.PropSheet.Shape;
-using Alrinex.PropSheet.Line;
-using Alrinex.PropSheet.Text;
 using Alrinex.PropSheet.Background;
-using Alrinex.extension.report;
-using Alrinex.property.print;
-using Alrinex.debug;
 
-using Jalrelin.Zint;
-using productinfo = Alrinex.Properties.productinfo;
-using Jalrelin.Extension.newprint;
-using Jalrelin.Extension.report.db;
-using Jalrelin.dialogs.ribbon;
 
-using Jalrelin.Extension.newpreview.DrawEngine;
 using System.Reflection.Emit;
 
 namespace Alrinex

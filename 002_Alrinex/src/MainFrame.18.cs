@@ -14,11 +14,8 @@ using System.Windows.Forms;
 
 
 using Alrinex;
-using Alrinex.Item;
 using Alrinex.PropSheet.Background;
 using Alrinex.MainClasses;
-using Alrinex.TriggerClasses;
-using Jalrelin.extension.WSManager;
 
 using Jalrelin.resources;
 

@@ -290,7 +290,7 @@ namespace Alrinex
             {
                 CellRange range = fpSpread.ActiveSheet.GetSelection(0);
 
-                DataObject oClip = (DataObject)Clipboard.GetDataObject();
+                DataObject oClip = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
                 bool bCutRow = oClip.GetDataPresent(typeof(CellInfoRange));
 
                 contextColumnUndo.Enabled = _itidocument.m_itiTable.CanUndo();
@@ -505,7 +505,7 @@ namespace Alrinex
 
         private void contextColumnPaste_Click(object sender, EventArgs e)
         {
-            DataObject oClip = (DataObject)Clipboard.GetDataObject();
+            DataObject oClip = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
             CellInfoRange cellinfo = (CellInfoRange)oClip.GetData(typeof(CellInfoRange));
             if (cellinfo == null)
                 return;
@@ -668,7 +668,7 @@ namespace Alrinex
         {
             CellRange range = fpSpread.ActiveSheet.GetSelection(0);
 
-            DataObject oClip = (DataObject)Clipboard.GetDataObject();
+            DataObject oClip = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
             bool bCutRow = oClip.GetDataPresent(typeof(RowClipInfoRange));
 
             contextRowUndo.Enabled = _itidocument.m_itiTable.CanUndo();

@@ -26,7 +26,6 @@ using Alrinex.MainClasses;
 using Alrinex.Extension;
 using Alrinex.Objects;
 
-using FarPoint.Excel;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 
@@ -106,7 +105,7 @@ namespace Alrinex
             }
 
             FarPoint.Win.Spread.Model.CellRange cellRange = fpSpread.ActiveSheet.GetSelection(0);
-            DataObject data = (DataObject)Clipboard.GetDataObject();
+            DataObject data = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
             // Paste is offered only when the clipboard holds a CellInfoRange, the same type
             // contextCellPaste_Click reads back.
             bool bClipData = data.GetDataPresent(typeof(CellInfoRange));

@@ -258,7 +258,7 @@ namespace Alrinex
                 MessageBox.Show(Resources.NoPrinter, Application.ProductName);
                 return;
             }
-            TableView.TablePrintSetup dlg = new TableView.TablePrintSetup();
+            PropSheet.TableView.TablePrintSetup dlg = new PropSheet.TableView.TablePrintSetup();
             dlg.m_Table = _itidocument.m_itiTable;
             dlg.MarginForTablePrint = ItiRegistry.AutoValue.MarginForTablePrint;
             if (dlg.ShowDialog() == DialogResult.OK)

@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.TextViewer;
-using FarPoint.Win.Spread.UI.Preview;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Alrinex.PropSheet;

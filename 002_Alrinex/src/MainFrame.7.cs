@@ -11,7 +11,6 @@ using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Microsoft.Win32;
 using Jalrelin.extension;
-using Jalrelin.extension.Drawing;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 

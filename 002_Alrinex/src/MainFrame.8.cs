@@ -10,7 +10,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Alrinex.Dialogs;
 using System.Xml.Linq;
 using FarPoint.Win.Spread.CellType;
 using Alrinex.PropSheet;
@@ -727,13 +726,13 @@ namespace Alrinex
                     {
                         // A shape still being created is finished at the right-click point before
                         // the selection can change.
-                        if (_itiobject_viewer.SelctedObject.m_bIsCreating && _itiobject_viewer.m_itiCreateOption != ItiCreateOption.OFF)//図形作成中
+                        if (_itiobject_viewer.SelctedObject.m_bIsCreating && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.select)//図形作成中
                         {
                             _itiobject_viewer.On_LButtonUp(sender, e);//クリックした領域に図形確定
                         }
                         //コピー状態かつ現在貼り付けOFFモードの場合、LButtonDown直後に発生する
                         //LButtonUpの処理を、図形の選択を解除する直前に行う
-                        if (_itiobject_viewer.m_listCopiedObj.Count > 0 && _itiobject_viewer.m_itiCreateOption == ItiCreateOption.OFF)
+                        if (_itiobject_viewer.m_listCopiedObj.Count > 0 && _itiobject_viewer.m_itiCreateOption == ItiEnumCreateOption.select)
                         {
                             _itiobject_viewer.On_LButtonUp(sender, e);
                         }

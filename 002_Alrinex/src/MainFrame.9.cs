@@ -23,8 +23,8 @@ namespace Alrinex
     {
         /// <summary>
         /// Rebuilds toolbar placement from the saved entries and applies the registry's size and
-        /// visibility flags. The steps run in a fixed order: parse, sort, empty the top panel,
-        /// resize the strips, place each strip, re-add the menu bar and table strip, resume layout.
+        /// visibility flags. The steps run in a fixed order: parse, sort, empty the top panel and put
+        /// the menu bar back, resize the strips, place each strip, re-add the table strip, resume layout.
         /// </summary>
         public void LoadToolbarLocation()
         {
@@ -111,10 +111,12 @@ namespace Alrinex
                 }
             }
 
-            // This also removes itiMenuBar, which sits in the top panel; it is added back after
-            // the toolbars. Strips in the other edge panels are not removed here; Controls.Add
-            // later reparents them.
+            // This also removes itiMenuBar, which sits in the top panel; it is added back first,
+            // so it stays the top row (Mono's ToolStripPanel fills rows in the order strips are
+            // added). Strips in the other edge panels are not removed here; Controls.Add later
+            // reparents them.
             toolStripContainer.TopToolStripPanel.Controls.Clear();
+            toolStripContainer.TopToolStripPanel.Controls.Add(itiMenuBar);
             // toolStripTable is taken out of the view panel while the toolbars are placed and is
             // put back at the end.
             splitContainerView.Panel2.Controls.Remove(toolStripTable);
@@ -438,10 +440,8 @@ namespace Alrinex
                         break;
                 }
             }
-            // The table strip and the menu bar go back after all toolbars are placed. The menu
-            // bar's location was set to (0, 0) at the start.
+            // The table strip goes back after all toolbars are placed.
             splitContainerView.Panel2.Controls.Add(toolStripTable);
-            toolStripContainer.TopToolStripPanel.Controls.Add(itiMenuBar);
             // Layout resumes in the reverse order of suspension, ending with the container, so the
             // pending layout runs once on the final arrangement.
             splitContainerAll.Panel2.ResumeLayout();

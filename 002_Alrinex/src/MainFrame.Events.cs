@@ -6,7 +6,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using Alrinex.Extension.Jalrelin4Linker;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Alrinex.Properties;
@@ -378,7 +377,7 @@ namespace Alrinex
 
             if (strFileName != "")
             {
-                if (strFileName.IndexOf("\\") == -1) return;
+                if (strFileName.IndexOf(Path.DirectorySeparatorChar) == -1) return;
                 if (strRecentFile.IndexOf(strFileName) != -1)
                 {
                     strRecentFile.RemoveAt(strRecentFile.IndexOf(strFileName));
@@ -405,7 +404,7 @@ namespace Alrinex
 
                 for (int n = 0; n < strRecentFile.Count; n++)
                 {
-                    if (strRecentFile[n] == "" || strRecentFile[n].IndexOf("\\") == -1) continue;
+                    if (strRecentFile[n] == "" || strRecentFile[n].IndexOf(Path.DirectorySeparatorChar) == -1) continue;
                     for (int m = n + 1; m < strRecentFile.Count; m++)
                     {
                         if (strRecentFile[n] == strRecentFile[m])

@@ -8,52 +8,46 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Forms;
-using System.Windows.Automation;
 using Alrinex.PropSheet.Background;
 using Alrinex.PropSheet.Commons;
 using Alrinex.Objects;
-using Alrinex.UIClasses;
 using Alrinex.MainClasses;
-using Alrinex.Helpers;
 using System.Security.AccessControl;
 using System.Security.Principal;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using Alrinex.rotate;
 using System.Runtime.Remoting.Lifetime;
 
-using MouseKeyboardLibrary;//Item891
 
 namespace Alrinex
 {
-    internal class MainFrame : System.Windows.Forms.Form, IMessageFilter
+    internal partial class MainFrame : System.Windows.Forms.Form, IMessageFilter
     {
 
         private bool bUseJalrelinLinker = ItiFileManager.GetUseJalrelinLinkerFromRegistry();//Item376M
 
         #region import_dlls
         //call by import
-        [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-        public static extern int GetPrintDlg(
+        // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+        public static int GetPrintDlg(
                 ref string strPrinterName,
                 ref int nPageIndex,
                 ref int nLandScape,
-                ref int nPgDefSrc);
+                ref int nPgDefSrc) { return Alrinex.StandIns.PageSetupDlg.GetPrintDlg(ref strPrinterName, ref nPageIndex, ref nLandScape, ref nPgDefSrc); }
         #endregion
 
         //Add Item1076
-        [DllImport("FileOpenWithPreview.dll", CharSet = CharSet.Ansi)]
-        static extern int GetFileOpenNameWithPreview(
+        // FileOpenWithPreview.dll: the managed stand-in in stubs/StandIns
+        static int GetFileOpenNameWithPreview(
             string strOutXML,
-            string strInputXML);
+            string strInputXML) { return Alrinex.StandIns.FileOpenWithPreview.GetFileOpenNameWithPreview(strOutXML, strInputXML); }
 
-        [DllImport("FileOpenWithPreview.dll", CharSet = CharSet.Ansi)]
-        static extern int GetJalrelinFileSave(
+        static int GetJalrelinFileSave(
             string lpstrReadXmlPath,
             string lpstrWriteXmlPath
-            );
+            ) { return Alrinex.StandIns.FileOpenWithPreview.GetJalrelinFileSave(lpstrReadXmlPath, lpstrWriteXmlPath); }
         //Item1076 End
 
         

@@ -12,7 +12,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static void ClearClipboard()
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       if ((dataObj.GetDataPresent(typeof(ItiRect))) ||
           (dataObj.GetDataPresent(typeof(List<ItiDrawObject>))))
       {
@@ -24,7 +24,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static void SetData(List<ItiDrawObject> list)
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
 
       DataObject dataObjNew = new DataObject();
       if (dataObj.ContainsText(TextDataFormat.UnicodeText) ||
@@ -61,7 +61,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static void SetData(ItiRect itiRect)
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       DataObject dataObjNew = new DataObject();
 
       if (dataObj.ContainsText(TextDataFormat.UnicodeText) ||
@@ -95,7 +95,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static void SetData(string strClipTxt)
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       DataObject dataObjNew = new DataObject();
 
       dataObjNew.SetText(strClipTxt);
@@ -128,7 +128,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static bool ContainsObjects()
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
 
       if (ItiApp.MainFrame.ForcedEdit_LabelTable != null)
       {
@@ -159,7 +159,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static bool ContainsFormat()
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       return dataObj.GetDataPresent(typeof(ItiRect));
     }
     /// <summary>
@@ -167,7 +167,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static List<ItiDrawObject> GetObjects()
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
 
       if (dataObj.GetDataPresent(typeof(List<ItiDrawObject>)))
       {
@@ -181,7 +181,7 @@ namespace Alrinex.MainClasses
     /// </summary>
     internal static ItiRect GetFormat()
     {
-      DataObject dataObj = (DataObject)Clipboard.GetDataObject();
+      DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       if (dataObj.GetDataPresent(typeof(ItiRect)))
       {
         ItiRect itiRect = dataObj.GetData(typeof(ItiRect)) as ItiRect;

@@ -117,6 +117,8 @@ namespace Alrinex.Objects
     HIDE, //非表示
     CANDIDATING,
     EDITING,
+    UNSELECTABLE, //選択できない
+    HIDED = HIDE,
   };
   /// <summary>
   /// 全角・半角モード
@@ -126,6 +128,7 @@ namespace Alrinex.Objects
     NONE,
     HALF,
     FULL,
+    KEEP = NONE, DO_NOT_CONVERT = NONE, NO_CHECKED = NONE, FULL_TO_HALF = HALF, HALF_TO_FULL = FULL, //呼び出し側の別名
   }
 
   /// <summary>
@@ -218,7 +221,8 @@ namespace Alrinex
     /// <summary>
     /// ピクセル
     /// </summary>
-    Pixel
+    Pixel,
+    mm = Milimeter, //呼び出し側の別名
   }
   #endregion
 

@@ -7,8 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 
 using Alrinex.Objects;
-using Alrinex.Dialogs;
-using Alrinex.utils;
 
 namespace Alrinex.Objects
 {
@@ -26,7 +24,8 @@ namespace Alrinex.Objects
         {
             NONE,
             SELECTED,
-            EDITING
+            EDITING,
+            NOTSELECTED = NONE
         }
         
         [NonSerialized]

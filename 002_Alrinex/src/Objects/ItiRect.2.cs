@@ -12,10 +12,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.Serialization;
-using Alrinex.Control;
-using FarPoint.Excel;
 using System.Collections.Generic;
-using Alrinex.Forms;
 using FarPoint.Win.Spread;
 using Alrinex;
 
@@ -761,7 +758,7 @@ namespace Alrinex.Objects
         // index. Otherwise its name is the default name at ObjectDefaultNameArrray[1] plus its
         // Index.
         ItiLabelTable labelTable = ItiApp.MainFrame.ForcedEdit_LabelTable;
-        if (labelTable != null && labelTable.State == Control.ItiLabelTable.ItiLabelTableState.EDITING)
+        if (labelTable != null && labelTable.State == ItiLabelTable.ItiLabelTableState.EDITING)
         {
           LabelIndex = m_pDocument.GetLabelIdx();
         }

@@ -30,7 +30,7 @@ namespace Alrinex.Objects
 
                 if (m_enumNumPoint != ItiNumPoint.NumPointAuto)
                 {
-                    if (ItiRoundMethod.RoundNormal == m_enumRound)
+                    if (ItiRoundMethod.Round == m_enumRound)
                     {
                         lfNumerical = Math.Round(lfNumerical, (int)m_enumNumPoint, System.MidpointRounding.AwayFromZero);
                     }

@@ -15,8 +15,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Linq;
 using Alrinex.PropSheet;
-using Alrinex.Settings;
-using Alrinex.Fonts;
 
 namespace Alrinex.Objects
 {
@@ -612,7 +610,7 @@ namespace Alrinex.Objects
 				{
 					szFunc = "CEILING(" + szVar + "," + Convert.ToString(Math.Pow(0.1, (int)iri.m_enumNumPoint)) + ")";
 				}
-				else if (iri.m_enumRound == ItiRoundMethod.Rounding)
+				else if (iri.m_enumRound == ItiRoundMethod.Round)
 				{
 					szFunc += "ROUND(" + szVar + "," + Convert.ToString((int)iri.m_enumNumPoint) + ")";
 				}

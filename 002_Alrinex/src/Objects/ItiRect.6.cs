@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using System.Xml.Linq;
-using Alrinex.Control;
-using Alrinex.Resources;
-using Alrinex.Common;
 
 namespace Alrinex.Objects
 {

@@ -7,7 +7,7 @@ using Alrinex;
 namespace Alrinex.Objects
 {
     [Serializable()]
-	internal class ItiRect : ItiDrawObject
+	internal partial class ItiRect : ItiDrawObject
     {
 		[NonSerialized()] public const string CurrencySign = "¥$£€";
 
@@ -29,36 +29,6 @@ namespace Alrinex.Objects
         private List<ItiFont> m_listTempFont; // 一時使用のフォントリスト
         [NonSerialized()]
         private bool m_bIsOverRegion;
-        private List<System.Drawing.FontStyle> m_listFontStyle;
-		[NonSerialized()]
-        private ItiFont _defaultfont;
-        private float _defaultfontsize;
-        private string _defaultfontname;
-        private System.Drawing.FontStyle _defaultfontstyle;
-        private List<float> m_listFontSize;
-        private List<string> m_listFontName;
-        private List<System.Drawing.Color> m_listFontColor;
-        private System.Drawing.Color colorDefault;
-        [OptionalField(VersionAdded = 5)] protected bool _is_trimmed = false;
-
-        private bool _bnowrap; // 折り返しなしかどうかのプロパティ
-        private bool _bautofontsize;
-        private bool _bvertical;
-		[NonSerialized()] public static List<string> ListDateTimeFormat = null;
-        private string _datetimeformat;
-		[NonSerialized()]
-        public static string SpecialYear;
-		[NonSerialized()] private string _usertext;
-		[NonSerialized()] private String _text;
-		public string m_strNumerical;	// 数値を格納する用(FpSpreadにふっとくだけ)
-        private string _format;
-		[OptionalField(VersionAdded = 5)] private string _formulaText;
-		private string _formula;
-        private int _tablefieldindex;
-        public ItiRectTextMode TextMode
-        {
-            get { return (ItiRectTextMode)_tablefieldindex; }
-        }
         public bool IsInLabelTable
         {
             get { return _bIsLabelRect; }

@@ -639,11 +639,11 @@ namespace Alrinex.Objects
         /// rotate handles in that order, and the first hit wins. The rotate handle counts only
         /// while m_bIsSelecting is set. Any other point returns none with the default cursor.
         /// </summary>
-        public override ItiEnumResize IsMouseOnHandle(PointF ptMouseLocation, ref Cursor cursor)
+        public override ItiEnumResize IsMouseOnHandle(PointF ptMouseLocation, out Cursor cursor)
         {
             if (m_shape != ItiKindShape.line)
             {
-                return base.IsMouseOnHandle(ptMouseLocation, ref cursor);
+                return base.IsMouseOnHandle(ptMouseLocation, out cursor);
             }
 
             RectangleF rectf = new RectangleF(ptMouseLocation, new SizeF(1, 1));

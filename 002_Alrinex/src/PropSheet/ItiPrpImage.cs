@@ -43,8 +43,8 @@ namespace Alrinex.PropSheet
         /// Takes two file paths. The first is the XML this form writes with the dialog options, and
         /// the second is where the dialog writes its result. A return of 0 is treated as cancel.
         /// </summary>
-        [DllImport("FileOpenWithPreview.dll", EntryPoint = "GetFileOpenNameWithPreview", CharSet = CharSet.Ansi)]
-        private static extern int GetFileOpenNameWithPreview(string strOutXML, string strInputXML);
+        // FileOpenWithPreview.dll: the managed stand-in in stubs/StandIns
+        private static int GetFileOpenNameWithPreview(string strOutXML, string strInputXML) { return Alrinex.StandIns.FileOpenWithPreview.GetFileOpenNameWithPreview(strOutXML, strInputXML); }
 
         /// <summary>
         /// Handlers write to every entry, while index 0 alone supplies the name, the star check and

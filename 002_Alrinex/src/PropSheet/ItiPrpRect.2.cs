@@ -1,5 +1,4 @@
 using FarPoint.Win.Spread;
-using Alrinex.Dialogs;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
 using Alrinex.Properties;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Alrinex.Constance;
 
 namespace Alrinex.PropSheet
 {
@@ -110,7 +108,7 @@ namespace Alrinex.PropSheet
                 {
                     this.txtFormula.Text = "";
                 }
-                this.m_bInputSettle = true;
+                m_bInputSettle = true;
                 flag = true;
                 for (int j = 1; j < this.m_itiListRect.Count; j++)
                 {
@@ -365,7 +363,7 @@ namespace Alrinex.PropSheet
         {
             this.txtFormula.Text = "";
             this.txtFormula.Focus();
-            this.m_bInputSettle = true;
+            m_bInputSettle = true;
             ItiObjectView.IsSelectObjectModeForFormulaEdit = true;
         }
 
@@ -381,13 +379,13 @@ namespace Alrinex.PropSheet
             {
                 text = text.Substring(0, text.Length - 1);
             }
-            else if (text.Substring(text.Length - 1, 1).IndexOf(this.strBracketClose) != -1)
+            else if (text.Substring(text.Length - 1, 1).IndexOf(strBracketClose) != -1)
             {
                 text = text.Substring(0, text.Length - 1);
             }
             else
             {
-                int num = Math.Max(text.LastIndexOfAny(this.strOperator.ToCharArray()), text.LastIndexOfAny(this.strBracketOpen.ToCharArray()));
+                int num = Math.Max(text.LastIndexOfAny(strOperator.ToCharArray()), text.LastIndexOfAny(strBracketOpen.ToCharArray()));
                 text = text.Substring(0, num + 1);
             }
             this.txtFormula.Text = text;
@@ -395,7 +393,7 @@ namespace Alrinex.PropSheet
             this.txtFormula.Focus();
             if (this.txtFormula.Text == "")
             {
-                this.m_bInputSettle = true;
+                m_bInputSettle = true;
             }
         }
 
@@ -468,7 +466,7 @@ namespace Alrinex.PropSheet
                 this.txtFormula.SelectionStart = selectionStart + 1;
                 this.txtFormula.SelectionLength = 0;
             }
-            this.m_bInputSettle = false;
+            m_bInputSettle = false;
         }
 
         private void btnSettle_Click(object sender, EventArgs e)
@@ -511,7 +509,7 @@ namespace Alrinex.PropSheet
             {
                 itiRect.FormulaText = this.str_old_formula;
             }
-            this.m_bInputSettle = true;
+            m_bInputSettle = true;
             ItiObjectView.IsSelectObjectModeForFormulaEdit = false;
             this.UpdateControls();
             ItiApp.MainFrame.UpdateToolStrip();

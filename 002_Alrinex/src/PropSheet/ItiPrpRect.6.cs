@@ -13,7 +13,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alrinex.Extension;
 using System.Collections.Generic;
-using Alrinex.VBA;
 using Alrinex.Objects;
 
 namespace Alrinex.PropSheet
@@ -34,22 +33,6 @@ namespace Alrinex.PropSheet
         public static bool m_bInputSettle = true;
         #endregion "<연산식 계산에 필요한 변수들>"
         #region 열거
-        //연산자 추가 액션 열거형
-        private enum ActionAdd
-        {
-            Not = -1,
-            Replace = 0,
-            Add = 1
-        }
-        //입력기호 열거형
-        private enum InputSign
-        {
-            Error = -1,
-            Operator = 0,
-            OpenBracket = 1,
-            CloseBracket = 2,
-            Number = 3
-        }
         #endregion 열거
 
         #region Code Method
@@ -580,22 +563,38 @@ namespace Alrinex.PropSheet
         /// </summary>
         private void SetAlignVertical(ItiTextAlignment itiTextAlignment)
         {
-            IsLoading = true;
+            SetAlignVertical(this, rd_v_bottom, rd_v_top, rd_v_center, rd_v_justify, itiTextAlignment);
+        }
+
+        /// <summary>
+        /// 縦位置のラジオボタンを設定する（ItiPrpTableLink と共用）
+        /// </summary>
+        internal static void SetAlignVertical(InterfaceObjectProperty prp, RadioButton rd_v_bottom, RadioButton rd_v_top, RadioButton rd_v_center, RadioButton rd_v_justify, ItiTextAlignment itiTextAlignment)
+        {
+            prp.IsLoading = true;
             rd_v_bottom.Checked = (itiTextAlignment == ItiTextAlignment.right);
             rd_v_top.Checked = (itiTextAlignment == ItiTextAlignment.left);
             rd_v_center.Checked = (itiTextAlignment == ItiTextAlignment.centre);
             rd_v_justify.Checked = (itiTextAlignment == ItiTextAlignment.justify);
-            IsLoading = false;
+            prp.IsLoading = false;
         }
 
         private void SetAlignHorizonal(ItiTextAlignment itiTextAlignment)
         {
-            IsLoading = true;
+            SetAlignHorizonal(this, rd_h_right, rd_h_left, rd_h_center, rd_h_justify, itiTextAlignment);
+        }
+
+        /// <summary>
+        /// 横位置のラジオボタンを設定する（ItiPrpTableLink と共用）
+        /// </summary>
+        internal static void SetAlignHorizonal(InterfaceObjectProperty prp, RadioButton rd_h_right, RadioButton rd_h_left, RadioButton rd_h_center, RadioButton rd_h_justify, ItiTextAlignment itiTextAlignment)
+        {
+            prp.IsLoading = true;
             rd_h_right.Checked = (itiTextAlignment == ItiTextAlignment.right);
             rd_h_left.Checked = (itiTextAlignment == ItiTextAlignment.left);
             rd_h_center.Checked = (itiTextAlignment == ItiTextAlignment.centre);
             rd_h_justify.Checked = (itiTextAlignment == ItiTextAlignment.justify);
-            IsLoading = false;
+            prp.IsLoading = false;
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Drawing;
 using Alrinex.Objects;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Alrinex.dialogs;
 using System.Linq;
 
 #endregion
@@ -794,5 +793,112 @@ namespace Alrinex.PropSheet
             UpdateControls();//フォーム表示更新
         }
 
+        #region InterfaceObjectProperty メンバ
+
+        /// <summary>
+        /// コントロールを更新中（変更を表オブジェクトに反映しない）
+        /// </summary>
+        public bool IsLoading { get; set; }
+
+        public TabControl PropertyContainer
+        {
+            get { return tabControl; }
+        }
+
+        public Type GetOwnerItiDrawObjectType()
+        {
+            return typeof(ItiTableLink);
+        }
+
+        /// <summary>
+        /// 選択中の表オブジェクトから値を読み込む。表の列名（0 列目は行の選択用なので除く）、
+        /// 列の並び順と表示する列、行数、罫線、透明度を表示し、選択中の列の設定を読み込む
+        /// </summary>
+        public void RestoreProperties()
+        {
+            ItiTableLink link = null;
+            foreach (ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
+            {
+                if (obj is ItiTableLink)
+                {
+                    link = (ItiTableLink)obj;
+                    break;
+                }
+            }
+            if (link == null) return;
+            m_itiLink = link;
+            try
+            {
+                IsLoading = true;
+                bLoadingPage2 = true;
+                listTableColLabel.Clear();
+                FarPoint.Win.Spread.FpSpread spread = ItiApp.MainFrame.GetSpread();
+                if (spread != null && spread.Sheets.Count > 0)
+                {
+                    FarPoint.Win.Spread.SheetView sheet = spread.Sheets[0];
+                    for (int c = 1; c < sheet.ColumnCount; c++)
+                    {
+                        string strHeader = Convert.ToString(sheet.ColumnHeader.Cells.Get(0, c).Value);
+                        if (strHeader == "") strHeader = sheet.Columns[c].Label;
+                        // 列名は一覧の中で区別できるようにする
+                        if (listTableColLabel.Contains(strHeader)) strHeader += "(" + c + ")";
+                        listTableColLabel.Add(strHeader);
+                    }
+                }
+                checkedListTableField.Items.Clear();
+                foreach (int nField in m_itiLink.m_listFieldOrder)
+                {
+                    if (nField >= 1 && nField <= listTableColLabel.Count)
+                        checkedListTableField.Items.Add(listTableColLabel[nField - 1], m_itiLink.m_listSelectOrder.Contains(nField));
+                }
+                txt_name.Text = m_itiLink.Name;
+                chk_print.Checked = m_itiLink.IsPrinted;
+                checkBoxNotPrint.Checked = !m_itiLink.IsPrinted;
+                chk_fix.Checked = m_itiLink.SetLockRegion;
+                numericRowNumPerPage.Value = m_itiLink.m_nNumRows;
+                checkNoBackPrint.Checked = m_itiLink.NoBackInPrint;
+                checkBoxNoBackground.Checked = m_itiLink.IsNoBackColor;
+                checkEdge.Checked = m_itiLink.m_bShowEdge;
+                numericEdgeSize.Value = m_itiLink.m_nWeightTextureLine;
+                labelEdgeColor.BackColor = m_itiLink.m_colorEdge;
+                numericLineSpace.Value = m_itiLink.m_nTextureVerticDistance;
+                numericCharDistance.Value = m_itiLink.m_nTextureHorizoDistance;
+                if (m_itiLink.m_listLinkRect.Count > 0)
+                {
+                    num_clarity.Value = m_itiLink.m_listLinkRect[0].m_nTransparent;
+                    track_clarity.Value = (int)num_clarity.Value;
+                }
+                MakeColumnFieldCombobox();
+                LoadTableLinkColumnInfo(Math.Max(0, comboColumn.SelectedIndex));
+            }
+            catch (Exception e)
+            {
+                ItiApp.WriteEVNETECLogFile(e.ToString());
+            }
+            finally
+            {
+                bLoadingPage2 = false;
+                IsLoading = false;
+            }
+            UpdateControls();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// ItiPrpRect の縦位置の設定を使う
+        /// </summary>
+        private void SetAlignVertical(ItiTextAlignment itiTextAlignment)
+        {
+            ItiPrpRect.SetAlignVertical(this, rd_v_bottom, rd_v_top, rd_v_center, rd_v_justify, itiTextAlignment);
+        }
+
+        /// <summary>
+        /// ItiPrpRect の横位置の設定を使う
+        /// </summary>
+        private void SetAlignHorizonal(ItiTextAlignment itiTextAlignment)
+        {
+            ItiPrpRect.SetAlignHorizonal(this, rd_h_right, rd_h_left, rd_h_center, rd_h_justify, itiTextAlignment);
+        }
     }
 }

@@ -9,11 +9,8 @@
 
 using System.Windows.Forms;
 using Alrinex.Objects;
-using Alrinex.Configurations;
-using Alrinex.DataSources;
 
 using Alrinex.Extension;
-using Alrinex.Util;
 #endregion
 
 namespace Alrinex.PropSheet

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Alrinex.Objects;
 using Alrinex.Extension;
-using Alrinex.Dialog;
 using Alrinex.Properties;
 namespace Alrinex.PropSheet
 {

@@ -16,7 +16,6 @@ using System.Xml;
 using System.Xml.Linq;
 using Alrinex.Objects;
 using Alrinex.Extension;
-using Alrinex.Dialog;
 using Alrinex.Properties;
 namespace Alrinex.PropSheet
 {
