@@ -213,16 +213,16 @@ namespace Alrinex
     /// Native converter that writes a legacy document as XML text to the second path.
     /// OpenJalrelin3File treats only a return of 1 as success.
     /// </summary>
-    [DllImport("JalreLinLinker.dll", CharSet = CharSet.Ansi)]
-    private static extern int OpenOldVersinFile(string strOpenFileName, string strTmpXmlFile);
+    // JalreLinLinker.dll: the managed stand-in in stubs/StandIns
+    private static int OpenOldVersinFile(string strOpenFileName, string strTmpXmlFile) { return Alrinex.StandIns.JalreLinLinker.OpenOldVersinFile(strOpenFileName, strTmpXmlFile); }
 
     /// <summary>
     /// Native converter for legacy table files. OpenJalrelin3File ignores its return value.
     /// </summary>
-    [DllImport("JalreLinLinker.dll", CharSet = CharSet.Ansi)]
-    private static extern int OpenOldTableFile(string strOpenFileName, string strTmpXmlFile);
-    [DllImport("JalreLinLinker.dll", CharSet = CharSet.Ansi)]
-    public static extern int SaveAsOldTableFile(string strOpenFileName, string strTmpXmlFile);
+    // JalreLinLinker.dll: the managed stand-in in stubs/StandIns
+    private static int OpenOldTableFile(string strOpenFileName, string strTmpXmlFile) { return Alrinex.StandIns.JalreLinLinker.OpenOldTableFile(strOpenFileName, strTmpXmlFile); }
+    // JalreLinLinker.dll: the managed stand-in in stubs/StandIns
+    public static int SaveAsOldTableFile(string strOpenFileName, string strTmpXmlFile) { return Alrinex.StandIns.JalreLinLinker.SaveAsOldTableFile(strOpenFileName, strTmpXmlFile); }
     #endregion Call DLL for convert oldVersion of JalreLin
 
     #region Call DLL for Getting Scanned Image
@@ -230,8 +230,8 @@ namespace Alrinex
     /// Native scan into the given file path with the given window as owner. ImageFromScanner treats
     /// a return of 0 as a cancelled scan.
     /// </summary>
-    [DllImport("JalreLinLinker.dll", CharSet = CharSet.Ansi)]
-    public static extern int ScanImage(string strOutFile, IntPtr hWnd);
+    // JalreLinLinker.dll: the managed stand-in in stubs/StandIns
+    public static int ScanImage(string strOutFile, IntPtr hWnd) { return Alrinex.StandIns.JalreLinLinker.ScanImage(strOutFile, hWnd); }
     /// <summary>
     /// Native box detector. It writes one "left,top,right,bottom" line per box into the file named
     /// by the second argument, which ParsingRectangleFile reads. AdjustOffsetAutoSecond treats its
@@ -240,37 +240,37 @@ namespace Alrinex
     [DllImport("Recog.dll", CharSet = CharSet.Ansi)]
     private static extern int RecognizeRectangleOfImageFile(String strImageFileName, String rt, Rectangle ptrRegion);
     #region Call DLL for Selecting Twain Device
-    [DllImport("JalreLinLinker.dll", CharSet = CharSet.Ansi)]
-    private static extern int SelectScanner();
+    // JalreLinLinker.dll: the managed stand-in in stubs/StandIns
+    private static int SelectScanner() { return Alrinex.StandIns.JalreLinLinker.SelectScanner(); }
     #endregion Call DLL for Selecting Twain Device
     #endregion Call DLL for Getting Scanned Image
 
     #region Using fonts in FontEmmbedLib
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern int EnumeriateFontFamilies(string szTargetPath);
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static int EnumeriateFontFamilies(string szTargetPath) { return Alrinex.StandIns.PageSetupDlg.EnumeriateFontFamilies(szTargetPath); }
     #endregion Using fonts in FontEmmbedLib
     #region Using API of PageSetupDlg
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern bool InitializeTwain(IntPtr hWnd, string strPath);
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static bool InitializeTwain(IntPtr hWnd, string strPath) { return Alrinex.StandIns.PageSetupDlg.InitializeTwain(hWnd, strPath); }
 
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern bool DeinitializeTwain();
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static bool DeinitializeTwain() { return Alrinex.StandIns.PageSetupDlg.DeinitializeTwain(); }
 
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern bool SelectTwain();
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static bool SelectTwain() { return Alrinex.StandIns.PageSetupDlg.SelectTwain(); }
 
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern bool BeginScan();
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static bool BeginScan() { return Alrinex.StandIns.PageSetupDlg.BeginScan(); }
 
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern int GetTwainState();
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static int GetTwainState() { return Alrinex.StandIns.PageSetupDlg.GetTwainState(); }
 
     /// <summary>
     /// Takes the message by reference, so the native side can read the caller's message structure
     /// in place.
     /// </summary>
-    [DllImport("PageSetupDlg.dll", CharSet = CharSet.Ansi)]
-    public static extern int FilterTwainMessage(ref System.Windows.Forms.Message lpmsg);
+    // PageSetupDlg.dll: the managed stand-in in stubs/StandIns
+    public static int FilterTwainMessage(ref System.Windows.Forms.Message lpmsg) { return Alrinex.StandIns.PageSetupDlg.FilterTwainMessage(ref lpmsg); }
     #endregion Using API of PageSetupDlg
     #endregion DLL uses
 

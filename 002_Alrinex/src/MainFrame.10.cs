@@ -110,12 +110,12 @@ namespace Alrinex
 
 		void menuHelpRegister_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("https://www.maker.example/pc/product-page/");
+			System.Diagnostics.Process.Start("xdg-open", "https://www.maker.example/pc/product-page/");   // Mono: a URL opens through xdg-open
 		}
 
 		void menuHelpUpdate_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.maker.example/03download/ichiawasepro5/");
+			System.Diagnostics.Process.Start("xdg-open", "http://www.maker.example/03download/ichiawasepro5/");
 		}
 
 		void menuHelpAbout_Click(object sender, EventArgs e)

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 namespace Alrinex.MainClasses
 {
     /// <summary>
-    /// 様式(背景画像とオブジェクト)を描画するキャンバス。
+    /// 様式(背景画像とオブジェクト)を描画するキャンバス(ビューのコードは PictureBox として扱う)。
     /// 描画とマウス・キー処理は MainFrame のイベントハンドラが行う。
     /// フォーカスを受け取り、矢印キーなどもキー入力として受け取る。
     /// </summary>
-    public class Background : Control
+    public class Background : PictureBox
     {
         /// <summary>
         /// コンストラクタ
@@ -16,7 +16,6 @@ namespace Alrinex.MainClasses
         {
             SetStyle(ControlStyles.Selectable | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
-            SetStyle(ControlStyles.SupportsTransparentBackColor, false);
             this.TabStop = true;
         }
 

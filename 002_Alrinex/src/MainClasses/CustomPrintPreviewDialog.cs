@@ -1,9 +1,12 @@
+using System;
 using System.Windows.Forms;
 
 namespace Alrinex.MainClasses
 {
     /// <summary>
     /// 様式・表データの印刷プレビュー画面。
+    /// ツールバーの印刷ボタンでプレビュー中のドキュメントを印刷する
+    /// (Mono の PrintPreviewDialog では印刷ボタンが何もしないため、ここで印刷する)。
     /// </summary>
     public class CustomPrintPreviewDialog : PrintPreviewDialog
     {
@@ -13,6 +16,30 @@ namespace Alrinex.MainClasses
         public CustomPrintPreviewDialog()
         {
             this.Text = "印刷プレビュー";
+        }
+
+        /// <summary>
+        /// ツールバー(ToolBar 版)の印刷ボタンに印刷処理をつなぐ。
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            foreach (Control ctrl in this.Controls)
+            {
+                ToolBar toolBar = ctrl as ToolBar;
+                if (toolBar != null && toolBar.Buttons.Count > 0)
+                    toolBar.ButtonClick += new ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
+            }
+        }
+
+        /// <summary>
+        /// 先頭のボタン(印刷)が押されたらドキュメントを印刷する。
+        /// </summary>
+        private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            ToolBar toolBar = (ToolBar)sender;
+            if (toolBar.Buttons.IndexOf(e.Button) == 0 && this.Document != null)
+                this.Document.Print();
         }
     }
 }

@@ -115,6 +115,9 @@ namespace Alrinex.MainClasses
                 ItiRect rect = obj as ItiRect;
                 rect.TextFormat = strWord;
                 region.Union(rect.ClipRegion());
+                // 表データがあれば、リンクしているセルにも反映する
+                if (frame.Document.m_itiTable == null || frame.Document.m_itiTable.m_sheet == null)
+                    continue;
                 try
                 {
                     frame.Document.m_itiTable.m_sheet.SetValue(rect.TableRowIndex, rect.TableFieldIndex, (object)rect.Text);

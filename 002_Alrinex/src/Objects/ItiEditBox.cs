@@ -31,6 +31,10 @@ namespace Alrinex.Objects
         private bool m_bBusy = false;
         private bool m_bRefreshPosted = false;
         private Control m_ctrlWorkspace = null;
+        private HorizontalAlignment m_align = HorizontalAlignment.Left;
+        /// <summary>これから入力する文字の書式（カーソルを動かすと消える）</summary>
+        private Font m_fontInput = null;
+        private Color m_colorInput = Color.Empty;
 
         public ItiEditBox()
         {
@@ -39,9 +43,12 @@ namespace Alrinex.Objects
             m_rtb.Dock = DockStyle.Fill;
             m_rtb.ScrollBars = RichTextBoxScrollBars.None;
             m_rtb.DetectUrls = false;
+            // Mono の RichTextBox は折り返し位置の文字の書式を崩すため、エディタでは折り返さない
+            m_rtb.WordWrap = false;
             m_rtb.ContextMenuStrip = CreateContextMenu();
             m_rtb.SelectionChanged += new EventHandler(rtb_SelectionChanged);
             m_rtb.KeyDown += new KeyEventHandler(rtb_KeyDown);
+            m_rtb.KeyPress += new KeyPressEventHandler(rtb_KeyPress);
             this.BackColor = Color.White;
             this.BorderStyle = BorderStyle.FixedSingle;
             this.Controls.Add(m_rtb);
@@ -92,46 +99,25 @@ namespace Alrinex.Objects
                 m_bVertical = r.Vertical;
                 m_pdMargin = r.GetMargin();
                 m_fScale = r.FontScale() * PixelPerUnit();
+                // 表示してから読み込む（非表示のリッチテキストには書式が付かない）
+                ItiApp.MainFrame.UpdateItiRectRegion();
+                this.Enabled = true;
+                this.Visible = true;
+                this.BringToFront();
 
                 string strName = r.GetFirstFontName();
                 float fSize = r.GetFirstFontSize();
                 Color color = r.GetFirstFontColor();
                 FontStyle style = r.GetFirstFontStyle();
-                List<string> listName = new List<string>();
-                List<float> listSize = new List<float>();
-                List<Color> listColor = new List<Color>();
-                List<FontStyle> listStyle = new List<FontStyle>();
-                string strText = ItiRect.ParseFormat(r.TextFormat, ref strName, ref fSize, ref color, ref style, listName, listSize, listColor, listStyle);
-                m_strLoadedFormat = strText.Length == 0 ? r.MakingFormatText("", fSize, style, strName, color) : r.TextFormat;
-
-                m_rtb.Clear();
-                m_rtb.WordWrap = !m_bNoWrap;
-                m_rtb.Text = strText;
-                int nBegin = 0;
-                for (int i = 1; i <= strText.Length; i++)
-                {
-                    if (i == strText.Length || listName[i] != listName[nBegin] || listSize[i] != listSize[nBegin] ||
-                        listColor[i] != listColor[nBegin] || listStyle[i] != listStyle[nBegin])
-                    {
-                        m_rtb.Select(nBegin, i - nBegin);
-                        m_rtb.SelectionFont = MakeFont(listName[nBegin], listSize[nBegin], listStyle[nBegin]);
-                        m_rtb.SelectionColor = listColor[nBegin];
-                        nBegin = i;
-                    }
-                }
-                m_rtb.SelectAll();
                 switch (r.AlignTextHorizon)
                 {
-                    case ItiTextAlignment.centre: m_rtb.SelectionAlignment = HorizontalAlignment.Center; break;
-                    case ItiTextAlignment.right: m_rtb.SelectionAlignment = HorizontalAlignment.Right; break;
-                    default: m_rtb.SelectionAlignment = HorizontalAlignment.Left; break;
+                    case ItiTextAlignment.centre: m_align = HorizontalAlignment.Center; break;
+                    case ItiTextAlignment.right: m_align = HorizontalAlignment.Right; break;
+                    default: m_align = HorizontalAlignment.Left; break;
                 }
-                m_rtb.Select(strText.Length, 0);
-                if (strText.Length == 0)
-                {
-                    m_rtb.SelectionFont = MakeFont(strName, fSize, style);
-                    m_rtb.SelectionColor = color;
-                }
+                m_strLoadedFormat = LoadFormat(r.TextFormat, strName, fSize, color, style);
+                if (m_rtb.TextLength == 0)
+                    m_strLoadedFormat = r.MakingFormatText("", fSize, style, strName, color);
                 m_itiLoaded = r;
                 ApplyMargin();
                 if (m_ctrlWorkspace == null)
@@ -141,10 +127,6 @@ namespace Alrinex.Objects
                     m_ctrlWorkspace.KeyPress += new KeyPressEventHandler(workspace_KeyPress);
                 }
 
-                ItiApp.MainFrame.UpdateItiRectRegion();
-                this.Enabled = true;
-                this.Visible = true;
-                this.BringToFront();
             }
             finally
             {
@@ -153,6 +135,65 @@ namespace Alrinex.Objects
             this.Focus();
             ItiApp.MainFrame.Workspace.Invalidate();
             ItiApp.MainFrame.UpdateToolStrip();
+        }
+
+        /// <summary>
+        /// 書式文字列をエディタに読み込む（文字ごとのフォント・色、入力位置の書式は最後の文字の書式）。
+        /// 書式の無い文字列は引数の書式になる。読み込んだ書式文字列を返す。
+        /// </summary>
+        private string LoadFormat(string strFormat, string strName, float fSize, Color color, FontStyle style)
+        {
+            List<string> listName = new List<string>();
+            List<float> listSize = new List<float>();
+            List<Color> listColor = new List<Color>();
+            List<FontStyle> listStyle = new List<FontStyle>();
+            string strText = ItiRect.ParseFormat(strFormat, ref strName, ref fSize, ref color, ref style, listName, listSize, listColor, listStyle);
+            m_rtb.Clear();
+            m_rtb.Text = strText;
+            m_rtb.SelectAll();
+            m_rtb.SelectionAlignment = m_align;
+            int nBegin = 0;
+            for (int i = 1; i <= strText.Length; i++)
+            {
+                if (i == strText.Length || listName[i] != listName[nBegin] || listSize[i] != listSize[nBegin] ||
+                    listColor[i] != listColor[nBegin] || listStyle[i] != listStyle[nBegin])
+                {
+                    m_rtb.Select(nBegin, i - nBegin);
+                    m_rtb.SelectionFont = MakeFont(listName[nBegin], listSize[nBegin], listStyle[nBegin]);
+                    m_rtb.SelectionColor = listColor[nBegin];
+                    nBegin = i;
+                }
+            }
+            m_rtb.Select(strText.Length, 0);
+            m_fontInput = MakeFont(strName, fSize, style);
+            m_colorInput = color;
+            return strFormat;
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            // 表示倍率が変わったら文字の大きさと余白を合わせる
+            if (m_state != EDITOR_STATE.EDITING || m_itiRect == null || m_itiRect != m_itiLoaded || m_bBusy)
+                return;
+            float fScale = m_itiRect.FontScale() * PixelPerUnit();
+            if (Math.Abs(fScale - m_fScale) < 0.0001f)
+                return;
+            m_bBusy = true;
+            int nStart = m_rtb.SelectionStart, nLength = m_rtb.SelectionLength;
+            Font font;
+            Color color;
+            GetCharFormat(-1, out font, out color);
+            string strFormat = GetFormatText();
+            string strName = FontName(font);
+            float fSize = FontSize(font);
+            m_fScale = fScale;
+            LoadFormat(strFormat, strName, fSize, color, font.Style);
+            m_rtb.Select(nStart, nLength);
+            m_fontInput = MakeFont(strName, fSize, font.Style);
+            m_colorInput = color;
+            ApplyMargin();
+            m_bBusy = false;
         }
 
         /// <summary>書き戻して隠す。</summary>
@@ -292,11 +333,7 @@ namespace Alrinex.Objects
         public bool NoWrap
         {
             get { return m_bNoWrap; }
-            set
-            {
-                m_bNoWrap = value;
-                m_rtb.WordWrap = !value;
-            }
+            set { m_bNoWrap = value; }
         }
 
         /// <summary>縦書き</summary>
@@ -360,10 +397,19 @@ namespace Alrinex.Objects
         /// <summary>idx の文字（範囲外ならカーソル位置）のフォントと色を返す。選択範囲は変えない。</summary>
         private void GetCharFormat(int idx, out Font font, out Color color)
         {
+            int nStart = m_rtb.SelectionStart, nLength = m_rtb.SelectionLength;
+            if ((idx < 0 || idx >= m_rtb.TextLength) && m_fontInput != null)
+            {
+                font = m_fontInput;
+                color = m_colorInput;
+                return;
+            }
+            // カーソル位置の書式は直前の文字（先頭では最初の文字）の書式
+            if (idx < 0 || idx >= m_rtb.TextLength)
+                idx = nStart > 0 ? nStart - 1 : 0;
             bool bBusy = m_bBusy;
             m_bBusy = true;
-            int nStart = m_rtb.SelectionStart, nLength = m_rtb.SelectionLength;
-            if (idx >= 0 && idx < m_rtb.TextLength)
+            if (idx < m_rtb.TextLength)
                 m_rtb.Select(idx, 1);
             else
                 m_rtb.Select(nStart, 0);
@@ -512,8 +558,11 @@ namespace Alrinex.Objects
             int nStart = m_rtb.SelectionStart, nLength = m_rtb.SelectionLength;
             if (nLength == 0)
             {
-                Font font = m_rtb.SelectionFont ?? m_rtb.Font;
-                m_rtb.SelectionFont = changer(FontName(font), FontSize(font), font.Style);
+                Font font;
+                Color color;
+                GetCharFormat(-1, out font, out color);
+                m_fontInput = changer(FontName(font), FontSize(font), font.Style);
+                m_colorInput = color;
             }
             for (int i = nStart; i < nStart + nLength; i++)
             {
@@ -538,6 +587,15 @@ namespace Alrinex.Objects
 
         public void SetSelectionFontColor(Color color)
         {
+            if (m_rtb.SelectionLength == 0)
+            {
+                Font font;
+                Color colorOld;
+                GetCharFormat(-1, out font, out colorOld);
+                m_fontInput = font;
+                m_colorInput = color;
+                return;
+            }
             m_rtb.SelectionColor = color;
             m_rtb.Invalidate();
         }
@@ -550,21 +608,13 @@ namespace Alrinex.Objects
         /// <summary>入力位置（これから入力する文字）の書体名を変える。</summary>
         public void SetFontName(string strName)
         {
-            Font font = m_rtb.SelectionFont ?? m_rtb.Font;
-            int nLength = m_rtb.SelectionLength;
-            if (nLength == 0)
-                m_rtb.SelectionFont = MakeFont(strName, FontSize(font), font.Style);
+            if (m_rtb.SelectionLength == 0)
+                SetSelectionFontName(strName);
         }
 
         private void SetInputStyle(FontStyle fontStyle, bool bIsSet)
         {
-            if (m_rtb.SelectionLength > 0)
-            {
-                SetSelectionFontStyle(fontStyle, bIsSet);
-                return;
-            }
-            Font font = m_rtb.SelectionFont ?? m_rtb.Font;
-            m_rtb.SelectionFont = MakeFont(FontName(font), FontSize(font), bIsSet ? (font.Style | fontStyle) : (font.Style & ~fontStyle));
+            SetSelectionFontStyle(fontStyle, bIsSet);
         }
 
         public void SetFontBoldStyle(bool bIsSet) { SetInputStyle(FontStyle.Bold, bIsSet); }
@@ -577,6 +627,8 @@ namespace Alrinex.Objects
         private void rtb_SelectionChanged(object sender, EventArgs e)
         {
             // 選択範囲が変わったらプロパティ画面のフォント表示を更新する（まとめて一度）
+            if (!m_bBusy && m_rtb.TextLength > 0)
+                m_fontInput = null;
             if (m_bBusy || m_bRefreshPosted || m_state != EDITOR_STATE.EDITING || !this.IsHandleCreated)
                 return;
             m_bRefreshPosted = true;
@@ -599,9 +651,53 @@ namespace Alrinex.Objects
         {
             if (m_state == EDITOR_STATE.EDITING && this.Visible && !char.IsControl(e.KeyChar))
             {
-                m_rtb.SelectedText = e.KeyChar.ToString();
+                InsertText(e.KeyChar.ToString());
                 e.Handled = true;
             }
+        }
+
+        private void rtb_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar))
+            {
+                InsertText(e.KeyChar.ToString());
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// 文字を入力する。入力した文字はカーソル位置の書式になり、前後の文字の書式は変えない。
+        /// </summary>
+        private void InsertText(string str)
+        {
+            Font font, fontPrev = null, fontNext = null;
+            Color color, colorPrev = Color.Empty, colorNext = Color.Empty;
+            int nPos = m_rtb.SelectionStart;
+            int nNext = nPos + m_rtb.SelectionLength;
+            GetCharFormat(-1, out font, out color);
+            if (nPos > 0)
+                GetCharFormat(nPos - 1, out fontPrev, out colorPrev);
+            if (nNext < m_rtb.TextLength)
+                GetCharFormat(nNext, out fontNext, out colorNext);
+            m_bBusy = true;
+            m_rtb.SelectedText = str;
+            m_rtb.Select(nPos, str.Length);
+            m_rtb.SelectionFont = font;
+            m_rtb.SelectionColor = color;
+            if (fontPrev != null)
+            {
+                m_rtb.Select(nPos - 1, 1);
+                m_rtb.SelectionFont = fontPrev;
+                m_rtb.SelectionColor = colorPrev;
+            }
+            if (fontNext != null)
+            {
+                m_rtb.Select(nPos + str.Length, 1);
+                m_rtb.SelectionFont = fontNext;
+                m_rtb.SelectionColor = colorNext;
+            }
+            m_rtb.Select(nPos + str.Length, 0);
+            m_bBusy = false;
         }
 
         private void rtb_KeyDown(object sender, KeyEventArgs e)

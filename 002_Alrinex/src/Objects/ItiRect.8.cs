@@ -269,7 +269,8 @@ namespace Alrinex.Objects
             if (m_rtlistClips.Count != _text.Length || m_listFontColor.Count != _text.Length)
                 return;
 
-            GraphicsContainer gc = graphics.BeginContainer();
+            // 入れ子のコンテナは libgdiplus でクリップがずれるため Save/Restore を使う
+            GraphicsState gs = graphics.Save();
             graphics.PageUnit = ItiDocument.DisplaySystemPixelUnit ? GraphicsUnit.Pixel : GraphicsUnit.Point;
             graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
             if (bprint && _fcurl != 0)
@@ -322,7 +323,7 @@ namespace Alrinex.Objects
                 ItiApp.WriteEVNETECLogFile(e.ToString());
             }
             brush.Dispose();
-            graphics.EndContainer(gc);
+            graphics.Restore(gs);
         }
         #endregion
 

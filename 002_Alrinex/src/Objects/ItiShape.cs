@@ -1180,7 +1180,7 @@ namespace Alrinex.Objects
                 PointF[] points = grppathDrawSahpe.PathPoints;
                 // The path's world coordinates become page coordinates here, so the result already
                 // includes any translation and rotation on the Graphics.
-                graphics.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, points);
+                using (Matrix matrixWorld = graphics.Transform) matrixWorld.TransformPoints(points);
 
                 // The extremes start at the opposite float limits. An empty path leaves them
                 // there, Convert.ToInt32 then overflows, and the catch returns _Position.

@@ -26,12 +26,23 @@ namespace Alrinex.PropSheet.Commons
         /// </summary>
         private void InitializeComponent()
         {
+            this.labelNoSelection = new System.Windows.Forms.Label();
             this.SuspendLayout();
+            // 
+            // labelNoSelection
+            // 
+            this.labelNoSelection.AutoSize = true;
+            this.labelNoSelection.Location = new System.Drawing.Point(0, 0);
+            this.labelNoSelection.Name = "labelNoSelection";
+            this.labelNoSelection.Padding = new System.Windows.Forms.Padding(8);
+            this.labelNoSelection.TabIndex = 0;
+            this.labelNoSelection.Text = "オブジェクトが選択されていません";
             // 
             // ItiPrpDlgFrame
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(320, 480);
+            this.Controls.Add(this.labelNoSelection);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -45,5 +56,10 @@ namespace Alrinex.PropSheet.Commons
         }
 
         #endregion
+
+        /// <summary>
+        /// 何も選択されていないときに表示するラベル(プロパティ欄の先頭のコントロール)
+        /// </summary>
+        private System.Windows.Forms.Label labelNoSelection;
     }
 }
