@@ -1191,9 +1191,7 @@ namespace Alrinex
                 }
 
                 nNowPage++;
-                itiView.Paint(sender, e.Graphics, true, true,
-                new PointF(e.PageSettings.HardMarginX, e.PageSettings.HardMarginY),
-                itiDoc.m_ptCoordinate);
+                itiView.PaintToPrinter(sender, e, itiDoc.m_ptCoordinate);
                 if (!e.HasMorePages)
                 {
                     nNowPage = -1;

@@ -1665,6 +1665,8 @@ namespace Alrinex
         foreach (ItiDrawObject obj in objList)
         {
           ((ItiRect)obj).Index = GetAvailableObjectIndex(typeof(ItiRect));
+          // The constructor named every box after the same free index; the name follows the new index.
+          obj.Name = ItiDrawObject.ObjectDefaultNameArrray[1] + obj.Index.ToString();
           m_listObjects.Add(obj);
         }
 

@@ -365,6 +365,25 @@ namespace Alrinex
                 graphics.ReleaseHdc(hdc);
             }
         }
+        /// <summary>
+        /// 印刷：ページをプリンターの解像度の画像に描いてから貼る（Mono の PostScript 出力では
+        /// DrawString の文字だけ 1/72 インチ単位になり、線や画像とずれるため）
+        /// </summary>
+        public void PaintToPrinter(object sender, PrintPageEventArgs e, PointF ptCoordinate)
+        {
+            float fDpi = e.Graphics.DpiX;
+            Rectangle rtPage = e.PageBounds;
+            using (Bitmap bmp = new Bitmap((int)(rtPage.Width * fDpi / 100f), (int)(rtPage.Height * fDpi / 100f)))
+            {
+                bmp.SetResolution(fDpi, fDpi);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    Paint(sender, g, true, true, new PointF(e.PageSettings.HardMarginX, e.PageSettings.HardMarginY), ptCoordinate);
+                }
+                e.Graphics.DrawImage(bmp, rtPage);
+            }
+        }
         private void DrawPageArea(System.Drawing.Graphics graphics)
         {
             if (_document.BackgroundImage == null)

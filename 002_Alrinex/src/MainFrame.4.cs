@@ -1022,7 +1022,8 @@ namespace Alrinex
                 if (sfdSaveImage.ShowDialog(this) != DialogResult.OK)
                     return;
 
-                string filename = sfdSaveImage.FileName;
+                // the code below splits the path at backslashes (Mono's dialog gives '/', MONO_IOMAP maps them back)
+                string filename = sfdSaveImage.FileName.Replace(System.IO.Path.DirectorySeparatorChar, '\\');
                 int filterIndex = sfdSaveImage.FilterIndex;
                 ItiRegistry.AutoValue.PreviousPrintImageSave = filename;
 

@@ -447,8 +447,7 @@ namespace Alrinex
                     nNowPage++;
                     if (!bIsPreview)
                     {
-                        _itiobject_viewer.Paint(sender, (Graphics)e.Graphics, true, true,
-                            new PointF(e.PageSettings.HardMarginX, e.PageSettings.HardMarginY), ptfCoordinate);
+                        _itiobject_viewer.PaintToPrinter(sender, e, ptfCoordinate);
 
                     }
                     else

@@ -602,6 +602,8 @@ namespace Alrinex {
 				// Closing drops the reference and clears the explicit request. With no dialog
 				// open, the request flag stays as it was.
 				if(null!=startupdlg) {
+					// Mono ignores Close() on a disabled form (a TWAIN scan disables the dialog)
+					startupdlg.Enabled=true;
 					startupdlg.Close();
 					startupdlg=null;
 				} else {

@@ -188,7 +188,9 @@ namespace Alrinex
             }
 
             // All object drawing is handed to the viewer with a zero origin and the document's
-            // current coordinate.
+            // current coordinate. The paint clip is dropped first: libgdiplus rasterizes it in the
+            // zoomed world space with a path clip (image shapes), which fails below ~50% zoom.
+            e.Graphics.ResetClip();
             _itiobject_viewer.Paint(sender, e.Graphics, false, false, new PointF(0, 0), _itidocument.m_ptCoordinate);
         }
         #endregion
@@ -919,6 +921,9 @@ namespace Alrinex
                 {
                     // Only a left release is forwarded, matching MouseDown, which only forwards a
                     // left press.
+                    // Mono keeps the pointer grab until MouseUp returns: released here so that a
+                    // dialog opened by On_LButtonUp (matrix rows/columns etc.) gets the mouse.
+                    _picturebox.Capture = false;
                     _itiobject_viewer.On_LButtonUp(sender, e);
                 }
             }

@@ -167,7 +167,7 @@ namespace Alrinex.StandIns
             radioPortrait.Location = new Point(100, 108);
             radioPortrait.AutoSize = true;
             radioLandscape.Text = "横";
-            radioLandscape.Location = new Point(160, 108);
+            radioLandscape.Location = new Point(210, 108);   // Mono の AutoSize は効かず、縦のボタン(幅 104)が重なるため
             radioLandscape.AutoSize = true;
             radioPortrait.Checked = nLandScape != 2;
             radioLandscape.Checked = nLandScape == 2;

@@ -71,7 +71,6 @@ namespace Alrinex
             this.numericHoriz.Minimum = new decimal(new int[] { 1000, 0, 0, -2147483648 });
             this.numericHoriz.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numericHoriz.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            this.numericHoriz.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericHoriz.DecimalPlaces = 2;
             this.numericHoriz.Name = "numericHoriz";
             // 
@@ -89,7 +88,6 @@ namespace Alrinex
             this.numericVert.Minimum = new decimal(new int[] { 1000, 0, 0, -2147483648 });
             this.numericVert.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numericVert.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            this.numericVert.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericVert.DecimalPlaces = 2;
             this.numericVert.Name = "numericVert";
             // 
@@ -107,7 +105,6 @@ namespace Alrinex
             this.numericWidthRate.Minimum = new decimal(new int[] { 50, 0, 0, 0 });
             this.numericWidthRate.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
             this.numericWidthRate.Value = new decimal(new int[] { 100, 0, 0, 0 });
-            this.numericWidthRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericWidthRate.DecimalPlaces = 1;
             this.numericWidthRate.Name = "numericWidthRate";
             // 
@@ -125,7 +122,6 @@ namespace Alrinex
             this.numericHeightRate.Minimum = new decimal(new int[] { 50, 0, 0, 0 });
             this.numericHeightRate.Maximum = new decimal(new int[] { 200, 0, 0, 0 });
             this.numericHeightRate.Value = new decimal(new int[] { 100, 0, 0, 0 });
-            this.numericHeightRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericHeightRate.DecimalPlaces = 1;
             this.numericHeightRate.Name = "numericHeightRate";
             // 

@@ -41,7 +41,7 @@ namespace Alrinex
             this.radioButtonHorizontal.AutoSize = true;
             this.radioButtonHorizontal.Checked = true;
             this.radioButtonHorizontal.Location = new System.Drawing.Point(15, 12);
-            this.radioButtonHorizontal.Text = "縦のガイド（左端からの位置）";
+            this.radioButtonHorizontal.Text = "横のガイド（上端からの位置）";
             this.radioButtonHorizontal.TabStop = true;
             this.radioButtonHorizontal.Name = "radioButtonHorizontal";
             // 
@@ -49,7 +49,7 @@ namespace Alrinex
             // 
             this.radioButtonVertical.AutoSize = true;
             this.radioButtonVertical.Location = new System.Drawing.Point(15, 34);
-            this.radioButtonVertical.Text = "横のガイド（上端からの位置）";
+            this.radioButtonVertical.Text = "縦のガイド（左端からの位置）";
             this.radioButtonVertical.Name = "radioButtonVertical";
             // 
             // labelValue

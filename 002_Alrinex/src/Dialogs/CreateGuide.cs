@@ -41,8 +41,8 @@ namespace Alrinex
         /// </summary>
         private float GetLimitInUnit(bool bVertical)
         {
-            float fPixel = bVertical ? BackGroundSize.Height : BackGroundSize.Width;
-            float fDpi = bVertical ? BackgroundResolution.Y : BackgroundResolution.X;
+            float fPixel = bVertical ? BackGroundSize.Width : BackGroundSize.Height;
+            float fDpi = bVertical ? BackgroundResolution.X : BackgroundResolution.Y;
             float fInch = fPixel / fDpi;
             switch ((ItiUnit)UNIT)
             {

@@ -49,7 +49,6 @@ namespace Alrinex
             this.numRow.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numRow.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numRow.Value = new decimal(new int[] { 2, 0, 0, 0 });
-            this.numRow.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numRow.Name = "numRow";
             // 
             // labelCol
@@ -66,7 +65,6 @@ namespace Alrinex
             this.numCol.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numCol.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numCol.Value = new decimal(new int[] { 2, 0, 0, 0 });
-            this.numCol.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numCol.Name = "numCol";
             // 
             // buttonOK

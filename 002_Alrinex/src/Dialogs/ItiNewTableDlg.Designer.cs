@@ -49,7 +49,6 @@ namespace Alrinex
             this.numericUpDownNColumns.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numericUpDownNColumns.Maximum = new decimal(new int[] { 499, 0, 0, 0 });
             this.numericUpDownNColumns.Value = new decimal(new int[] { 10, 0, 0, 0 });
-            this.numericUpDownNColumns.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownNColumns.Name = "numericUpDownNColumns";
             // 
             // labelRows
@@ -66,7 +65,6 @@ namespace Alrinex
             this.numericUpDownNRows.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numericUpDownNRows.Maximum = new decimal(new int[] { 2000, 0, 0, 0 });
             this.numericUpDownNRows.Value = new decimal(new int[] { 50, 0, 0, 0 });
-            this.numericUpDownNRows.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownNRows.Name = "numericUpDownNRows";
             // 
             // buttonOK

@@ -47,7 +47,6 @@ namespace Alrinex
             this.numericOffset.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.numericOffset.Maximum = new decimal(new int[] { 50, 0, 0, 0 });
             this.numericOffset.Value = new decimal(new int[] { 2, 0, 0, 0 });
-            this.numericOffset.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericOffset.Name = "numericOffset";
             // 
             // buttonOK

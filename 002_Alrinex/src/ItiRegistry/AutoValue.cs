@@ -787,7 +787,7 @@ namespace Alrinex.ItiRegistry
         /// </summary>
         public static int SplitterDistance
         {
-            get { return _store.Get<int>("SplitterDistance", 300); }
+            get { return _store.Get<int>("SplitterDistance", 760); }
             set { _store.Set<int>("SplitterDistance", value); }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace Alrinex.MainClasses
@@ -10,6 +11,11 @@ namespace Alrinex.MainClasses
     /// </summary>
     public class CustomPrintPreviewDialog : PrintPreviewDialog
     {
+        /// <summary>
+        /// プレビュー前の印刷コントローラー(Mono はプレビュー用に差し替えたまま戻さないので、印刷と終了時に戻す)
+        /// </summary>
+        private PrintController printController;
+
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -23,6 +29,8 @@ namespace Alrinex.MainClasses
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
+            if (this.Document != null)
+                printController = this.Document.PrintController;
             base.OnLoad(e);
             foreach (Control ctrl in this.Controls)
             {
@@ -39,7 +47,20 @@ namespace Alrinex.MainClasses
         {
             ToolBar toolBar = (ToolBar)sender;
             if (toolBar.Buttons.IndexOf(e.Button) == 0 && this.Document != null)
+            {
+                this.Document.PrintController = printController;
                 this.Document.Print();
+            }
+        }
+
+        /// <summary>
+        /// 閉じる時にドキュメントの印刷コントローラーを戻す。
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.Document != null && printController != null)
+                this.Document.PrintController = printController;
+            base.OnFormClosed(e);
         }
     }
 }

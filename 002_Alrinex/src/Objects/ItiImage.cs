@@ -100,6 +100,8 @@ namespace Alrinex.Objects
       }
       GraphicsPath myFigPath = null;
       GraphicsContainer gc = graphics.BeginContainer();
+      // libgdiplus scales a nested container's clip by the zoom (images past width x zoom vanish).
+      graphics.ResetClip();
 
       if (bprint && !bPDF)
       {

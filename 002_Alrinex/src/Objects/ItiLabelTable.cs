@@ -451,6 +451,8 @@ public override void Draw(object sender, Graphics graphics, bool bprint, bool bP
         {
 
         GraphicsContainer c1 = graphics.BeginContainer();
+        // libgdiplus scales a nested container's clip by the zoom (tables past width x zoom vanish).
+        graphics.ResetClip();
 
             if (false == ItiApp.IsProcessCommandLine)
             {

@@ -39,6 +39,8 @@ namespace Alrinex.Objects
                 Math.Max(_Position.Left, _Position.Right), Math.Max(_Position.Top, _Position.Bottom));
             int nAlpha = (m_bIsCreating || !rtOldRegion.Size.IsEmpty) ? 120 : 200;
             GraphicsContainer gc = graphics.BeginContainer();
+            // libgdiplus scales a nested container's clip by the zoom (regions past width x zoom vanish).
+            graphics.ResetClip();
             graphics.PageUnit = ItiDocument.DisplaySystemPixelUnit ? GraphicsUnit.Pixel : GraphicsUnit.Point;
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(40, 0, 128, 255)))
                 graphics.FillRectangle(brush, rt);

@@ -329,6 +329,8 @@ namespace Alrinex.Objects
             // Page unit, smoothing and transforms are all set inside this container, and
             // EndContainer restores the caller's Graphics state afterwards.
             GraphicsContainer gc = graphics.BeginContainer();
+            // libgdiplus scales a nested container's clip by the zoom (shapes past width x zoom vanish).
+            graphics.ResetClip();
             // Coordinates are in points unless the document uses system pixel units.
             if (ItiDocument.DisplaySystemPixelUnit == false)
             {

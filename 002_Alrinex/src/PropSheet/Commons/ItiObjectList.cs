@@ -662,7 +662,8 @@ namespace Alrinex.PropSheet.Commons
 			//--------------------------------
 			// 処理中ならエントリしない
 			//--------------------------------
-			if (this.IsLoading) return;
+			// Mono の DataGridView は破棄時に選択を解除してこのイベントを起こす（文書を閉じた後）
+			if (this.IsLoading || ItiApp.MainFrame == null || ItiApp.MainFrame.View == null) return;
 			// Held until every exit, including the early return below, so ClearSelection and the
 			// row selections made here do not re-enter this handler.
 			this.IsLoading = true;

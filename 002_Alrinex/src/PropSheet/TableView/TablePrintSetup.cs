@@ -32,9 +32,9 @@ namespace Alrinex.PropSheet.TableView
 		private const	float	fmmInch100Inch =  0.254F;
 
 		/// <summary>
-		/// The two page-order pictures and the two paper-orientation pictures are loaded from the
-		/// Resources folder in the Load handler, before any radio button can fire a handler that
-		/// shows them.
+		/// The two page-order pictures and the two paper-orientation pictures are made in the Load
+		/// handler (blank stand-ins for the Resources folder bitmaps, which are not shipped), before
+		/// any radio button can fire a handler that shows them.
 		/// </summary>
 		private Bitmap	m_bmpPortrait; 
 		private Bitmap	m_bmpLandscape; 
@@ -115,8 +115,8 @@ namespace Alrinex.PropSheet.TableView
 					{
 						this.Close();
 					}
-					// Any exception from here on, such as a missing bitmap file or no paper size,
-					// is shown, logged and closes the dialog.
+					// Any exception from here on, such as no paper size, is shown, logged and
+					// closes the dialog.
 					this.Cursor = Cursors.WaitCursor;
 					PrintInfo pi = m_Table.m_sheet.PrintInfo;
 					// A new PrintDocument starts on the default printer, so its paper list comes
@@ -159,11 +159,11 @@ namespace Alrinex.PropSheet.TableView
 					
 					// Loaded before the radio buttons are set below, because setting Checked fires
 					// the handlers that assign these images.
-					this.m_bmpPortrait =  new Bitmap(Application.StartupPath+@"\Resources\"+"PAPER_PO.BMP");
-					this.m_bmpLandscape =  new Bitmap(Application.StartupPath+@"\Resources\"+"PAPER_LA.BMP");
+					this.m_bmpPortrait = new Bitmap(1, 1);	// PAPER_PO.BMP（配布されていない）の代わりの空の画像
+					this.m_bmpLandscape = new Bitmap(1, 1);	// PAPER_LA.BMP（配布されていない）の代わりの空の画像
 
-					this.m_bmpPageTopDown =  new Bitmap(Application.StartupPath+@"\Resources\"+"TPBREAKM.BMP");
-					this.m_bmpPageLeftRight =  new Bitmap(Application.StartupPath+@"\Resources\"+"BMP00011.BMP");
+					this.m_bmpPageTopDown = new Bitmap(1, 1);	// TPBREAKM.BMP（配布されていない）の代わりの空の画像
+					this.m_bmpPageLeftRight = new Bitmap(1, 1);	// BMP00011.BMP（配布されていない）の代わりの空の画像
 
 					
 					radioPaperPortrait.Checked = (pi.Orientation == PrintOrientation.Portrait);
