@@ -20,5 +20,9 @@ ERRORS=$(echo "$SUMMARY" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 FAILED=$(echo "$SUMMARY" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 SKIPPED=$(echo "$SUMMARY" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
 PASSED=$((TOTAL - FAILED - SKIPPED))
-echo "$PASSED passed, $((FAILED + ERRORS)) failed"
+if [ "$SKIPPED" -gt 0 ]; then
+    echo "$PASSED passed, $((FAILED + ERRORS)) failed, $SKIPPED skipped"
+else
+    echo "$PASSED passed, $((FAILED + ERRORS)) failed"
+fi
 [ "$FAILED" -eq 0 ] && [ "$ERRORS" -eq 0 ] && [ "$TOTAL" -gt 0 ]

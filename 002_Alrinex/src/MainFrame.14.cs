@@ -396,6 +396,7 @@ namespace Alrinex
                                 return true;
                             }
                         case (Keys.V | Keys.Control):
+                        case (Keys.V | Keys.Control | Keys.Shift):
                             {
                                 if ((keyData & Keys.Shift) != Keys.Shift)
                                 {

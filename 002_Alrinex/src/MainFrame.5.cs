@@ -188,7 +188,7 @@ namespace Alrinex
             }
 
             strPrinterName = ItiApp.MainFrame.Document.m_strPrinterName;
-            int nPaperSize = ItiApp.MainFrame.Document.m_PaperSize.RawKind;
+            int nPaperSize = Alrinex.StandIns.PageSetupDlg.RawKindOf(ItiApp.MainFrame.Document.m_PaperSize);   // Mono では A4 なども RawKind 0 のため
             int nLandScape = ItiApp.MainFrame.Document.m_bPrintPortrait ? 1 : 2;
             int nPgDefSource = ItiApp.MainFrame.printDocument.DefaultPageSettings.PaperSource.RawKind;
             int nRet = GetPrintDlg(ref strPrinterName, ref nPaperSize, ref nLandScape, ref nPgDefSource);
@@ -206,7 +206,7 @@ namespace Alrinex
             PaperSize ptPaperSize = new PaperSize();
             foreach (PaperSize ps in ItiApp.MainFrame.printDocument.PrinterSettings.PaperSizes)
             {
-                if (ps.RawKind == nPaperSize)
+                if (Alrinex.StandIns.PageSetupDlg.RawKindOf(ps) == nPaperSize)
                 {
                     ptPaperSize = ps;
                     break;
@@ -445,7 +445,8 @@ namespace Alrinex
                         e.HasMorePages = false;
                     }
                     nNowPage++;
-                    if (!bIsPreview)
+                    // PDF保存も bIsPreview で来るが出力は PostScript なので画像経由で描く（Mono の文字ずれ）
+                    if (!bIsPreview || !printDocument.PrintController.IsPreview)
                     {
                         _itiobject_viewer.PaintToPrinter(sender, e, ptfCoordinate);
 

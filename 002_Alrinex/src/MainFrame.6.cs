@@ -489,8 +489,8 @@ namespace Alrinex {
 			if(!(fpSpread.Parent is SplitterPanel)) {
 				((Form)fpSpread.Parent).Close();
 			}
-			splitContainerView.SplitterDistance=splitContainerView.Panel1MinSize;
 			splitContainerView.Panel2Collapsed=false;
+			splitContainerView.SplitterDistance=splitContainerView.Panel1MinSize;	// Mono ignores the distance while Panel2 is collapsed
 			splitContainerView.Panel1Collapsed=false;
 			UpdateToolStrip();
 		}
@@ -513,8 +513,8 @@ namespace Alrinex {
 			if(!(fpSpread.Parent is SplitterPanel)) {
 				((Form)fpSpread.Parent).Close();
 			}
-			splitContainerView.SplitterDistance=splitContainerView.Width/4*3;
 			splitContainerView.Panel2Collapsed=false;
+			splitContainerView.SplitterDistance=splitContainerView.Width/4*3;	// Mono ignores the distance while Panel2 is collapsed
 			splitContainerView.Panel1Collapsed=false;
 			m_bIsTablePanelDocked=false;
 			UpdateToolStrip();

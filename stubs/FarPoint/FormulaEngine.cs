@@ -1,6 +1,6 @@
 // FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
 // 数式：A1 参照、数値、+ - * /、括弧、単項マイナス、ROUND・FLOOR・CEILING。
-// エラーは "#DIV/0!" "#VALUE!" "#NAME?" "#REF!"（循環参照）の文字列で返す。
+// エラーは "#DIV/0!" "#VALUE!" "#NAME?" "#REF!"（循環参照）。計算中は文字列、セルの値は CalcError。
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -283,7 +283,7 @@ namespace FarPoint.Win.Spread
                 long key = ((long)row << 20) | (uint)column;
                 bool done;
                 if (m_state.TryGetValue(key, out done))
-                    return done ? d.Value : ErrRef;
+                    return done ? (d.Value is CalcError ? d.Value.ToString() : d.Value) : ErrRef;
                 m_state[key] = false;
                 object v;
                 try
@@ -298,7 +298,7 @@ namespace FarPoint.Win.Spread
                 }
                 if (v is double && (double.IsNaN((double)v) || double.IsInfinity((double)v)))
                     v = ErrValue;
-                d.Value = v;
+                d.Value = v is string ? new CalcError((string)v) : v;
                 m_state[key] = true;
                 return v;
             }
@@ -403,6 +403,8 @@ namespace FarPoint.Win.Spread
                 return 0.0;
             if (value is bool)
                 return (bool)value ? 1.0 : 0.0;
+            if (value is CalcError)
+                return value.ToString();
             if (value is double || value is float || value is int || value is long || value is decimal || value is short)
                 return Convert.ToDouble(value);
             string s = Convert.ToString(value, CultureInfo.InvariantCulture).Normalize(NormalizationForm.FormKC).Trim();
@@ -416,5 +418,41 @@ namespace FarPoint.Win.Spread
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// 数式セルのエラー値。文字列にするとエラー名（"#DIV/0!" など）、数値にすると NaN
+    /// （プログラムはセルの値を Convert.ToDouble してからエラー名を調べる）
+    /// </summary>
+    [Serializable]
+    internal sealed class CalcError : IConvertible
+    {
+        private readonly string m_name;
+
+        public CalcError(string name)
+        {
+            m_name = name;
+        }
+
+        public override string ToString() { return m_name; }
+        public override bool Equals(object obj) { return obj is CalcError && ((CalcError)obj).m_name == m_name; }
+        public override int GetHashCode() { return m_name.GetHashCode(); }
+        public TypeCode GetTypeCode() { return TypeCode.Object; }
+        public string ToString(IFormatProvider provider) { return m_name; }
+        public double ToDouble(IFormatProvider provider) { return double.NaN; }
+        public float ToSingle(IFormatProvider provider) { return float.NaN; }
+        public decimal ToDecimal(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public bool ToBoolean(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public char ToChar(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public DateTime ToDateTime(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public sbyte ToSByte(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public byte ToByte(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public short ToInt16(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public ushort ToUInt16(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public int ToInt32(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public uint ToUInt32(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public long ToInt64(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public ulong ToUInt64(IFormatProvider provider) { throw new InvalidCastException(m_name); }
+        public object ToType(Type conversionType, IFormatProvider provider) { return conversionType == typeof(string) ? (object)m_name : Convert.ChangeType(ToDouble(provider), conversionType, provider); }
     }
 }

@@ -40,6 +40,18 @@ namespace Alrinex.StandIns
         }
 
         /// <summary>
+        /// 用紙の番号（RawKind）。Mono は CUPS の A3・A4・A5・JIS B5 などを区別せず Custom (0) にするので、
+        /// その時は名前から標準の番号（A4 なら 9）にする
+        /// </summary>
+        public static int RawKindOf(PaperSize size)
+        {
+            PaperKind kind;
+            if (size.RawKind != 0 || !Enum.TryParse(size.PaperName.Replace("JIS ", ""), out kind))
+                return size.RawKind;
+            return (int)kind;
+        }
+
+        /// <summary>
         /// Writes the installed font families, one per line, as "name,charset" and "name:charset"
         /// (128 for fonts with Japanese characters, 0 otherwise). Returns the number of families.
         /// </summary>
@@ -105,17 +117,24 @@ namespace Alrinex.StandIns
             {
                 int nDpiX = 0, nDpiY = 0;
                 string strSource = Environment.GetEnvironmentVariable("ALRINEX_SCANNER_IMAGE");
-                if (!String.IsNullOrEmpty(strSource) && File.Exists(strSource))
+                try
                 {
-                    using (Bitmap bmp = ImageCodec.Decode(strSource))
+                    if (!String.IsNullOrEmpty(strSource) && File.Exists(strSource))
                     {
-                        if (bmp != null)
+                        using (Bitmap bmp = ImageCodec.Decode(strSource))
                         {
-                            ImageCodec.Encode(bmp, _strWorkPath + "ScanImage.bmp");
-                            nDpiX = (int)bmp.HorizontalResolution;
-                            nDpiY = (int)bmp.VerticalResolution;
+                            if (bmp != null)
+                            {
+                                ImageCodec.Encode(bmp, _strWorkPath + "ScanImage.bmp");
+                                nDpiX = (int)bmp.HorizontalResolution;
+                                nDpiY = (int)bmp.VerticalResolution;
+                            }
                         }
                     }
+                }
+                catch (ArgumentException)
+                {
+                    // an image that can't be read is a failed scan (0/0)
                 }
                 window.BeginInvoke(new MethodInvoker(delegate ()
                 {
@@ -194,8 +213,8 @@ namespace Alrinex.StandIns
             comboSource.Items.Clear();
             foreach (PaperSize size in settings.PaperSizes)
             {
-                comboPaper.Items.Add(new Item(size.PaperName, size.RawKind));
-                if (size.RawKind == _nPaperRawKind)
+                comboPaper.Items.Add(new Item(size.PaperName, PageSetupDlg.RawKindOf(size)));
+                if (PageSetupDlg.RawKindOf(size) == _nPaperRawKind)
                     comboPaper.SelectedIndex = comboPaper.Items.Count - 1;
             }
             foreach (PaperSource source in settings.PaperSources)

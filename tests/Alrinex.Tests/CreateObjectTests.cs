@@ -47,6 +47,22 @@ namespace Alrinex.Tests
         }
 
         /// <summary>
+        /// Chooses a create tool by its menu item and drags it on the paper, the mouse passing
+        /// through the middle to the end point.
+        /// </summary>
+        internal static ItiDrawObject Draw(MainFrame frame, string menuItem, int x1, int y1, int x2, int y2)
+        {
+            TheProgram.Click(frame, menuItem);
+            Control box = TheProgram.Field<Control>(frame, "_picturebox");
+            Paper.Call(frame, "pictureBoxObjectView_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            Paper.Call(frame, "pictureBoxObjectView_MouseMove", box, new MouseEventArgs(MouseButtons.Left, 0, (x1 + x2) / 2, (y1 + y2) / 2, 0));
+            Paper.Call(frame, "pictureBoxObjectView_MouseMove", box, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+            Paper.Call(frame, "pictureBoxObjectView_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+            TheProgram.Pump();
+            return frame.Document.m_listObjects.LastOrDefault();
+        }
+
+        /// <summary>
         /// Answers Mono's open dialog with a file once its folder view has settled.
         /// </summary>
         private static void ChooseFile(Form form, string path, ref DateTime seen)
@@ -85,14 +101,14 @@ namespace Alrinex.Tests
             try
             {
                 LoadForm(frame);
-                Assert.IsType<ItiRect>(Paper.Create(frame, "menuObjectNewText", 20, 20, 120, 50));
-                Assert.IsType<ItiCheck>(Paper.Create(frame, "menuObjectNewCheck", 140, 20, 170, 50));
+                Assert.IsType<ItiRect>(Draw(frame, "menuObjectNewText", 20, 20, 120, 50));
+                Assert.IsType<ItiCheck>(Draw(frame, "menuObjectNewCheck", 140, 20, 170, 50));
                 string[] shapes = { "menuObjectShapeNewLine", "menuObjectShapeRect", "menuObjectShapeRound", "menuObjectShapeRoundRect", "menuObjectShapeStar",
                                     "menuObjectShapeDiamond", "menuObjectShapeHeart", "menuObjectShapeCheck1", "menuObjectShapeCheck2" };
                 for (int i = 0; i < shapes.Length; i++)
-                    Assert.Equal(ItiKindShape.line + i, ((ItiShape)Paper.Create(frame, shapes[i], 20 + 40 * i, 80, 50 + 40 * i, 110)).m_shape);
+                    Assert.Equal(ItiKindShape.line + i, ((ItiShape)Draw(frame, shapes[i], 20 + 40 * i, 80, 50 + 40 * i, 110)).m_shape);
 
-                ItiRectSet matrix = (ItiRectSet)Paper.Create(frame, "menuObjectNewMatrix", 20, 140, 320, 240);
+                ItiRectSet matrix = (ItiRectSet)Draw(frame, "menuObjectNewMatrix", 20, 140, 320, 240);
                 Assert.Equal(new[] { 2, 3 }, new[] { matrix.m_nNumRows, matrix.m_nNumColumns });
                 RectangleF whole = matrix.Region;
                 TheProgram.Answer = DialogResult.Yes;
@@ -108,10 +124,10 @@ namespace Alrinex.Tests
                 Assert.Equal(new Size(60, 40), image.Image.Size);
 
                 TheProgram.Click(frame, "menuTableNew");
-                ItiLabelTable label = (ItiLabelTable)Paper.Create(frame, "menuObjectNewLabelTableLnk", 20, 260, 80, 290);
+                ItiLabelTable label = (ItiLabelTable)Draw(frame, "menuObjectNewLabelTableLnk", 20, 260, 80, 290);
                 Assert.Equal(new[] { 2, 3 }, new[] { label.m_nNumRows, label.m_nNumColumns });
                 TheProgram.Click(frame, "menuEditUndo");
-                Assert.IsType<ItiTableLink>(Paper.Create(frame, "menuObjectNewTableLinker", 20, 260, 320, 360));
+                Assert.IsType<ItiTableLink>(Draw(frame, "menuObjectNewTableLinker", 20, 260, 320, 360));
                 Assert.Empty(frame.Document.m_listObjects.OfType<ItiLabelTable>());
             }
             finally
@@ -134,7 +150,7 @@ namespace Alrinex.Tests
             {
                 Rectangle right = new Rectangle(600, 100, 400, 80), left = new Rectangle(100, 104, 400, 80), below = new Rectangle(100, 300, 300, 100);
                 LoadForm(frame, right, left, below);
-                Paper.Create(frame, "menuObjectNewRecogRegion", Px(frame, 50), Px(frame, 50), Px(frame, 1100), Px(frame, 250));
+                Draw(frame, "menuObjectNewRecogRegion", Px(frame, 50), Px(frame, 50), Px(frame, 1100), Px(frame, 250));
                 TheProgram.Click(frame, "menuObjectRecognizeTable");
                 Assert.Empty(frame.Document.m_listObjects.OfType<ItiRecogRegion>());
                 Assert.Equal(new[] { "テキスト1", "テキスト2" }, frame.Document.m_listObjects.Select(o => o.Name).ToArray());

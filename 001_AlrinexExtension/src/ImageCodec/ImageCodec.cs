@@ -122,7 +122,7 @@ namespace Alrinex.Extension
         }
 
         /// <summary>
-        /// 画像ファイルを読み込みます。ファイルはロックしません。読めないときはnullを返します。
+        /// 画像ファイルを読み込みます。ファイルはロックしません。ファイルがないとき、対応しない形式のときはnullを返します。
         /// プラグイン形式のパスはそのままデコーダに渡します（PDFは"dpi,パス"）。
         /// </summary>
         public static Bitmap Decode(string path)
@@ -145,30 +145,24 @@ namespace Alrinex.Extension
             }
             byte[] data = File.ReadAllBytes(path);
             Bitmap bmp;
-            try
+            // 壊れた画像は Image.FromStream の ArgumentException のまま返します（呼び出し側がメッセージを出します）。
+            using (MemoryStream ms = new MemoryStream(data))
+            using (Image img = Image.FromStream(ms))
             {
-                using (MemoryStream ms = new MemoryStream(data))
-                using (Image img = Image.FromStream(ms))
+                bmp = new Bitmap(img);
+                float dpiX = (float)Math.Round(img.HorizontalResolution);
+                float dpiY = (float)Math.Round(img.VerticalResolution);
+                if (IsBmp(data))
                 {
-                    bmp = new Bitmap(img);
-                    float dpiX = (float)Math.Round(img.HorizontalResolution);
-                    float dpiY = (float)Math.Round(img.VerticalResolution);
-                    if (IsBmp(data))
-                    {
-                        // BMPの解像度はヘッダ（1メートルあたりの画素数）から読みます。
-                        dpiX = (float)Math.Round(BitConverter.ToInt32(data, 38) * 0.0254);
-                        dpiY = (float)Math.Round(BitConverter.ToInt32(data, 42) * 0.0254);
-                    }
-                    if (dpiX <= 0 || dpiY <= 0)
-                    {
-                        dpiX = dpiY = 96f;
-                    }
-                    bmp.SetResolution(dpiX, dpiY);
+                    // BMPの解像度はヘッダ（1メートルあたりの画素数）から読みます。
+                    dpiX = (float)Math.Round(BitConverter.ToInt32(data, 38) * 0.0254);
+                    dpiY = (float)Math.Round(BitConverter.ToInt32(data, 42) * 0.0254);
                 }
-            }
-            catch (ArgumentException)
-            {
-                return null;
+                if (dpiX <= 0 || dpiY <= 0)
+                {
+                    dpiX = dpiY = 96f;
+                }
+                bmp.SetResolution(dpiX, dpiY);
             }
             return bmp;
         }

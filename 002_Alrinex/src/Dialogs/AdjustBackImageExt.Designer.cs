@@ -61,7 +61,6 @@ namespace Alrinex
             this.numericX.Minimum = new decimal(new int[] { 10000, 0, 0, -2147483648 });
             this.numericX.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
             this.numericX.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            this.numericX.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericX.DecimalPlaces = 2;
             this.numericX.Name = "numericX";
             this.numericX.ValueChanged += new System.EventHandler(this.numericOffset_ValueChanged);
@@ -80,7 +79,6 @@ namespace Alrinex
             this.numericY.Minimum = new decimal(new int[] { 10000, 0, 0, -2147483648 });
             this.numericY.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
             this.numericY.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            this.numericY.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericY.DecimalPlaces = 2;
             this.numericY.Name = "numericY";
             this.numericY.ValueChanged += new System.EventHandler(this.numericOffset_ValueChanged);

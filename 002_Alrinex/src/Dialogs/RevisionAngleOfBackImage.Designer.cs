@@ -61,7 +61,6 @@ namespace Alrinex
             this.numericAngle.Minimum = new decimal(new int[] { 45, 0, 0, -2147483648 });
             this.numericAngle.Maximum = new decimal(new int[] { 45, 0, 0, 0 });
             this.numericAngle.Value = new decimal(new int[] { 0, 0, 0, 0 });
-            this.numericAngle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericAngle.DecimalPlaces = 2;
             this.numericAngle.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
             this.numericAngle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));

@@ -40,6 +40,17 @@ namespace Alrinex.MainClasses
         }
 
         /// <summary>
+        /// ToolStripPanel に入るときは、先に幅を推奨幅に合わせる
+        /// (Mono の ToolStripPanelRow は配置中に幅が変わると、位置を古い値で上書きするため)。
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            if (Parent is ToolStripPanel)
+                Width = GetPreferredSize(System.Drawing.Size.Empty).Width;
+            base.OnParentChanged(e);
+        }
+
+        /// <summary>
         /// グリップが押されたらドラッグ開始とする。
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs mea)

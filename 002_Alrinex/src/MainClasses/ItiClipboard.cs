@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Alrinex.Objects;
 
@@ -7,6 +9,19 @@ namespace Alrinex.MainClasses
 {
   public static class ItiClipboard
   {
+    /// <summary>
+    /// 設定した時点の複製（Mono のクリップボードは取り出す時に元のオブジェクトを直列化するため、切り取りで破棄した図形が空になる）
+    /// </summary>
+    private static T Snapshot<T>(T obj)
+    {
+      using (MemoryStream stream = new MemoryStream())
+      {
+        BinaryFormatter formatter = new BinaryFormatter();
+        formatter.Serialize(stream, obj);
+        stream.Position = 0;
+        return (T)formatter.Deserialize(stream);
+      }
+    }
     /// <summary>
     /// クリップボードに図形または書式枠が含まれていればクリップボードをクリアする
     /// </summary>
@@ -39,7 +54,7 @@ namespace Alrinex.MainClasses
 
       List<ItiDrawObject> clipBoardDrawObjects = new List<ItiDrawObject>();
       clipBoardDrawObjects.AddRange(list);
-      dataObjNew.SetData(clipBoardDrawObjects);
+      dataObjNew.SetData(Snapshot(clipBoardDrawObjects));
 
       if (dataObj.GetDataPresent(typeof(ItiRect)))
       {
@@ -79,7 +94,7 @@ namespace Alrinex.MainClasses
         dataObjNew.SetData(clipBoardDrawObjectsNew);
       }
 
-      dataObjNew.SetData(itiRect);
+      dataObjNew.SetData(Snapshot(itiRect));
 
       try
       {

@@ -771,8 +771,8 @@ namespace Alrinex.PropSheet
                 {
                     return;
                 }
-                // Keeps the folder part of the chosen path, up to the last backslash.
-                ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                // Keeps the folder part of the chosen path, up to the last directory separator.
+                ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 // DTDs are refused and no resolver is used when reading the file.
                 XmlReaderSettings settings = new XmlReaderSettings();
@@ -849,7 +849,7 @@ namespace Alrinex.PropSheet
                 {
                     return;
                 }
-                ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
+                ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
                 // The root name and product attributes are fixed; the import reads children by
                 // name only and ignores both.

@@ -102,7 +102,7 @@ namespace Alrinex.PropSheet.Commons
 
         /// <summary>
         /// rect を数式で参照しているオブジェクトを下の一覧に表示する。
-        /// 数式の表示文字列では参照先の名前が「"名前"」の形で入っている。
+        /// 数式の表示文字列では参照先の名前が「"名前"」の形で、数式ではキーボードで入力した「n番号」の形でも入っている。
         /// </summary>
         private void ShowReferences(ItiRect rect)
         {
@@ -111,9 +111,10 @@ namespace Alrinex.PropSheet.Commons
             if (rect == null)
                 return;
             string strKey = "\"" + rect.Name + "\"";
+            System.Text.RegularExpressions.Regex regIndex = new System.Text.RegularExpressions.Regex(@"(?<![A-Za-z])n" + rect.Index + @"(?!\d)");
             foreach (ItiRect other in m_listRects)
             {
-                if (other != rect && other.TextMode == ItiRectTextMode.Formula && other.FormulaText != null && other.FormulaText.Contains(strKey))
+                if (other != rect && other.TextMode == ItiRectTextMode.Formula && ((other.FormulaText != null && other.FormulaText.Contains(strKey)) || regIndex.IsMatch(other.Formula)))
                     listReferences.Items.Add(other.Name + " : " + other.FormulaText);
             }
         }

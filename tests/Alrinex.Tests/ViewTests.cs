@@ -1,0 +1,130 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Alrinex.Objects;
+using Xunit;
+
+namespace Alrinex.Tests
+{
+    [Collection("The program")]
+    public class ViewTests
+    {
+        [Fact]
+        public void ViewMenuTogglesRulerGridSnapStatusBarAndTheWindowLayouts()
+        {
+            Paper.OnPaper(frame =>
+            {
+                ItiDocument doc = frame.Document;
+                TableLayoutPanel pane = TheProgram.Field<TableLayoutPanel>(frame, "tableLayoutPane");
+                bool ruler = doc.m_bIsRulerOn;
+                TheProgram.Click(frame, "menuViewRuler");
+                Assert.Equal(!ruler, doc.m_bIsRulerOn);
+                Assert.Equal(ruler ? 0f : 20f, pane.ColumnStyles[0].Width);
+                TheProgram.Click(frame, "menuViewGrid");
+                TheProgram.Click(frame, "menuViewGrideSnap");
+                TheProgram.Click(frame, "menuViewGrideSnapDirectionRightBottom");
+                Assert.True(doc.m_bIsGridOn);
+                Assert.True(doc.m_bIsSnapeToGrid);
+                Assert.Equal(ItiGridSnapDirection.RightBottom, doc.m_itiGridSnapDirect);
+                TheProgram.Click(frame, "menuViewStatusBar");
+                Assert.False(TheProgram.Field<Control>(frame, "itiStatusBar").Visible);
+
+                SplitContainer split = TheProgram.Field<SplitContainer>(frame, "splitContainerView");
+                TheProgram.Click(frame, "menuWindowObjectView");
+                Assert.True(split.Panel2Collapsed);
+                TheProgram.Click(frame, "menuWindowTable");
+                Assert.False(split.Panel2Collapsed);
+                Assert.Equal(split.Panel1MinSize, split.SplitterDistance);
+                TheProgram.Click(frame, "menuWindowObjectView");
+                TheProgram.Click(frame, "menuWindowBoth");
+                Assert.Equal(split.Width / 4 * 3, split.SplitterDistance);
+            });
+        }
+
+        [Fact]
+        public void NewVerticalGuideMustLieWithinThePaperWidthAndDeleteAllRemovesTheGuides()
+        {
+            MainFrame frame = TheProgram.Open();
+            try
+            {
+                Paper.Drop(frame, LayoutFileTests.Background200Dpi());
+                string value = "250";
+                TheProgram.OnDialog = form =>
+                {
+                    CreateGuide guide = form as CreateGuide;
+                    if (guide == null)
+                        return;
+                    if (value == null)
+                    {
+                        guide.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                    guide.radioButtonVertical.Checked = true;
+                    guide.textBoxValue.Text = value;
+                    value = null;
+                    // clicked after this tick, so that a refusal's message box can be answered
+                    guide.BeginInvoke((Action)TheProgram.Field<Button>(guide, "buttonOK").PerformClick);
+                };
+                // A4 is 210 mm wide: 250 mm from the left edge is refused
+                TheProgram.Click(frame, "menuViewNewGuide");
+                Assert.Empty(frame.Document.m_listVGuide);
+                Assert.Single(TheProgram.Messages, m => m.Contains("210"));
+
+                value = "50";
+                TheProgram.Click(frame, "menuViewNewGuide");
+                Assert.Single(frame.Document.m_listVGuide);
+                Assert.Empty(frame.Document.m_listHGuide);
+                Assert.True(frame.Document.m_bIsGuideOn);
+                TheProgram.Click(frame, "menuViewLockGuide");
+                TheProgram.Click(frame, "menuViewGuideSnap");
+                Assert.True(frame.Document.m_bLockGuid);
+                Assert.True(frame.Document.m_bIsSnapeToGuide);
+                TheProgram.Click(frame, "menuViewDeleteAllGuide");
+                Assert.Empty(frame.Document.m_listVGuide);
+                Assert.False(frame.Document.m_bIsSnapeToGuide);
+            }
+            finally
+            {
+                TheProgram.Close(frame);
+            }
+        }
+
+        [Fact]
+        public void ToolStripsHideResetChangeIconSizeAndFloatByTheirGripAndDockBackInTheirOwnRow()
+        {
+            Paper.OnPaper(frame =>
+            {
+                ToolStrip standard = TheProgram.Field<ToolStrip>(frame, "toolStripStandard");
+                ToolStrip shape = TheProgram.Field<ToolStrip>(frame, "toolStripCreateShape");
+                ToolStripPanel top = TheProgram.Field<ToolStripContainer>(frame, "toolStripContainer").TopToolStripPanel;
+                TheProgram.Click(frame, "menuViewMainToolbar");
+                Assert.False(standard.Visible);
+                TheProgram.Click(frame, "menuViewResetToolbar");
+                Assert.True(standard.Visible);
+                Assert.Equal(31, standard.Height);
+                TheProgram.Click(frame, "menuViewSwitchToolbarIcon");
+                Assert.Equal(24, standard.Height);
+
+                // drag the grip of the shape strip onto the paper: it floats in its own window
+                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                Point grip = new Point(shape.GripRectangle.X + 1, shape.GripRectangle.Y + 5);
+                mouse.Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
+                Cursor.Position = TheProgram.Field<Control>(frame, "_picturebox").PointToScreen(new Point(200, 200));
+                TheProgram.Pump();
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
+                TheProgram.Pump();
+                Control floating = TheProgram.Field<Control>(frame, "float_tool_reate_shape");
+                Assert.Same(floating, shape.Parent);
+                Assert.True(floating.Visible);
+
+                // double-click its title: back among the docked strips, overlapping none of them
+                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(floating, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 20, 5, 0) });
+                TheProgram.Pump();
+                Assert.Same(top, shape.Parent);
+                Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != shape && c.Bounds.IntersectsWith(shape.Bounds));
+            });
+        }
+    }
+}
