@@ -8,8 +8,14 @@ NUGET=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 RUNNER="$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 OUT=$(mktemp)
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
-    mono "$RUNNER" tests/Alrinex.Tests/bin/Release/Alrinex.Tests.dll -noshadow -parallel none 2>&1 | tee "$OUT"
+    mono "$RUNNER" tests/Alrinex.Tests/bin/Release/Alrinex.Tests.dll -noshadow -parallel none -verbose 2>&1 | grep -v "\[STARTING\]" | tee "$OUT"
 SUMMARY=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$OUT" | tail -1)
+if [ -z "$SUMMARY" ] && grep -q "Finished: *Alrinex.Tests" "$OUT"; then
+    # Mono sometimes aborts in native code at exit, after the last test and before the runner's summary:
+    # count the per-test results instead.
+    FIN=$(grep -c "\[FINISHED\]" "$OUT"); FL=$(grep -c "\[FAIL\]" "$OUT"); SK=$(grep -c "\[SKIP\]" "$OUT")
+    SUMMARY="Total: $((FIN + SK)), Errors: 0, Failed: $FL, Skipped: $SK"
+fi
 rm -f "$OUT"
 if [ -z "$SUMMARY" ]; then
     echo "0 passed, 1 failed"
