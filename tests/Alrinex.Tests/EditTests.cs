@@ -81,6 +81,23 @@ namespace Alrinex.Tests
             });
         }
 
+        [Fact]
+        public void ABoxCopiedAndThenRetypedFeedsTheFormulaThatNamesItWithItsNewText()
+        {
+            Paper.OnPaper(frame =>
+            {
+                ItiRect from = Paper.TextBox(frame, 40, "1");
+                ItiRect to = Paper.TextBox(frame, 200, "");
+                to.Formula = "n" + from.Index + "*2";
+                Paper.Drag(frame, 100, 70, 100, 70);
+                TheProgram.Click(frame, "menuEditCopy");
+                Paper.Type(frame, "2");
+                Paper.Drag(frame, 400, 400, 400, 400);
+                TheProgram.Click(frame, "menuEditSelectAll");
+                Assert.Equal("24", to.Text);
+            });
+        }
+
         private static void Key(MainFrame frame, Keys keys)
         {
             Message msg = Message.Create(frame.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);

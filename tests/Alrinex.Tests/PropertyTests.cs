@@ -84,7 +84,7 @@ namespace Alrinex.Tests
             }
         }
 
-        [Fact(Skip = "passes alone, fails after other test classes: state left by an earlier test, to be found")]
+        [Fact]
         public void AFormulaBuiltOnTheFormulaTabShowsInTheBoxAndFollowsTheBoxItNames()
         {
             Run(frame =>
@@ -105,7 +105,7 @@ namespace Alrinex.Tests
             });
         }
 
-        [Fact(Skip = "passes alone, fails after other test classes: state left by an earlier test, to be found")]
+        [Fact]
         public void TableCellsPickedOnATableLinkComputeAndFollowTheTable()
         {
             Run(frame =>

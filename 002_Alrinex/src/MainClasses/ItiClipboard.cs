@@ -10,17 +10,24 @@ namespace Alrinex.MainClasses
   public static class ItiClipboard
   {
     /// <summary>
-    /// 設定した時点の複製（Mono のクリップボードは取り出す時に元のオブジェクトを直列化するため、切り取りで破棄した図形が空になる）
+    /// 設定した時点の直列化データ（Mono のクリップボードは取り出すたびに格納オブジェクトを複製して OnDeserialized を走らせ、
+    /// 複製が計算用シートに古い文字列を書き込むため、図形は貼り付ける時にだけ復元する）
     /// </summary>
-    private static T Snapshot<T>(T obj)
+    private static byte[] Stored(object obj)
     {
       using (MemoryStream stream = new MemoryStream())
       {
-        BinaryFormatter formatter = new BinaryFormatter();
-        formatter.Serialize(stream, obj);
-        stream.Position = 0;
-        return (T)formatter.Deserialize(stream);
+        new BinaryFormatter().Serialize(stream, obj);
+        return stream.ToArray();
       }
+    }
+    private static T Restored<T>(DataObject dataObj) where T : class
+    {
+      byte[] data = dataObj.GetData(typeof(T).FullName) as byte[];
+      if (data == null)
+        return null;
+      using (MemoryStream stream = new MemoryStream(data))
+        return (T)new BinaryFormatter().Deserialize(stream);
     }
     /// <summary>
     /// クリップボードに図形または書式枠が含まれていればクリップボードをクリアする
@@ -54,12 +61,11 @@ namespace Alrinex.MainClasses
 
       List<ItiDrawObject> clipBoardDrawObjects = new List<ItiDrawObject>();
       clipBoardDrawObjects.AddRange(list);
-      dataObjNew.SetData(Snapshot(clipBoardDrawObjects));
+      dataObjNew.SetData(typeof(List<ItiDrawObject>).FullName, Stored(clipBoardDrawObjects));
 
       if (dataObj.GetDataPresent(typeof(ItiRect)))
       {
-        ItiRect itiRect = dataObj.GetData(typeof(ItiRect)) as ItiRect;
-        dataObjNew.SetData(itiRect);
+        dataObjNew.SetData(typeof(ItiRect).FullName, dataObj.GetData(typeof(ItiRect)));
       }
 
       try
@@ -88,13 +94,10 @@ namespace Alrinex.MainClasses
 
       if (dataObj.GetDataPresent(typeof(List<ItiDrawObject>)))
       {
-        List<ItiDrawObject> clipBoardDrawObjects = dataObj.GetData(typeof(List<ItiDrawObject>)) as List<ItiDrawObject>;
-        List<ItiDrawObject> clipBoardDrawObjectsNew = new List<ItiDrawObject>();
-        clipBoardDrawObjectsNew.AddRange(clipBoardDrawObjects);
-        dataObjNew.SetData(clipBoardDrawObjectsNew);
+        dataObjNew.SetData(typeof(List<ItiDrawObject>).FullName, dataObj.GetData(typeof(List<ItiDrawObject>)));
       }
 
-      dataObjNew.SetData(Snapshot(itiRect));
+      dataObjNew.SetData(typeof(ItiRect).FullName, Stored(itiRect));
 
       try
       {
@@ -117,16 +120,12 @@ namespace Alrinex.MainClasses
 
       if (dataObj.GetDataPresent(typeof(List<ItiDrawObject>)))
       {
-        List<ItiDrawObject> clipBoardDrawObjects = dataObj.GetData(typeof(List<ItiDrawObject>)) as List<ItiDrawObject>;
-        List<ItiDrawObject> clipBoardDrawObjectsNew = new List<ItiDrawObject>();
-        clipBoardDrawObjectsNew.AddRange(clipBoardDrawObjects);
-        dataObjNew.SetData(clipBoardDrawObjectsNew);
+        dataObjNew.SetData(typeof(List<ItiDrawObject>).FullName, dataObj.GetData(typeof(List<ItiDrawObject>)));
       }
 
       if (dataObj.GetDataPresent(typeof(ItiRect)))
       {
-        ItiRect itiRect = dataObj.GetData(typeof(ItiRect)) as ItiRect;
-        dataObjNew.SetData(itiRect);
+        dataObjNew.SetData(typeof(ItiRect).FullName, dataObj.GetData(typeof(ItiRect)));
       }
 
       try
@@ -147,7 +146,7 @@ namespace Alrinex.MainClasses
 
       if (ItiApp.MainFrame.ForcedEdit_LabelTable != null)
       {
-        List<ItiDrawObject> clipBoardDrawObjects = (List<ItiDrawObject>)dataObj.GetData(typeof(List<ItiDrawObject>));
+        List<ItiDrawObject> clipBoardDrawObjects = Restored<List<ItiDrawObject>>(dataObj);
         bool result = false;
 
         if (clipBoardDrawObjects != null)
@@ -186,7 +185,7 @@ namespace Alrinex.MainClasses
 
       if (dataObj.GetDataPresent(typeof(List<ItiDrawObject>)))
       {
-        List<ItiDrawObject> clipBoardDrawObjects = dataObj.GetData(typeof(List<ItiDrawObject>)) as List<ItiDrawObject>;
+        List<ItiDrawObject> clipBoardDrawObjects = Restored<List<ItiDrawObject>>(dataObj);
         return clipBoardDrawObjects;
       }
       return null;
@@ -199,7 +198,7 @@ namespace Alrinex.MainClasses
       DataObject dataObj = (DataObject)Clipboard.GetDataObject() ?? new DataObject();
       if (dataObj.GetDataPresent(typeof(ItiRect)))
       {
-        ItiRect itiRect = dataObj.GetData(typeof(ItiRect)) as ItiRect;
+        ItiRect itiRect = Restored<ItiRect>(dataObj);
         return itiRect;
       }
 
