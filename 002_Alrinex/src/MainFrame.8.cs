@@ -387,7 +387,7 @@ namespace Alrinex
                 // The label counts whole steps scrolled past plus the tick index. In the example,
                 // (0 + 1 + 2) × 50 = 150 at x = 30, which is 150 pixels into the document at zoom
                 // 1.
-                szTemp = string.Format("{0}", Convert.ToInt16((i + 1 + (int)(fOffset / fNomalDivide)) * fMinDivide));
+                szTemp = string.Format("{0}", Convert.ToInt32((i + 1 + (int)(fOffset / fNomalDivide)) * fMinDivide));
                 e.Graphics.DrawString(szTemp, Control.DefaultFont,
                 Brushes.Black, ptStart);
                 e.Graphics.DrawLine(Pens.Black, ptStart, ptEnd);
@@ -537,7 +537,7 @@ namespace Alrinex
                 ptStart.Y = fNomalDivide - fOffset % fNomalDivide +
                 i * fNomalDivide;
                 ptEnd.Y = ptStart.Y;
-                szTemp = string.Format("{0}", Convert.ToInt16((i + 1 + (int)(fOffset / fNomalDivide)) * fMinDivide));
+                szTemp = string.Format("{0}", Convert.ToInt32((i + 1 + (int)(fOffset / fNomalDivide)) * fMinDivide));
                 SizeF tempSize = e.Graphics.MeasureString
                 (szTemp, Control.DefaultFont, new Size(32767, 32767));
                 // After the -90° rotation the text runs bottom to top from its origin. Moving the

@@ -40,6 +40,7 @@ namespace Alrinex.Tests
                 TheProgram.Click(frame, "menuWindowObjectView");
                 TheProgram.Click(frame, "menuWindowBoth");
                 Assert.Equal(split.Width / 4 * 3, split.SplitterDistance);
+                Assert.Empty(TheProgram.Messages);
             });
         }
 
