@@ -165,6 +165,29 @@ namespace Alrinex.Tests
         }
 
         [Fact]
+        public void TheObjectListTogglesPrintFixAndClarityForAllOrOneRowAndSelectsByRow()
+        {
+            Run(frame =>
+            {
+                ItiRect[] box = TwoBoxes(frame, "12");
+                Alrinex.PropSheet.Commons.ItiObjectList list = frame.form_view_objects;
+                DataGridView grid = TheProgram.Field<DataGridView>(list, "dataGridView");
+                Assert.Equal(2, grid.Rows.Count);
+                TheProgram.Field<CheckBox>(list, "chkPrintAll").Checked = false;
+                TheProgram.Field<CheckBox>(list, "chkFixAll").Checked = true;
+                TheProgram.Field<CheckBox>(list, "chkClaryAll").Checked = true;
+                Assert.All(box, b => Assert.True(!b.IsPrinted && b.SetLockRegion && b.IsNoBackColor));
+                grid.Rows[1].Cells[1].Value = true;
+                grid.Rows[1].Cells[2].Value = false;
+                Assert.True(box[0].IsPrinted && !box[0].SetLockRegion);
+                Assert.True(!box[1].IsPrinted && box[1].SetLockRegion);
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Assert.Equal(new ItiDrawObject[] { box[0] }, frame.View.SelctedObjectAll.ToArray());
+            });
+        }
+
+        [Fact]
         public void NumberCurrencyAndDateFormatsOfTheSecondTextTabShowInTheBox()
         {
             Run(frame =>
