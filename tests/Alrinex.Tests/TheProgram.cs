@@ -34,6 +34,8 @@ namespace Alrinex.Tests
             ItiRect.LoadDateTimeFormatList();
             ImageCodec.LoadAllExtensionFilters(Path.GetDirectoryName(typeof(ItiApp).Assembly.Location));
             ItiRegistry.AutoValue.ShowStartUpDialog = false;
+            // File dialogs start in a fresh folder, not in one a user last chose on this machine.
+            ItiRegistry.AutoValue.PreviousFilePath = Path.Combine(TempDir(), "start");
             _timer = new System.Windows.Forms.Timer { Interval = 100 };
             _timer.Tick += delegate { CloseModalForms(); };
             _timer.Start();
