@@ -31,8 +31,6 @@ namespace Alrinex
         const int CheckColumnWidth = 30;
         /// <summary>元に戻す操作の上限</summary>
         const int MaxUndo = 100;
-        /// <summary>ヘッダ情報を DataObject に入れる時の形式名</summary>
-        const string HeaderFormat = "ItiTableView.Header";
 
         public SheetView m_sheet;
         /// <summary>1 行目を項目名として見出しにする</summary>

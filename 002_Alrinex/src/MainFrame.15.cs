@@ -583,9 +583,7 @@ namespace Alrinex
 
                 if (bCtrlPressed != curControlPressed || bShiftPressed != curShiftPressed)
                 {
-                    System.Drawing.Point ptNow = new System.Drawing.Point();
-                    ptNow = Cursor.Position;
-                    ptNow = Workspace.PointToClient(ptNow);
+                    System.Drawing.Point ptNow = Workspace.PointToClient(Cursor.Position);
 
                     // The synthetic move reports the left button, one click and zero wheel delta.
                     _itiobject_viewer.On_MouseMoving(Workspace, new System.Windows.Forms.MouseEventArgs(MouseButtons.Left, 1, ptNow.X, ptNow.Y, 0));
@@ -637,9 +635,7 @@ namespace Alrinex
 
                 if (bCtrlPressed != curControlPressed || bShiftPressed != curShiftPressed)
                 {
-                    System.Drawing.Point ptNow = new System.Drawing.Point();
-                    ptNow = Cursor.Position;
-                    ptNow = Workspace.PointToClient(ptNow);
+                    System.Drawing.Point ptNow = Workspace.PointToClient(Cursor.Position);
 
                     _itiobject_viewer.On_MouseMoving(Workspace, new System.Windows.Forms.MouseEventArgs(MouseButtons.Left, 1, ptNow.X, ptNow.Y, 0));
                 }

@@ -79,7 +79,6 @@ namespace FarPoint.Win.Spread.CellType
             TextBox tb = new TextBox();
             tb.BorderStyle = BorderStyle.None;
             tb.Multiline = true;
-            tb.Font = new Font(SystemFonts.DefaultFont.FontFamily, SystemFonts.DefaultFont.Size * zoomFactor);
             tb.Text = EditText(value);
             return tb;
         }

@@ -68,8 +68,8 @@ namespace Alrinex.MainClasses
             List<ItiDrawObject> listState = listFrom[listFrom.Count - 1];
             listFrom.RemoveAt(listFrom.Count - 1);
             listTo.Add(Snapshot(listCurrent));
-            // 履歴の複製は再利用できるように、返すのはさらに複製したもの
-            return Snapshot(listState);
+            // 履歴から外した複製なので、そのまま返す
+            return listState;
         }
 
         /// <summary>

@@ -688,7 +688,7 @@ namespace Alrinex.Objects
 
         #region 揃え・同じサイズの基準
 
-        private static RectangleF Normalize(RectangleF rt)
+        internal static RectangleF Normalize(RectangleF rt)
         {
             return RectangleF.FromLTRB(Math.Min(rt.Left, rt.Right), Math.Min(rt.Top, rt.Bottom), Math.Max(rt.Left, rt.Right), Math.Max(rt.Top, rt.Bottom));
         }

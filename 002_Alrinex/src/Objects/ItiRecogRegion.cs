@@ -35,8 +35,7 @@ namespace Alrinex.Objects
         public override void Draw(object sender, Graphics graphics, bool bprint, bool bPDF)
         {
             if (bprint || SetCopying) return;
-            RectangleF rt = RectangleF.FromLTRB(Math.Min(_Position.Left, _Position.Right), Math.Min(_Position.Top, _Position.Bottom),
-                Math.Max(_Position.Left, _Position.Right), Math.Max(_Position.Top, _Position.Bottom));
+            RectangleF rt = Normalize(_Position);
             int nAlpha = (m_bIsCreating || !rtOldRegion.Size.IsEmpty) ? 120 : 200;
             GraphicsContainer gc = graphics.BeginContainer();
             // libgdiplus scales a nested container's clip by the zoom (regions past width x zoom vanish).

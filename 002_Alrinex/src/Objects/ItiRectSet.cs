@@ -79,8 +79,7 @@ namespace Alrinex.Objects
             get { return _Position; }
             set
             {
-                RectangleF rt = RectangleF.FromLTRB(Math.Min(value.Left, value.Right), Math.Min(value.Top, value.Bottom),
-                    Math.Max(value.Left, value.Right), Math.Max(value.Top, value.Bottom));
+                RectangleF rt = Normalize(value);
                 if (m_listWidth.Count > 0 && m_listWidth[m_listWidth.Count - 1] > 0f && rt.Width > 0f)
                 {
                     float fScale = rt.Width / m_listWidth[m_listWidth.Count - 1];

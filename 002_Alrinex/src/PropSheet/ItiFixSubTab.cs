@@ -91,8 +91,7 @@ namespace Alrinex.PropSheet
         /// </summary>
         private static RectangleF GetBounds(ItiDrawObject obj)
         {
-            RectangleF rt = obj.Region;
-            return RectangleF.FromLTRB(Math.Min(rt.Left, rt.Right), Math.Min(rt.Top, rt.Bottom), Math.Max(rt.Left, rt.Right), Math.Max(rt.Top, rt.Bottom));
+            return ItiDrawObject.Normalize(obj.Region);
         }
 
         /// <summary>
