@@ -115,7 +115,18 @@ namespace Alrinex.Tests
                 Table.NewForm(frame, new[] { "山田", "2" }, new[] { "鈴木", "0" }, new[] { "佐藤", "8" });
                 ItiRect name = Table.Box(frame, 60), count = Table.Box(frame, 90), four = Table.Box(frame, 120), share = Table.Box(frame, 150);
                 name.TableFieldIndex = 1;
-                count.TableFieldIndex = 2;
+                Table.SelectRow(frame, 0);
+                TheProgram.Click(frame, "menuObjectSelectObject");
+                Paper.Drag(frame, 100, 95, 100, 95);
+                PropSheet.ItiPrpRect prp = (PropSheet.ItiPrpRect)frame.GetObjectPropertyWnd(typeof(ItiRect));
+                prp.PropertyContainer.SelectedTab = TheProgram.Field<TabPage>(prp, "tabPage_2");
+                TheProgram.Field<CheckBox>(prp, "checkBoxLinkTable").Checked = true;
+                // A pick in the drop-down list, in Mono's order: the index changes, then the commit.
+                ComboBox field = TheProgram.Field<ComboBox>(prp, "comboBoxField");
+                field.SelectedIndex = 1;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field, new object[] { EventArgs.Empty });
+                Assert.Equal(2, count.TableFieldIndex);
+                Assert.Equal("2", count.Text);
                 four.TextFormat = four.UnifiedTextFormat("4");
                 share.Formula = "n" + four.Index + "/n" + count.Index;
                 Table.SelectRow(frame, 0);

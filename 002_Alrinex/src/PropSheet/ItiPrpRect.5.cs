@@ -1,4 +1,4 @@
-/*
+﻿/*
  * Event handlers for the text-box property panel apply each control change either to the live text
  * editor or to every box in m_itiListRect. Most handlers follow one path. They return while
  * IsLoading is set, change only the editor when it is in EDITING state, and otherwise record an
@@ -721,9 +721,10 @@ namespace Alrinex.PropSheet
         private void comboBoxField_SelectionChangeCommitted(object sender, EventArgs e)
         {
             // SelectionChangeCommitted is raised for selections the user commits, not for
-            // SelectedIndex writes made by code. It arms bIsUserMouseClick so the
-            // SelectedIndexChanged that follows acts only on those selections.
+            // SelectedIndex writes made by code. It arms bIsUserMouseClick and applies the
+            // selection at once: Mono raises SelectedIndexChanged before this event, not after.
             bIsUserMouseClick = true;
+            comboBoxField_SelectedIndexChanged(sender, e);
         }
         private void comboBoxField_SelectedIndexChanged(object sender, EventArgs e)
         {
