@@ -1,4 +1,4 @@
-// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
+﻿// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
 // シート：疎なセル格納、行・列のサイズ、選択、アクティブセル、数式の自動再計算、クリップボード。
 using System;
 using System.Collections.Generic;
@@ -353,7 +353,7 @@ namespace FarPoint.Win.Spread
             d.Formula = formula;
             d.Expr = expr;
             d.Value = null;
-            OnCellChanged(row, column);
+            OnCellChanged(row, column, 1, 1, true);
         }
 
         public ICellType GetCellType(int row, int column)
@@ -488,15 +488,19 @@ namespace FarPoint.Win.Spread
             OnCellChanged(row, column, 1, 1);
         }
 
-        internal void OnCellChanged(int row, int column, int rowCount, int columnCount)
+        /// <param name="formulaSet">数式を設定したとき：範囲の通知は値を計算する前にする（値は再計算の後に読む）</param>
+        internal void OnCellChanged(int row, int column, int rowCount, int columnCount, bool formulaSet = false)
         {
             if (m_updateLevel > 0)
                 return;
+            if (formulaSet && CellChanged != null)
+                CellChanged(this, new SheetViewEventArgs(row, column, rowCount, columnCount));
             List<int[]> changed = Recalculate();
             if (CellChanged != null)
             {
                 CellRange range = new CellRange(row, column, rowCount, columnCount);
-                CellChanged(this, new SheetViewEventArgs(row, column, rowCount, columnCount));
+                if (!formulaSet)
+                    CellChanged(this, new SheetViewEventArgs(row, column, rowCount, columnCount));
                 foreach (int[] rc in changed)
                 {
                     if (!range.Contains(rc[0], rc[1]))

@@ -144,20 +144,20 @@ namespace Alrinex.Tests
         }
 
         [Fact]
-        public void ASelfReferenceAndBadSyntaxGiveTheProgramsMessagesAndLeaveTheFormulaOpenForCorrection()
+        public void ASelfReferenceBadSyntaxAndADivisionByZeroGiveTheProgramsMessagesAndLeaveTheFormulaOpenForCorrection()
         {
             Run(frame =>
             {
                 ItiRect[] box = TwoBoxes(frame, "12");
                 ItiPrpRect prp = EditFormula(frame);
                 TextBox formula = TheProgram.Field<TextBox>(prp, "txtFormula");
-                foreach (string text in new[] { "n2", "n1＋" })
+                foreach (string text in new[] { "n2", "n1＋", "\"テキスト1\"÷0" })
                 {
+                    Assert.Equal("", box[1].Text);
                     formula.Text = text;
                     Press(prp, "btnSettle");
                 }
-                Assert.Equal(new[] { Properties.Resources.DuplicateReferenceObject, Properties.Resources.InvalidFormula }, TheProgram.Messages.ToArray());
-                Assert.Equal("", box[1].Text);
+                Assert.Equal(new[] { Properties.Resources.DuplicateReferenceObject, Properties.Resources.InvalidFormula, Properties.Resources.InvalidFormula }, TheProgram.Messages.ToArray());
                 Assert.True(ItiObjectView.IsSelectObjectModeForFormulaEdit);
                 Press(prp, "btn_cancel");
                 Assert.False(ItiObjectView.IsSelectObjectModeForFormulaEdit);
