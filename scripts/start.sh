@@ -7,6 +7,7 @@ bash stubs/printers/setup-cups.sh >/dev/null 2>&1
 EXE=002_Alrinex/bin/Release/Alrinex.exe
 [ -f "$EXE" ] || dotnet build 002_Alrinex/Alrinex.csproj -c Release -nologo -v q || exit 1
 export MONO_IOMAP=all
+export FONTCONFIG_FILE=$PWD/scripts/fonts.conf
 if [ -z "${DISPLAY:-}" ]; then
     exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$EXE" "$@"
 fi

@@ -91,6 +91,25 @@ namespace Alrinex.Tests
             {
                 ItiRect[] box = TwoBoxes(frame, "12");
                 ItiPrpRect prp = EditFormula(frame);
+                TheProgram.Pump();
+                int shown = 0;
+                foreach (Button key in TheProgram.Field<GroupBox>(prp, "groupBox8").Controls.OfType<Button>())
+                {
+                    // Each key that the pane shows whole has its label drawn on the screen.
+                    Rectangle visible = key.RectangleToScreen(key.ClientRectangle);
+                    for (Control parent = key.Parent; parent != null; parent = parent.Parent)
+                        visible.Intersect(parent.RectangleToScreen(parent.ClientRectangle));
+                    if (visible.Size != key.Size)
+                        continue;
+                    using (Bitmap screen = new Bitmap(key.Width - 8, key.Height - 8))
+                    {
+                        using (Graphics g = Graphics.FromImage(screen))
+                            g.CopyFromScreen(visible.X + 4, visible.Y + 4, 0, 0, screen.Size);
+                        Assert.True(Enumerable.Range(0, screen.Width * screen.Height).Any(i => screen.GetPixel(i % screen.Width, i / screen.Width).GetBrightness() < 0.5f), key.Text);
+                    }
+                    shown++;
+                }
+                Assert.True(shown >= 10, shown + " keys shown");
                 Paper.Drag(frame, 100, 60, 100, 60);
                 Press(prp, "btnMultiply", "btnNum2", "btnSettle");
                 Assert.Equal("\"テキスト1\"×2", box[1].FormulaText);
