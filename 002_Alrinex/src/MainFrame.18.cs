@@ -1,4 +1,4 @@
-/*
+﻿/*
  * Moves the editor's floating toolbar windows with the mouse and, on release or double-click, puts
  * their tool strips back into the main window's tool strip container. Mouse down records where the
  * floating form was grabbed, and mouse move keeps that grab point under the cursor. Each toolbar's
@@ -213,11 +213,15 @@ namespace Alrinex
 						toolStripContainer.BottomToolStripPanel.Controls.Add(toolStrip);
 					}
 					// Adding the strip to a panel takes it out of the floating form, so a failed
-					// Contains means a dock just happened; this early return skips the store and
-					// load at the end.
+					// Contains means a dock just happened. The strips are stored and loaded again,
+					// as the title double-click does: Mono's ToolStripPanel does not join a strip to
+					// the row at its location, and a panel whose rows differ from its flow of strips
+					// hides its last row.
 					if(!frm.Contains(toolStrip))
 					{
 						frm.UnDock();
+						StoreToolbarLocation();
+						LoadToolbarLocation();
 						return;
 					}
 					// Second pass, for drops past the window edges. A negative Y docks at top and

@@ -109,13 +109,18 @@ namespace Alrinex.Tests
                 Assert.Equal(24, standard.Height);
 
                 // drag the grip of the shape strip onto the paper: it floats in its own window
-                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                Point grip = new Point(shape.GripRectangle.X + 1, shape.GripRectangle.Y + 5);
-                mouse.Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
-                Cursor.Position = TheProgram.Field<Control>(frame, "_picturebox").PointToScreen(new Point(200, 200));
-                TheProgram.Pump();
-                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shape, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
-                TheProgram.Pump();
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                Action<ToolStrip> drag = strip =>
+                {
+                    Point grip = new Point(strip.GripRectangle.X + 1, strip.GripRectangle.Y + 5);
+                    mouseDown.Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
+                    Cursor.Position = TheProgram.Field<Control>(frame, "_picturebox").PointToScreen(new Point(200, 200));
+                    TheProgram.Pump();
+                    mouseUp.Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grip.X, grip.Y, 0) });
+                    TheProgram.Pump();
+                };
+                drag(shape);
                 Control floating = TheProgram.Field<Control>(frame, "float_tool_reate_shape");
                 Assert.Same(floating, shape.Parent);
                 Assert.True(floating.Visible);
@@ -125,6 +130,21 @@ namespace Alrinex.Tests
                 TheProgram.Pump();
                 Assert.Same(top, shape.Parent);
                 Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != shape && c.Bounds.IntersectsWith(shape.Bounds));
+
+                // a new user's rows (the program's defaults): float the standard strip and drop its window back on them
+                ItiRegistry.AutoValue.ToolBarLocation = new System.Collections.Specialized.StringCollection { "0,0,0,0", "300,0,0,0", "0,25,0,0", "300,25,0,0", "0,50,0,0", "300,50,0,0" };
+                frame.LoadToolbarLocation();
+                drag(standard);
+                floating = TheProgram.Field<Control>(frame, "floatStandardForm");
+                floating.Location = new Point(150, standard.Height + 6);
+                mouseUp.Invoke(floating, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 5, 0) });
+                TheProgram.Pump();
+                Assert.Same(top, standard.Parent);
+                foreach (Control strip in top.Controls)
+                {
+                    Assert.True(strip.Bounds.Bottom <= top.Height, strip.Name);
+                    Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != strip && c.Bounds.IntersectsWith(strip.Bounds));
+                }
             });
         }
     }
