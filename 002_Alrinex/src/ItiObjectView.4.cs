@@ -1,4 +1,4 @@
-/*
+﻿/*
  * The rest of the object view: its state (selection, drag and resize, create option, selected
  * guides, zoom and font-size ladders), the mouse handlers that start and run a drag (create an
  * object, move the selection, resize or rotate through a handle, move a matrix or table divider,
@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Alrinex.MainClasses;
 using Alrinex.Objects;
@@ -1085,16 +1086,23 @@ namespace Alrinex
         }
 
         /// <summary>
-        /// 印刷位置の自動調整用のテストページを描く（ItiDocument.AdjustOffsetRect の枠、ポイント単位）
+        /// 印刷位置の自動調整用のテストページを描く（ItiDocument.AdjustOffsetRect の枠、ポイント単位）。
+        /// 枠の線は細い：ItiDocument.AdjustOffsetAutoSecond は認識した枠の内側から 1 ピクセル外を線の位置とする
         /// </summary>
         public static void PrintForAdjustOffset(Graphics graphics, PointF ptHardMargin)
         {
             graphics.PageUnit = GraphicsUnit.Point;
             graphics.ResetTransform();
-            graphics.TranslateTransform(-72f * ptHardMargin.X / 100f, -72f * ptHardMargin.Y / 100f);
+            // Mono の PostScript のページは用紙の高さをポイントに切り捨てた高さで、その上端から描かれるので、
+            // 切り捨てた分だけ上へ戻す
+            PaperSize paper = ItiApp.MainFrame.printDocument.DefaultPageSettings.PaperSize;
+            graphics.TranslateTransform(-72f * ptHardMargin.X / 100f, -72f * ptHardMargin.Y / 100f + paper.Height * 72 / 100 - paper.Height * 72f / 100f);
             Rectangle rt = ItiDocument.AdjustOffsetRect;
-            using (Pen pen = new Pen(Color.Black, 2f))
-                graphics.DrawRectangle(pen, rt);
+            // 線（幅 0.5 ポイント）は塗りで引く：Mono はペンの線を 0.5 単位ずらし、1 単位より細く引かない
+            const float w = 0.5f;
+            graphics.FillRectangles(Brushes.Black, new RectangleF[] {
+                new RectangleF(rt.Left - w / 2, rt.Top - w / 2, rt.Width + w, w), new RectangleF(rt.Left - w / 2, rt.Bottom - w / 2, rt.Width + w, w),
+                new RectangleF(rt.Left - w / 2, rt.Top - w / 2, w, rt.Height + w), new RectangleF(rt.Right - w / 2, rt.Top - w / 2, w, rt.Height + w) });
             using (Font font = new Font(FontFamily.GenericSansSerif, 12f))
                 graphics.DrawString("印刷位置調整用テストページ", font, Brushes.Black, rt.Left, rt.Top - 40f);
         }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Alrinex.Objects;
 using Xunit;
@@ -34,10 +35,10 @@ namespace Alrinex.Tests
             return null;
         }
 
-        /// <summary>Writes a page of the job as a BMP image at the given resolution.</summary>
-        public static string Render(string job, int page, int dpi, string bmp)
+        /// <summary>Writes a page of the job as a BMP image at the given resolution, moved right and down by the points given.</summary>
+        public static string Render(string job, int page, int dpi, string bmp, float right = 0, float down = 0)
         {
-            Process.Start("gs", string.Format("-q -dNOPAUSE -dBATCH -sDEVICE=bmp16m -r{0} -dFirstPage={1} -dLastPage={1} -o {2} {3}", dpi, page, bmp, job)).WaitForExit();
+            Process.Start("gs", string.Format("-q -dNOPAUSE -dBATCH -sDEVICE=bmp16m -r{0} -dFirstPage={1} -dLastPage={1} -o {2} -c \"<</PageOffset [{4} {5}]>> setpagedevice\" -f {3}", dpi, page, bmp, job, right, down)).WaitForExit();
             return bmp;
         }
 
@@ -155,25 +156,42 @@ namespace Alrinex.Tests
                 Assert.False(Printer.Ink(job, 1, new RectangleF(box.X, box.Y, 0.3f, box.Height)));
                 Assert.True(Printer.Ink(job, 1, new RectangleF(box.X + 0.39f, box.Y, box.Width, box.Height)));
 
-                // 自動調整：テストページを印刷し、その PostScript を 200 dpi の画像にしてスキャナから渡す
+                // 自動調整：テストページを印刷し、その PostScript を 300 dpi の画像にしてスキャナから渡す。
+                // ずれずに刷られたページは 0.3 mm 未満、右へ 5.00 mm・下へ 2.96 mm ずれて刷られたページはそのずれを読む
                 string scan = Path.Combine(TheProgram.TempDir(), "scan.bmp");
                 string[] before = Directory.GetFiles("/var/spool/cups", "d*");
+                string testPage = null;
+                float right = 0, down = 0;
                 TheProgram.OnDialog = form =>
                 {
                     if (form is AdjustPrinterOffsetAuto1)
                     {
-                        string testPage = null;
                         for (int i = 0; i < 100 && testPage == null; i++, System.Threading.Thread.Sleep(100))
                             testPage = Directory.GetFiles("/var/spool/cups", "d*").Except(before).FirstOrDefault();
                         System.Threading.Thread.Sleep(500);
-                        Environment.SetEnvironmentVariable("ALRINEX_SCANNER_IMAGE", Printer.Render(testPage, 1, 200, scan));
+                        Environment.SetEnvironmentVariable("ALRINEX_SCANNER_IMAGE", Printer.Render(testPage, 1, 300, scan, right, down));
                     }
-                    form.DialogResult = form is AdjustPrinterOffsetAuto0 || form is AdjustPrinterOffsetAuto1 ? DialogResult.Yes : DialogResult.OK;
+                    // the test page is printed once, then only scanned
+                    form.DialogResult = form is AdjustPrinterOffsetAuto0 && testPage != null ? DialogResult.No : form is AdjustPrinterOffsetAuto0 || form is AdjustPrinterOffsetAuto1 ? DialogResult.Yes : DialogResult.OK;
                 };
-                TheProgram.Click(frame, "menuFileAutoPrintAdjust");
-                for (int i = 0; i < 100 && !TheProgram.Messages.Any(m => m.Contains("自動印刷位置調整が完了しました")); i++)
-                    TheProgram.Pump(100);
-                Assert.Contains(TheProgram.Messages, m => m.Contains("自動印刷位置調整が完了しました"));
+                Func<float[]> adjust = () =>
+                {
+                    TheProgram.Messages.Clear();
+                    TheProgram.Click(frame, "menuFileAutoPrintAdjust");
+                    for (int i = 0; i < 100 && !TheProgram.Messages.Any(m => m.Contains("自動印刷位置調整が完了しました")); i++)
+                        TheProgram.Pump(100);
+                    Match read = Regex.Match(string.Join("", TheProgram.Messages), "(上|下)へ([-0-9.E]+)mm、(左|右)へ([-0-9.E]+)mm");
+                    Assert.True(read.Success, string.Join("", TheProgram.Messages));
+                    return new[] { float.Parse(read.Groups[2].Value) * (read.Groups[1].Value == "上" ? 1 : -1), float.Parse(read.Groups[4].Value) * (read.Groups[3].Value == "左" ? 1 : -1) };
+                };
+                float[] offset = adjust();
+                Assert.InRange(offset[0], -0.3f, 0.3f);
+                Assert.InRange(offset[1], -0.3f, 0.3f);
+                right = 5.00f * 72 / 25.4f;
+                down = 2.96f * 72 / 25.4f;
+                offset = adjust();
+                Assert.InRange(offset[0], 2.96f - 0.3f, 2.96f + 0.3f);
+                Assert.InRange(offset[1], 5.00f - 0.3f, 5.00f + 0.3f);
             }
             finally
             {
