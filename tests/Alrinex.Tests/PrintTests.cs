@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -216,7 +217,13 @@ namespace Alrinex.Tests
                 bool landscape = false;
                 TheProgram.OnDialog = form =>
                 {
-                    landscape = ((PrintPreviewDialog)form).Document.DefaultPageSettings.Landscape;
+                    // the pages as the preview makes them
+                    PrintDocument doc = ((PrintPreviewDialog)form).Document;
+                    PreviewPrintController preview = new PreviewPrintController();
+                    doc.PrintController = preview;
+                    doc.Print();
+                    Image page = preview.GetPreviewPageInfo()[0].Image;
+                    landscape = doc.DefaultPageSettings.Landscape && page.Width > page.Height;
                     form.Close();
                 };
                 TheProgram.Click(frame, "menuTablePrintPreview");

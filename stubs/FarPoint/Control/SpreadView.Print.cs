@@ -1,4 +1,4 @@
-// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
+﻿// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
 // シートの印刷：PrintInfo に従って PrintDocument を作り、改ページ位置と用紙の端でページを分け、
 // 見出し・セル・罫線を描く。Preview なら SetPrintPreview のダイアログで表示する。
 using System;
@@ -45,6 +45,7 @@ namespace FarPoint.Win.Spread
                     doc.DefaultPageSettings.Margins = new Margins(pi.Margin.Left, pi.Margin.Right, pi.Margin.Top, pi.Margin.Bottom);
                 SheetPrinter printer = new SheetPrinter(sheet, Font);
                 doc.BeginPrint += printer.BeginPrint;
+                doc.QueryPageSettings += SheetPrinter.QueryPageSettings;
                 doc.PrintPage += printer.PrintPage;
                 if (pi.Preview && m_printPreview != null)
                 {
@@ -145,6 +146,19 @@ namespace FarPoint.Win.Spread
                     pages.Add(new int[] { start, end });
                     start = end + 1;
                 }
+            }
+
+            /// <summary>
+            /// Mono のプレビューは用紙の向きを見ずに縦のページを描くので、横向きのプレビューでは
+            /// ページの用紙の縦と横を入れ替えて縦向きにする
+            /// </summary>
+            public static void QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
+            {
+                PaperSize paper = e.PageSettings.PaperSize;
+                if (!((PrintDocument)sender).PrintController.IsPreview || !e.PageSettings.Landscape)
+                    return;
+                e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                e.PageSettings.Landscape = false;
             }
 
             /// <summary>
