@@ -1,4 +1,4 @@
-﻿/*
+/*
  * The rest of the object view: its state (selection, drag and resize, create option, selected
  * guides, zoom and font-size ladders), the mouse handlers that start and run a drag (create an
  * object, move the selection, resize or rotate through a handle, move a matrix or table divider,

@@ -777,7 +777,7 @@ namespace Alrinex
             // The dialog starts in the folder of the last opened file: everything up to and
             // including the last backslash. If the stored path has no backslash, LastIndexOf gives
             // -1 and the directory becomes empty.
-            dialog.InitialDirectory = strPreviousFilePath.Substring(0, strPreviousFilePath.LastIndexOf("\\") + 1);
+            dialog.InitialDirectory = strPreviousFilePath.Substring(0, strPreviousFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             dialog.Filter = Resources.FilterItiFileOpen;
             if (dialog.ShowDialog(this) != DialogResult.OK)
                 return;

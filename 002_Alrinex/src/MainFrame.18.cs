@@ -1,4 +1,4 @@
-﻿/*
+/*
  * Moves the editor's floating toolbar windows with the mouse and, on release or double-click, puts
  * their tool strips back into the main window's tool strip container. Mouse down records where the
  * floating form was grabbed, and mouse move keeps that grab point under the cursor. Each toolbar's

@@ -552,7 +552,7 @@ namespace Alrinex
                 System.IO.File.Delete(ItiApp.WorkPath + "output.XML");
                 if (saveFileName != strImagePath)
                 {
-                    String strRandomPath = saveFileName.Substring(0, saveFileName.LastIndexOf("\\") + 1);
+                    String strRandomPath = saveFileName.Substring(0, saveFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                     strRandomPath += "RandomBmp.bmp";
                     if (System.IO.File.Exists(strRandomPath))
                     {

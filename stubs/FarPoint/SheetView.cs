@@ -1,4 +1,4 @@
-﻿// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
+// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
 // シート：疎なセル格納、行・列のサイズ、選択、アクティブセル、数式の自動再計算、クリップボード。
 using System;
 using System.Collections.Generic;

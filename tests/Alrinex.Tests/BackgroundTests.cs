@@ -105,6 +105,7 @@ namespace Alrinex.Tests
                 Assert.Equal(new Size(1000, 500), Back(frame).Size);
                 Assert.Contains("127 x 63.5 ミリメートル 200 dpi", StatusBar(frame));
 
+                File.Delete(Path.Combine(ItiApp.WorkPath, "RandomBmp.bmp"));
                 Action<Form> choose = ChooseFile(MakePdf());
                 TheProgram.OnDialog = form =>
                 {
@@ -122,6 +123,8 @@ namespace Alrinex.Tests
                 Assert.Equal(new Size(1239, 1754), Back(frame).Size);
                 Assert.Contains("209.80 x 297.01 ミリメートル 150 dpi", StatusBar(frame));
                 Assert.True(IsBlack(frame, 50, 1700));
+                // the page's copy lies beside the work files
+                Assert.True(File.Exists(Path.Combine(ItiApp.WorkPath, "RandomBmp.bmp")));
             }, false);
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Alrinex.Objects;
 using Alrinex.Properties;
@@ -117,6 +118,17 @@ namespace Alrinex.Tests
                 Assert.IsType<ItiTableLink>(saved.Last());
                 TheProgram.Click(frame, "menuFileSave");
                 ReopenAndCompare(frame, path, saved);
+
+                // File > 開く starts in the folder of the last layout
+                string start = null;
+                TheProgram.OnDialog = form =>
+                {
+                    FileDialog open = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog;
+                    start = open?.InitialDirectory;
+                    form.DialogResult = DialogResult.Cancel;
+                };
+                TheProgram.Click(frame, "menuFileOpen");
+                Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, start);
             }
             finally
             {

@@ -1,4 +1,4 @@
-﻿/*
+/*
  * Event handlers for the text-box property panel apply each control change either to the live text
  * editor or to every box in m_itiListRect. Most handlers follow one path. They return while
  * IsLoading is set, change only the editor when it is in EDITING state, and otherwise record an

@@ -1,4 +1,4 @@
-﻿// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
+// FarPoint Spread（表計算コントロール）の代替実装。プログラム側の呼び出しから書いたもの。
 // シートの印刷：PrintInfo に従って PrintDocument を作り、改ページ位置と用紙の端でページを分け、
 // 見出し・セル・罫線を描く。Preview なら SetPrintPreview のダイアログで表示する。
 using System;
