@@ -23,11 +23,11 @@ namespace Alrinex.Tests
                 string about = null;
                 TheProgram.OnDialog = form =>
                 {
-                    about = form.GetType().Name + ":" + TheProgram.Field<Label>(form, "labelProductName").Text;
+                    about = form.GetType().Name + ":" + TheProgram.Field<Label>(form, "labelProductName").Text + ":" + TheProgram.Field<Label>(form, "labelVersion").Text;
                     form.DialogResult = DialogResult.OK;
                 };
                 TheProgram.Click(frame, "menuHelpAbout");
-                Assert.Equal("AboutJalreLin:Alrinex", about);
+                Assert.Equal("AboutJalreLin:Alrinex:バージョン 5.0.0", about);
 
                 TheProgram.Click(frame, "menuHelpRegister");
                 for (int i = 0; i < 50 && !File.Exists(opened); i++)
