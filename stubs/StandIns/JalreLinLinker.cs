@@ -1,6 +1,7 @@
 // Stand-in for JalreLinLinker.dll. The converters of the older file versions can't know those
-// formats: they refuse (0), and the program shows its own failure message. The scanner is not a
-// device here: ScanImage writes the image file named by the environment variable
+// formats: they refuse (0). The program's caller of the .tp2/.tp3 converter does not look at the
+// refusal: it shows its old-version notice, then an empty layout named after the file. The
+// scanner is not a device here: ScanImage writes the image file named by the environment variable
 // ALRINEX_SCANNER_IMAGE to the asked path (0 when none is set, which the program takes as a
 // cancelled scan).
 using System;
