@@ -203,6 +203,15 @@ namespace Alrinex.Tests
                 grid.ClearSelection();
                 grid.Rows[1].Selected = true;
                 Assert.Equal(new ItiDrawObject[] { box[0] }, frame.View.SelctedObjectAll.ToArray());
+
+                // a click on the name of the current row starts no edit: the name stays
+                Rectangle name = grid.GetCellDisplayRectangle(0, grid.CurrentCell.RowIndex, false);
+                Assert.Equal(box[1 - grid.CurrentCell.RowIndex].Name, grid.CurrentRow.Cells[0].FormattedValue);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, name.X + 10, name.Y + 5, 0) });
+                TheProgram.Pump(100);
+                Assert.False(grid.IsCurrentCellInEditMode);
+                Assert.Equal(box[1 - grid.CurrentCell.RowIndex].Name, grid.CurrentRow.Cells[0].FormattedValue);
             });
         }
 

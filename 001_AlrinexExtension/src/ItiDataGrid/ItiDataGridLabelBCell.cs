@@ -145,6 +145,17 @@ namespace Alrinex.Extension.ItiDataGrid
             }
         }
 
+        /// <summary>
+        /// 編集コントロールはありません（Mono の DataGridView は ReadOnly を見ずに、これで編集を始めません）
+        /// </summary>
+        public override Type EditType
+        {
+            get
+            {
+                return null;
+            }
+        }
+
         public Image ButtonImage
         {
             get
