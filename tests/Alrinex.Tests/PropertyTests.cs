@@ -233,7 +233,10 @@ namespace Alrinex.Tests
                 TheProgram.Field<ComboBox>(prp, "cmbCurrency").SelectedIndex = 1;
                 Assert.Equal("$1,234.56", box.Text);
                 TheProgram.Field<CheckBox>(prp, "checkBoxUseDateFormat").Checked = true;
-                TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat").SelectedIndex = ItiRect.ListDateTimeFormat.IndexOf("yyyy");
+                // a pick in the drop-down list, in Mono's order: the index changes, then the commit
+                ComboBox date = TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat");
+                date.SelectedIndex = ItiRect.ListDateTimeFormat.IndexOf("yyyy");
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(date, new object[] { EventArgs.Empty });
                 Assert.Equal(DateTime.Now.Year.ToString(), box.Text);
             });
         }

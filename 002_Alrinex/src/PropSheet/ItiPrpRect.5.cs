@@ -721,10 +721,11 @@ namespace Alrinex.PropSheet
         private void comboBoxField_SelectionChangeCommitted(object sender, EventArgs e)
         {
             // SelectionChangeCommitted is raised for selections the user commits, not for
-            // SelectedIndex writes made by code. It arms bIsUserMouseClick and applies the
-            // selection at once: Mono raises SelectedIndexChanged before this event, not after.
+            // SelectedIndex writes made by code. It arms bIsUserMouseClick; a field pick is applied
+            // at once, as Mono raises SelectedIndexChanged before this event, not after. The date
+            // format combo shares this handler.
             bIsUserMouseClick = true;
-            comboBoxField_SelectedIndexChanged(sender, e);
+            if (sender == comboBoxField) comboBoxField_SelectedIndexChanged(sender, e);
         }
         private void comboBoxField_SelectedIndexChanged(object sender, EventArgs e)
         {
