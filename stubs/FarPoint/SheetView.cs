@@ -488,13 +488,12 @@ namespace FarPoint.Win.Spread
             OnCellChanged(row, column, 1, 1);
         }
 
-        /// <param name="formulaSet">数式を設定したとき：範囲の通知は値を計算する前にする（値は再計算の後に読む）</param>
+        /// <param name="formulaSet">数式を設定したとき：設定したセルは知らせず、再計算で値の変わったほかのセルだけを知らせる
+        /// （設定した側が値を読む）</param>
         internal void OnCellChanged(int row, int column, int rowCount, int columnCount, bool formulaSet = false)
         {
             if (m_updateLevel > 0)
                 return;
-            if (formulaSet && CellChanged != null)
-                CellChanged(this, new SheetViewEventArgs(row, column, rowCount, columnCount));
             List<int[]> changed = Recalculate();
             if (CellChanged != null)
             {

@@ -95,6 +95,11 @@ namespace Alrinex.Tests
                 Paper.Drag(frame, 400, 400, 400, 400);
                 TheProgram.Click(frame, "menuEditSelectAll");
                 Assert.Equal("24", to.Text);
+                // pasting both leaves the formula box showing its value
+                TheProgram.Click(frame, "menuEditCopy");
+                TheProgram.Click(frame, "menuEditPaste");
+                Assert.Equal(4, frame.Document.m_listObjects.Count);
+                Assert.Equal("24", to.Text);
             });
         }
 
