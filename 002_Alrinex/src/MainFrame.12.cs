@@ -775,7 +775,7 @@ namespace Alrinex
             var dialog = new OpenFileDialog();
             var strPreviousFilePath = ItiRegistry.AutoValue.PreviousFilePath;
             // The dialog starts in the folder of the last opened file: everything up to and
-            // including the last backslash. If the stored path has no backslash, LastIndexOf gives
+            // including the last path separator. If the stored path has none, LastIndexOf gives
             // -1 and the directory becomes empty.
             dialog.InitialDirectory = strPreviousFilePath.Substring(0, strPreviousFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             dialog.Filter = Resources.FilterItiFileOpen;
