@@ -84,6 +84,13 @@ namespace Alrinex.Tests
             TheProgram.Pump();
         }
 
+        /// <summary>Picks an item in a combo's drop-down list in Mono's order: the index changes, then the commit.</summary>
+        public static void Pick(ComboBox combo, int index)
+        {
+            combo.SelectedIndex = index;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
+        }
+
         public static void Call(MainFrame frame, string method, params object[] args)
         {
             typeof(MainFrame).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frame, args);

@@ -18,7 +18,7 @@ namespace Alrinex.Tests
     [Collection("The program")]
     public class PropertyTests
     {
-        private static ItiPrpRect Pane(MainFrame frame, string tab)
+        internal static ItiPrpRect Pane(MainFrame frame, string tab)
         {
             ItiPrpRect prp = (ItiPrpRect)frame.GetObjectPropertyWnd(typeof(ItiRect));
             prp.PropertyContainer.SelectedTab = TheProgram.Field<TabPage>(prp, tab);
@@ -233,10 +233,7 @@ namespace Alrinex.Tests
                 TheProgram.Field<ComboBox>(prp, "cmbCurrency").SelectedIndex = 1;
                 Assert.Equal("$1,234.56", box.Text);
                 TheProgram.Field<CheckBox>(prp, "checkBoxUseDateFormat").Checked = true;
-                // a pick in the drop-down list, in Mono's order: the index changes, then the commit
-                ComboBox date = TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat");
-                date.SelectedIndex = ItiRect.ListDateTimeFormat.IndexOf("yyyy");
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(date, new object[] { EventArgs.Empty });
+                Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat"), ItiRect.ListDateTimeFormat.IndexOf("yyyy"));
                 Assert.Equal(DateTime.Now.Year.ToString(), box.Text);
             });
         }

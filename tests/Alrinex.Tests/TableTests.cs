@@ -118,13 +118,9 @@ namespace Alrinex.Tests
                 Table.SelectRow(frame, 0);
                 TheProgram.Click(frame, "menuObjectSelectObject");
                 Paper.Drag(frame, 100, 95, 100, 95);
-                PropSheet.ItiPrpRect prp = (PropSheet.ItiPrpRect)frame.GetObjectPropertyWnd(typeof(ItiRect));
-                prp.PropertyContainer.SelectedTab = TheProgram.Field<TabPage>(prp, "tabPage_2");
+                PropSheet.ItiPrpRect prp = PropertyTests.Pane(frame, "tabPage_2");
                 TheProgram.Field<CheckBox>(prp, "checkBoxLinkTable").Checked = true;
-                // A pick in the drop-down list, in Mono's order: the index changes, then the commit.
-                ComboBox field = TheProgram.Field<ComboBox>(prp, "comboBoxField");
-                field.SelectedIndex = 1;
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field, new object[] { EventArgs.Empty });
+                Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxField"), 1);
                 Assert.Equal(2, count.TableFieldIndex);
                 Assert.Equal("2", count.Text);
                 four.TextFormat = four.UnifiedTextFormat("4");

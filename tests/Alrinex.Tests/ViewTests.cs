@@ -132,7 +132,7 @@ namespace Alrinex.Tests
                 Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != shape && c.Bounds.IntersectsWith(shape.Bounds));
 
                 // a new user's rows (the program's defaults): float the standard strip and drop its window back on them
-                ItiRegistry.AutoValue.ToolBarLocation = new System.Collections.Specialized.StringCollection { "0,0,0,0", "300,0,0,0", "0,25,0,0", "300,25,0,0", "0,50,0,0", "300,50,0,0" };
+                ItiRegistry.AutoValue.ToolBarLocation = ItiRegistry.AutoValue.DefaultToolBarLocation();
                 frame.LoadToolbarLocation();
                 drag(standard);
                 floating = TheProgram.Field<Control>(frame, "floatStandardForm");

@@ -893,7 +893,7 @@ namespace Alrinex.ItiRegistry
         /// <summary>
         /// ツールバーの既定の位置（6 本とも上のパネル、"X,Y,フローティング,パネル"）
         /// </summary>
-        private static StringCollection DefaultToolBarLocation()
+        internal static StringCollection DefaultToolBarLocation()
         {
             StringCollection list = new StringCollection();
             list.AddRange(new string[] { "0,0,0,0", "300,0,0,0", "0,25,0,0", "300,25,0,0", "0,50,0,0", "300,50,0,0" });
