@@ -7,7 +7,8 @@ dotnet build tests/Alrinex.Tests/Alrinex.Tests.csproj -c Release -nologo -v q ||
 NUGET=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 RUNNER="$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 OUT=$(mktemp)
-MONO_IOMAP=all FONTCONFIG_FILE=$PWD/scripts/fonts.conf xvfb-run -a -s "-screen 0 1280x1024x24" \
+# MONO_DEBUG=no-gdb-backtrace skips Mono's crash reporter (its "Telemetry Dumper" and mono_crash files), which can hang after an abort at exit.
+MONO_DEBUG=no-gdb-backtrace MONO_IOMAP=all FONTCONFIG_FILE=$PWD/scripts/fonts.conf xvfb-run -a -s "-screen 0 1280x1024x24" \
     mono "$RUNNER" tests/Alrinex.Tests/bin/Release/Alrinex.Tests.dll -noshadow -parallel none -verbose 2>&1 | grep -v "\[STARTING\]" | tee "$OUT"
 SUMMARY=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$OUT" | tail -1)
 if [ -z "$SUMMARY" ] && grep -q "Finished: *Alrinex.Tests" "$OUT"; then
