@@ -216,14 +216,28 @@ namespace Alrinex.Tests
         }
 
         [Fact]
-        public void NumberCurrencyAndDateFormatsOfTheSecondTextTabShowInTheBox()
+        public void FontsNumberCurrencyAndDateFormatsOfTheTextTabsShowInTheBox()
         {
             Run(frame =>
             {
                 ItiRect box = Paper.TextBox(frame, 40, "1234.567");
+                // A font name and size picked with the mouse, then the next of each by the Down
+                // key, apply to the selected box at once.
+                TheProgram.Click(frame, "menuEditSelectAll");
+                ItiPrpRect prp = Pane(frame, "tabPage_1");
+                ComboBox fontName = TheProgram.Field<ComboBox>(prp, "comboBoxFontName"), fontSize = TheProgram.Field<ComboBox>(prp, "comboBoxFontSize");
+                Paper.Pick(fontName, 1);
+                Paper.Pick(fontSize, 1);
+                Assert.Equal(fontName.Items[1], box.fontName);
+                Assert.Equal(float.Parse((string)fontSize.Items[1]), box.fontSize);
+                MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                keyDown.Invoke(fontName, new object[] { new KeyEventArgs(Keys.Down) });
+                keyDown.Invoke(fontSize, new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.Equal(fontName.Items[2], box.fontName);
+                Assert.Equal(float.Parse((string)fontSize.Items[2]), box.fontSize);
                 TheProgram.Click(frame, "menuObjectSelectObject");
                 Paper.Drag(frame, 100, 60, 100, 60);
-                ItiPrpRect prp = Pane(frame, "tabPage_2");
+                prp = Pane(frame, "tabPage_2");
                 TheProgram.Field<ComboBox>(prp, "cmbDecimalNum").SelectedIndex = (int)ItiNumPoint.NumPoint2;
                 Assert.Equal("1234.57", box.Text);
                 TheProgram.Field<ComboBox>(prp, "cmbRound").SelectedIndex = (int)ItiRoundMethod.CutDown;

@@ -103,13 +103,16 @@ namespace Alrinex.PropSheet
             // the SelectedIndexChanged handler.
             bIsUserMouseClick = true;
 
-            if (e.KeyCode == Keys.Return)
+            // Mono raises SelectedIndexChanged before KeyDown and SelectionChangeCommitted, so an
+            // arrow key's or a mouse pick's new font is applied here and in the commit.
+            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
                 comboBoxFontName_SelectedIndexChanged(sender, e);
         }
 
         private void comboBoxFontName_SelectionChangeCommitted(object sender, EventArgs e)
         {
             bIsUserMouseClick = true;
+            comboBoxFontName_SelectedIndexChanged(sender, e);
         }
 
         private void comboBoxFontSize_KeyDown(object sender, KeyEventArgs e)
@@ -118,6 +121,8 @@ namespace Alrinex.PropSheet
 
             if (e.KeyCode == Keys.Return)
                 setComboBoxFontSize( 0,true);
+            else if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
+                comboBoxFontSize_SelectedIndexChanged(sender, e);
         }
 
         private void comboBoxFontSize_GotFocus(object sender, EventArgs e)
@@ -137,6 +142,7 @@ namespace Alrinex.PropSheet
         private void comboBoxFontSize_SelectionChangeCommitted(object sender, EventArgs e)
         {
             bIsUserMouseClick = true;
+            comboBoxFontSize_SelectedIndexChanged(sender, e);
         }
 
         private void comboBoxFontSize_SelectedIndexChanged(object sender, EventArgs e)
