@@ -517,6 +517,9 @@ namespace Alrinex
 
             // Windows Form Designer support
             InitializeComponent();
+            // Mono's ToolStripPanel sizes itself by flowing its strips, not by its rows, and hid the
+            // last row; without AutoSize its layout sets the height to the bottom of its last row.
+            toolStripContainer.TopToolStripPanel.AutoSize = false;
             m_itiInBox.Enabled = false;
             m_itiInBox.Visible = false;
             m_bIsShowStartDialog = false;

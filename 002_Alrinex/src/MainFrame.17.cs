@@ -870,6 +870,10 @@ namespace Alrinex
                 this.Controls.Add(frm);
 
                 frm.BringToFront();
+                // Stored and loaded again, as the dock does: Mono's ToolStripPanel keeps the row
+                // the strip left, empty.
+                StoreToolbarLocation();
+                LoadToolbarLocation();
             }
             else
             {

@@ -215,8 +215,7 @@ namespace Alrinex
 					// Adding the strip to a panel takes it out of the floating form, so a failed
 					// Contains means a dock just happened. The strips are stored and loaded again,
 					// as the title double-click does: Mono's ToolStripPanel does not join a strip to
-					// the row at its location, and a panel whose rows differ from its flow of strips
-					// hides its last row.
+					// the row at its location.
 					if(!frm.Contains(toolStrip))
 					{
 						frm.UnDock();

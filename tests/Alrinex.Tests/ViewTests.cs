@@ -100,8 +100,21 @@ namespace Alrinex.Tests
                 ToolStrip standard = TheProgram.Field<ToolStrip>(frame, "toolStripStandard");
                 ToolStrip shape = TheProgram.Field<ToolStrip>(frame, "toolStripCreateShape");
                 ToolStripPanel top = TheProgram.Field<ToolStripContainer>(frame, "toolStripContainer").TopToolStripPanel;
+                // every shown strip lies on the panel, its rows following one another with none left empty
+                Action rowsShown = () =>
+                {
+                    int bottom = 0;
+                    foreach (Control strip in top.Controls.Cast<Control>().Where(c => c.Visible).OrderBy(c => c.Top))
+                    {
+                        Assert.True(strip.Top <= bottom, strip.Name);
+                        Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != strip && c.Visible && c.Bounds.IntersectsWith(strip.Bounds));
+                        bottom = Math.Max(bottom, strip.Bottom);
+                    }
+                    Assert.Equal(top.Height, bottom);
+                };
                 TheProgram.Click(frame, "menuViewMainToolbar");
                 Assert.False(standard.Visible);
+                rowsShown();
                 TheProgram.Click(frame, "menuViewResetToolbar");
                 Assert.True(standard.Visible);
                 Assert.Equal(31, standard.Height);
@@ -140,11 +153,24 @@ namespace Alrinex.Tests
                 mouseUp.Invoke(floating, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 5, 0) });
                 TheProgram.Pump();
                 Assert.Same(top, standard.Parent);
-                foreach (Control strip in top.Controls)
+                rowsShown();
+
+                // a wider window, maximised on a 1280 or a 1920 pixel screen, keeps every row shown
+                foreach (int width in new[] { 1280, 1920 })
                 {
-                    Assert.True(strip.Bounds.Bottom <= top.Height, strip.Name);
-                    Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != strip && c.Bounds.IntersectsWith(strip.Bounds));
+                    frame.Width = width;
+                    TheProgram.Pump();
+                    rowsShown();
                 }
+                // while the arrange strip, on a row of its own, floats, the rows below it close up
+                frame.Width = 1016;
+                TheProgram.Pump();
+                ToolStrip arrange = TheProgram.Field<ToolStrip>(frame, "toolStripArrangeObject");
+                Assert.DoesNotContain(top.Controls.Cast<Control>(), c => c != arrange && c.Top == arrange.Top);
+                drag(arrange);
+                Assert.Same(TheProgram.Field<Control>(frame, "floatArrangeObjectForm"), arrange.Parent);
+                rowsShown();
+                ItiRegistry.AutoValue.ToolBarLocation = ItiRegistry.AutoValue.DefaultToolBarLocation();
             });
         }
     }
