@@ -764,7 +764,7 @@ namespace Alrinex
                 settingIn = null;
                 if (tempPath != openPath)
                 {
-                    string path = tempPath.Substring(0, tempPath.LastIndexOf("\\") + 1);
+                    string path = tempPath.Substring(0, tempPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                     path += "RandomImageObj.bmp";
                     if (File.Exists(path))
                     {
@@ -807,7 +807,7 @@ namespace Alrinex
             }
 			catch (Exception err)
 			{
-				MessageBox.Show(openPath.Substring(openPath.LastIndexOf("\\") + 1, openPath.Length - openPath.LastIndexOf("\\") - 1) + Properties.Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(openPath.Substring(openPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, openPath.Length - openPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1) + Properties.Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				err.ToString();
 			}
 		}

@@ -787,9 +787,9 @@ namespace Alrinex
             // accepted.
             if (!fileName.EndsWith(".tp5") && !fileName.EndsWith(".tp4") && !fileName.EndsWith(".tp3") && !fileName.EndsWith(".tp2") && !fileName.EndsWith(".td2")) 
             {
-                // The message shows only the file name after the last backslash, followed by the
+                // The message shows only the file name after the last path separator, followed by the
                 // resource text.
-                MessageBox.Show(fileName.Substring(fileName.LastIndexOf("\\") + 1, fileName.Length - fileName.LastIndexOf("\\") - 1) + Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(fileName.Substring(fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, fileName.Length - fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1) + Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             if (_itidocument != null && fileName == _itidocument.m_strFileName)

@@ -77,7 +77,7 @@ namespace Alrinex
 			//현재 파일이름에서 경로 제거하고 .tp5만 붙여서 다시 이름으로 설정
 			string strFileNameTP5 = _itidocument.m_strFileName;
 			int pos = 0;
-			pos = strFileNameTP5.LastIndexOf("\\") + 1;
+			pos = strFileNameTP5.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 			if (pos <= 0)
 				pos = 0;
 			if (strFileNameTP5.IndexOf(".") > 0)
@@ -603,7 +603,7 @@ namespace Alrinex
 								//현재 파일이름에서 경로 제거하고 .tp5만 붙여서 다시 이름으로 설정
 								string strFileNameTP5 = _itidocument.m_strFileName;
 								int pos = 0;
-								pos = strFileNameTP5.LastIndexOf("\\") + 1;
+								pos = strFileNameTP5.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 								if (pos <= 0)
 									pos = 0;
 								if (strFileNameTP5.IndexOf(".") > 0)

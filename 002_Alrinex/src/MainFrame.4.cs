@@ -890,11 +890,11 @@ namespace Alrinex
 
                 string strFilePath = _itidocument.m_strFileName;
 
-                // For a titled file the document name is the part after the last backslash, e.g.
+                // For a titled file the document name is the part after the last path separator, e.g.
                 // forms\order.dat gives order.dat.
                 if (strFilePath != Alrinex.Properties.Resources.NoTitle)
                 {
-                    strFilePath = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1, strFilePath.Length - strFilePath.LastIndexOf("\\") - 1);
+                    strFilePath = strFilePath.Substring(strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strFilePath.Length - strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
                     printDocument.DocumentName = strFilePath;
                 }
 
@@ -1014,7 +1014,7 @@ namespace Alrinex
                 // forms\order.dat gives order.
                 if (strFilePath != Alrinex.Properties.Resources.NoTitle)
                 {
-                    strFilePath = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1, strFilePath.Length - strFilePath.LastIndexOf("\\") - 1);
+                    strFilePath = strFilePath.Substring(strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strFilePath.Length - strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
                     strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf("."));
                 }
                 sfdSaveImage.FileName = strFilePath;

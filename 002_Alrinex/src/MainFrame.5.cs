@@ -72,7 +72,7 @@ namespace Alrinex
                     String strDocName = _itidocument.m_strFileName;
                     if(strDocName != Resources.NoTitle)
                     {
-                        strDocName = strDocName.Substring(strDocName.LastIndexOf("\\") + 1, strDocName.Length - strDocName.LastIndexOf("\\") - 1);
+                        strDocName = strDocName.Substring(strDocName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strDocName.Length - strDocName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
                         strDocName = strDocName.Substring(0, strDocName.LastIndexOf("."));
                     }
                     strDocName += ".pdf";//拡張子を含む
@@ -294,7 +294,7 @@ namespace Alrinex
             String strFileName = _itidocument.m_strFileName;
             if (strFileName != Resources.NoTitle)
             {
-                strFileName = strFileName.Substring(strFileName.LastIndexOf("\\") + 1, strFileName.Length - strFileName.LastIndexOf("\\") - 1);
+                strFileName = strFileName.Substring(strFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strFileName.Length - strFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
             }
 
             printDocument.PrinterSettings.FromPage = 1;
@@ -592,7 +592,7 @@ namespace Alrinex
             }
 			catch(Exception ex)
 			{
-                MessageBox.Show(strImagePath.Substring(strImagePath.LastIndexOf("\\") + 1, strImagePath.Length - strImagePath.LastIndexOf("\\") - 1) + Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(strImagePath.Substring(strImagePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strImagePath.Length - strImagePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1) + Resources.InvalidBackImageName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 ItiApp.WriteBJYLogFile(ex.ToString());
 			}
 		}
@@ -620,7 +620,7 @@ namespace Alrinex
         {
             SaveFileDialog saveDlg = new SaveFileDialog();
             String strInitialdir = ItiRegistry.AutoValue.PreviousImagePath;
-            saveDlg.InitialDirectory = strInitialdir.Substring(0, strInitialdir.LastIndexOf("\\") + 1);
+            saveDlg.InitialDirectory = strInitialdir.Substring(0, strInitialdir.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             String seperateString = ImageCodec.EncodeFilterString;
             seperateString = seperateString.Replace("GIF Files(*.gif)|*.gif|", "");
             seperateString = seperateString.Replace("JPEG Files(*.jpeg)|*.jpeg|", "");
@@ -653,7 +653,7 @@ namespace Alrinex
                 ItiApp.WriteBJYLogFile(error.Message);
             }
             String strSaveFileName = saveDlg.FileName;
-            strSaveFileName = strSaveFileName.Substring(strSaveFileName.LastIndexOf("\\") + 1, strSaveFileName.Length - strSaveFileName.LastIndexOf("\\") - 1);
+            strSaveFileName = strSaveFileName.Substring(strSaveFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strSaveFileName.Length - strSaveFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
             strSaveFileName = strSaveFileName.Substring(strSaveFileName.LastIndexOf(".") + 1, strSaveFileName.Length - strSaveFileName.LastIndexOf(".") - 1);
             if (!allextentions.Contains(strSaveFileName))
             {
@@ -663,7 +663,7 @@ namespace Alrinex
             {
                 strSaveFileName = saveDlg.FileName;
             }
-            ItiRegistry.AutoValue.PreviousImagePath = saveDlg.FileName.Substring(0, saveDlg.FileName.LastIndexOf("\\") + 1);
+            ItiRegistry.AutoValue.PreviousImagePath = saveDlg.FileName.Substring(0, saveDlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
             Size sz = _itidocument.BackgroundImage.Size;
             Bitmap bmp = new Bitmap(sz.Width, sz.Height);

@@ -748,14 +748,14 @@ namespace Alrinex {
 		}
 
 		/// <summary>
-		/// Shows the text after the last backslash plus the product name, so "C:\forms\a.ipf" gives
-		/// "a.ipf - " followed by the name. With no backslash, LastIndexOf returns −1 and the whole
+		/// Shows the text after the last path separator plus the product name, so "C:\forms\a.ipf" gives
+		/// "a.ipf - " followed by the name. With no path separator, LastIndexOf returns −1 and the whole
 		/// name is kept. The no-title placeholder is shown as it is.
 		/// </summary>
 		private void UpdateTitleBar() {
 			if(_itidocument.m_strFileName!=Alrinex.Properties.Resources.NoTitle) {
 				string title=_itidocument.m_strFileName;
-				title=title.Substring(title.LastIndexOf(@"\")+1, title.Length-title.LastIndexOf(@"\")-1);
+				title=title.Substring(title.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1, title.Length-title.LastIndexOf(System.IO.Path.DirectorySeparatorChar)-1);
 				this.Text=title+" - "+Application.ProductName;
 			} else {
 				this.Text=_itidocument.m_strFileName+" - "+Application.ProductName;

@@ -160,9 +160,9 @@ namespace Alrinex
 
                 string previousPath = ItiRegistry.AutoValue.PreviousTablePath;
                 // Takes the folder of the last opened table up to and including its last
-                // backslash. For a path with no backslash, LastIndexOf gives -1, so the start
+                // path separator. For a path with no path separator, LastIndexOf gives -1, so the start
                 // directory is the empty string.
-                dlgTableOpen.InitialDirectory = previousPath.Substring(0, previousPath.LastIndexOf("\\") + 1);
+                dlgTableOpen.InitialDirectory = previousPath.Substring(0, previousPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 dlgTableOpen.Title = "表データの読み込み";
                 dlgTableOpen.Filter = Properties.Resources.FilterTableFile;
                 dlgTableOpen.FilterIndex = 5;

@@ -32,7 +32,7 @@ namespace Alrinex.Tests
         }
 
         /// <summary>A two-page A4 PDF; the second page has a black square at its lower-left.</summary>
-        private static string MakePdf()
+        internal static string MakePdf()
         {
             string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R 4 0 R] /Count 2 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] >>", "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 5 0 R >>",
@@ -104,6 +104,15 @@ namespace Alrinex.Tests
                 TheProgram.Pump(1500);
                 Assert.Equal(new Size(1000, 500), Back(frame).Size);
                 Assert.Contains("127 x 63.5 ミリメートル 200 dpi", StatusBar(frame));
+
+                // exported, the background is written; both image dialogs then start in its folder
+                string exported = Path.Combine(TheProgram.TempDir(), "back.png");
+                TheProgram.OnDialog = ChooseFile(exported);
+                TheProgram.Click(frame, "menuBackgroundExpert");
+                TheProgram.Pump(1500);
+                Assert.Equal(new Size(1000, 500), ImageCodec.Decode(exported).Size);
+                foreach (string item in new[] { "menuBackgroundExpert", "menuBackgroundFromFile" })
+                    Assert.Equal(Path.GetDirectoryName(exported), TheProgram.StartFolder(frame, item).TrimEnd(Path.DirectorySeparatorChar));
 
                 File.Delete(Path.Combine(ItiApp.WorkPath, "RandomBmp.bmp"));
                 Action<Form> choose = ChooseFile(MakePdf());
@@ -230,7 +239,7 @@ namespace Alrinex.Tests
                 TheProgram.OnDialog = ChooseFile(bad);
                 TheProgram.Click(frame, "menuBackgroundFromFile");
                 TheProgram.Pump(1500);
-                Assert.Contains(TheProgram.Messages, m => m.EndsWith("broken.png は開くことができないファイルです。"));
+                Assert.Contains("broken.png は開くことができないファイルです。", TheProgram.Messages);
             });
         }
     }

@@ -95,6 +95,8 @@ namespace Alrinex.Tests
                 }
                 else if (form is ItiNewTableDlg)
                     form.DialogResult = DialogResult.OK;
+                else if (form.Text == "PDF文書のページ選択")
+                    ((Button)form.AcceptButton).PerformClick();
                 else
                     ChooseFile(form, logo, ref seen);
             };
@@ -122,6 +124,14 @@ namespace Alrinex.Tests
                 TheProgram.Click(frame, "menuObjectNewImage");
                 ItiImage image = (ItiImage)frame.Document.m_listObjects.Last();
                 Assert.Equal(new Size(60, 40), image.Image.Size);
+                // a PDF page through the page dialog: its copy lies beside the work files
+                File.Delete(Path.Combine(ItiApp.WorkPath, "RandomImageObj.bmp"));
+                logo = BackgroundTests.MakePdf();
+                seen = DateTime.MinValue;
+                TheProgram.Click(frame, "menuObjectNewImage");
+                TheProgram.Pump(1500);
+                Assert.NotSame(image, frame.Document.m_listObjects.Last());
+                Assert.True(File.Exists(Path.Combine(ItiApp.WorkPath, "RandomImageObj.bmp")));
 
                 TheProgram.Click(frame, "menuTableNew");
                 ItiLabelTable label = (ItiLabelTable)Draw(frame, "menuObjectNewLabelTableLnk", 20, 260, 80, 290);

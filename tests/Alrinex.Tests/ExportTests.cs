@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Alrinex.Extension;
 using Xunit;
 
@@ -32,9 +35,18 @@ namespace Alrinex.Tests
                 TheProgram.Click(frame, "menuFilePrintWithBackground");
                 RectangleF box = Paper.TextBox(frame, 100, "HELLO").Region;
                 string path = Path.Combine(TheProgram.TempDir(), "page.png");
-                TheProgram.OnDialog = BackgroundTests.ChooseFile(path);
+                // a saved layout offers its own name for the image and names the PDF after it
+                frame.Document.m_strFileName = Path.Combine(TheProgram.TempDir(), "form.tp5");
+                string offered = null;
+                Action<Form> choose = BackgroundTests.ChooseFile(path);
+                TheProgram.OnDialog = form =>
+                {
+                    offered = offered ?? (form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog)?.FileName;
+                    choose(form);
+                };
                 TheProgram.Click(frame, "menuFileSaveToImage");
                 TheProgram.Pump(2000);
+                Assert.Equal("form", offered);
                 using (Bitmap page = ImageCodec.Decode(path))
                 {
                     Assert.Equal(new Size(frame.Document.m_PaperSize.Width * 2, frame.Document.m_PaperSize.Height * 2), page.Size);
@@ -50,6 +62,7 @@ namespace Alrinex.Tests
                     TheProgram.Pump(500);
                     pdf = Directory.GetFiles(dir, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start);
                 }
+                Assert.Equal("form.pdf", TheProgram.Field<PrintDocument>(frame, "printDocument").DocumentName);
                 Process.Start("pdftoppm", "-r 50 -png -singlefile \"" + pdf + "\" " + path + "_pdf").WaitForExit();
                 using (Bitmap page = new Bitmap(path + "_pdf.png"))
                 {

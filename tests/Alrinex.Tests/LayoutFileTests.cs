@@ -49,6 +49,7 @@ namespace Alrinex.Tests
             Assert.Equal("abc", reopened.OfType<ItiRect>().Last().Text);
             Assert.Equal(200f, frame.Document.BackgroundImage.HorizontalResolution);
             Assert.Equal(path, frame.Document.m_strFileName);
+            Assert.Equal(Path.GetFileName(path) + " - Alrinex", frame.Text);
         }
 
         /// <summary>
@@ -120,15 +121,12 @@ namespace Alrinex.Tests
                 ReopenAndCompare(frame, path, saved);
 
                 // File > 開く starts in the folder of the last layout
-                string start = null;
-                TheProgram.OnDialog = form =>
-                {
-                    FileDialog open = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog;
-                    start = open?.InitialDirectory;
-                    form.DialogResult = DialogResult.Cancel;
-                };
-                TheProgram.Click(frame, "menuFileOpen");
-                Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, start);
+                Assert.Equal(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar, TheProgram.StartFolder(frame, "menuFileOpen"));
+
+                // save as offers the layout's own name
+                TheProgram.OnDialog = SaveAs(Path.Combine(TheProgram.TempDir(), "copy.tp5"));
+                TheProgram.Click(frame, "menuFileSaveAs");
+                Assert.Contains("<InitialFileName>layout.tp5</InitialFileName>", File.ReadAllText(Path.Combine(ItiApp.WorkPath, "outSave.XML")));
             }
             finally
             {

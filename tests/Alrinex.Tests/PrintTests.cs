@@ -127,7 +127,10 @@ namespace Alrinex.Tests
                     Printer.All(form).OfType<NumericUpDown>().First().Value = 2;
                     Printer.Press(form, "OK");
                 };
+                // a saved layout's job is named after its file
+                frame.Document.m_strFileName = Path.Combine(TheProgram.TempDir(), "rows.tp5");
                 Assert.Equal(2, Printer.Copies(Printer.NewJob(() => TheProgram.Click(frame, "menuFilePrint"))));
+                Assert.Equal("rows.tp5", TheProgram.Field<PrintDocument>(frame, "printDocument").DocumentName);
             }
             finally
             {
@@ -229,8 +232,10 @@ namespace Alrinex.Tests
                 TheProgram.Click(frame, "menuTablePrintPreview");
                 Assert.True(landscape);
                 TheProgram.OnDialog = form => Printer.Press(form, "OK");
+                frame.Document.m_strFileName = Path.Combine(TheProgram.TempDir(), "rows.tp5");
                 string job = Printer.NewJob(() => TheProgram.Click(frame, "menuTablePrint"));
                 Assert.Contains("%%DocumentMedia: 297x210mm", File.ReadAllText(job));
+                Assert.Equal("rows.tp5", TheProgram.Field<FarPoint.Win.Spread.FpSpread>(frame, "fpSpreadForPrint").ActiveSheet.PrintInfo.JobName);
                 Assert.True(Printer.Ink(job, 1, new RectangleF(0.5f, 0.5f, 2, 0.5f)));
             }
             finally

@@ -151,6 +151,10 @@ namespace Alrinex.Tests
                     Table.NewForm(frame, new[] { "名前", "1,234.5" }, new[] { "x,\"y\"", "007" });
                     TheProgram.OnDialog = form => Table.ChooseFile(form, Path.Combine(dir, file));
                     TheProgram.Click(frame, "menuTableSave");
+                    // after the first, 表 > 開く starts in the folder of the table opened last
+                    if (file != "t.xlsx")
+                        Assert.Equal(dir + Path.DirectorySeparatorChar, TheProgram.StartFolder(frame, "menuTableOpen"));
+                    TheProgram.OnDialog = form => Table.ChooseFile(form, Path.Combine(dir, file));
                     TheProgram.Click(frame, "menuTableOpen");
                     TheProgram.Pump(1500);
                     SheetView sheet = frame.Document.m_itiTable.m_sheet;

@@ -110,6 +110,22 @@ namespace Alrinex.Tests
             Pump();
         }
 
+        /// <summary>
+        /// Opens a file dialog by its menu or tool-strip item and cancels it; gives the folder it started in.
+        /// </summary>
+        public static string StartFolder(MainFrame frame, string itemName)
+        {
+            string start = null;
+            OnDialog = form =>
+            {
+                FileDialog dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog;
+                start = dialog?.InitialDirectory;
+                form.DialogResult = DialogResult.Cancel;
+            };
+            Click(frame, itemName);
+            return start;
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

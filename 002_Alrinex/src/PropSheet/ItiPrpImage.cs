@@ -403,7 +403,7 @@ namespace Alrinex.PropSheet
                         // When ImagePath differs from FilePath, the rendered file is moved beside
                         // itself as RandomImageObj.bmp, replacing any earlier one. For example,
                         // "dir\page.bmp" becomes "dir\RandomImageObj.bmp".
-                        String strTemp = filePath.Substring(0, filePath.LastIndexOf(@"\") + 1);
+                        String strTemp = filePath.Substring(0, filePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                         strTemp += "RandomImageObj.bmp";
 
                         if (System.IO.File.Exists(strTemp))
@@ -417,9 +417,9 @@ namespace Alrinex.PropSheet
                         filePath = strTemp;
                     }
 
-                    // Keeps the folder with its trailing backslash, so "dir\pic.png" gives "dir\",
+                    // Keeps the folder with its trailing path separator, so "dir\pic.png" gives "dir\",
                     // which becomes DefaultPath next time.
-                    AutoValue.PreviousImageObjectPath = fileName.Substring(0, fileName.LastIndexOf(@"\") + 1);
+                    AutoValue.PreviousImageObjectPath = fileName.Substring(0, fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
                     Bitmap bitmap = null;
                     // The extension test ignores case. For a PDF the rendered file is decoded and
@@ -457,7 +457,7 @@ namespace Alrinex.PropSheet
                 // Shows only the file-name part: "dir\pic.png" gives "pic.png". With an empty
                 // strPath, LastIndexOf returns -1 and Substring(0, 0) gives "", so only the
                 // resource text appears.
-                MessageBox.Show(strPath.Substring(strPath.LastIndexOf(@"\") + 1, strPath.Length - strPath.LastIndexOf(@"\") - 1) + Resources.InvalidBackImageName,
+                MessageBox.Show(strPath.Substring(strPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strPath.Length - strPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1) + Resources.InvalidBackImageName,
                                                   Application.ProductName,
                                                   MessageBoxButtons.OK,
                                                   MessageBoxIcon.Information);
