@@ -54,9 +54,9 @@ namespace Alrinex.Tests
             DateTime seen = DateTime.MaxValue;
             return form =>
             {
-                object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
-                seen = dialog is FileDialog && seen == DateTime.MaxValue ? DateTime.Now : seen;
-                if (!(dialog is FileDialog) || DateTime.Now - seen < TimeSpan.FromSeconds(1))
+                FileDialog dialog = TheProgram.FileDialogOf(form);
+                seen = dialog != null && seen == DateTime.MaxValue ? DateTime.Now : seen;
+                if (dialog == null || DateTime.Now - seen < TimeSpan.FromSeconds(1))
                     return;
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
                 typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Alrinex.Extension;
 using Xunit;
@@ -41,7 +40,7 @@ namespace Alrinex.Tests
                 Action<Form> choose = BackgroundTests.ChooseFile(path);
                 TheProgram.OnDialog = form =>
                 {
-                    offered = offered ?? (form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog)?.FileName;
+                    offered = offered ?? TheProgram.FileDialogOf(form)?.FileName;
                     choose(form);
                 };
                 TheProgram.Click(frame, "menuFileSaveToImage");

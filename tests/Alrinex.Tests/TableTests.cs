@@ -25,9 +25,8 @@ namespace Alrinex.Tests
                 _dialog = form;
                 _shown = DateTime.Now;
             }
-            FieldInfo owner = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-            object dialog = owner == null ? null : owner.GetValue(form);
-            if (!(dialog is FileDialog) || DateTime.Now - _shown < TimeSpan.FromSeconds(1))
+            FileDialog dialog = TheProgram.FileDialogOf(form);
+            if (dialog == null || DateTime.Now - _shown < TimeSpan.FromSeconds(1))
                 return;
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
             typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });

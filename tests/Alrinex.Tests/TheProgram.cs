@@ -110,6 +110,12 @@ namespace Alrinex.Tests
             Pump();
         }
 
+        /// <summary>The file dialog that a Mono dialog form shows, or null for any other form.</summary>
+        public static FileDialog FileDialogOf(Form form)
+        {
+            return form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog;
+        }
+
         /// <summary>
         /// Opens a file dialog by its menu or tool-strip item and cancels it; gives the folder it started in.
         /// </summary>
@@ -118,8 +124,7 @@ namespace Alrinex.Tests
             string start = null;
             OnDialog = form =>
             {
-                FileDialog dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as FileDialog;
-                start = dialog?.InitialDirectory;
+                start = FileDialogOf(form)?.InitialDirectory;
                 form.DialogResult = DialogResult.Cancel;
             };
             Click(frame, itemName);
