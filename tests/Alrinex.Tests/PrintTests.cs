@@ -131,6 +131,18 @@ namespace Alrinex.Tests
                 frame.Document.m_strFileName = Path.Combine(TheProgram.TempDir(), "rows.tp5");
                 Assert.Equal(2, Printer.Copies(Printer.NewJob(() => TheProgram.Click(frame, "menuFilePrint"))));
                 Assert.Equal("rows.tp5", TheProgram.Field<PrintDocument>(frame, "printDocument").DocumentName);
+                // a preview after a print shows the pages and sends nothing to the printer
+                int shown = 0;
+                ticks = 0;
+                TheProgram.OnDialog = form =>
+                {
+                    if (++ticks != 10)
+                        return;
+                    shown = ((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(((PrintPreviewDialog)form).PrintPreviewControl)).Length;
+                    form.Close();
+                };
+                Assert.Null(Printer.NewJob(() => TheProgram.Click(frame, "menuFilePrintPreview")));
+                Assert.Equal(2, shown);
             }
             finally
             {

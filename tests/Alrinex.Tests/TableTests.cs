@@ -122,6 +122,12 @@ namespace Alrinex.Tests
                 Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxField"), 1);
                 Assert.Equal(2, count.TableFieldIndex);
                 Assert.Equal("2", count.Text);
+                // Up and Down relink at once, as a mouse pick does
+                MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                keyDown.Invoke(TheProgram.Field<ComboBox>(prp, "comboBoxField"), new object[] { new KeyEventArgs(Keys.Up) });
+                Assert.Equal(1, count.TableFieldIndex);
+                keyDown.Invoke(TheProgram.Field<ComboBox>(prp, "comboBoxField"), new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.Equal(2, count.TableFieldIndex);
                 four.TextFormat = four.UnifiedTextFormat("4");
                 share.Formula = "n" + four.Index + "/n" + count.Index;
                 Table.SelectRow(frame, 0);

@@ -30,7 +30,11 @@ namespace Alrinex.MainClasses
         protected override void OnLoad(EventArgs e)
         {
             if (this.Document != null)
+            {
                 printController = this.Document.PrintController;
+                // 印刷後は PrintControllerWithStatusDialog になっており、Mono はそれをプレビュー用に差し替えず印刷してしまう
+                this.Document.PrintController = new StandardPrintController();
+            }
             base.OnLoad(e);
             foreach (Control ctrl in this.Controls)
             {

@@ -727,6 +727,11 @@ namespace Alrinex.PropSheet
             bIsUserMouseClick = true;
             if (sender == comboBoxField) comboBoxField_SelectedIndexChanged(sender, e);
         }
+        private void comboBoxField_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Mono raises no SelectionChangeCommitted for an arrow key, so Up and Down commit here.
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) comboBoxField_SelectionChangeCommitted(sender, e);
+        }
         private void comboBoxField_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (IsLoading) return;

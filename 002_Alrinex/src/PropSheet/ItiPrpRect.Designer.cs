@@ -1235,6 +1235,7 @@ namespace Alrinex.PropSheet
         	this.toolTip.SetToolTip(this.comboBoxField, "関連付ける列を選択します");
         	this.comboBoxField.SelectionChangeCommitted += new System.EventHandler(this.comboBoxField_SelectionChangeCommitted);
         	this.comboBoxField.SelectedIndexChanged += new System.EventHandler(this.comboBoxField_SelectedIndexChanged);
+        	this.comboBoxField.KeyDown += new System.Windows.Forms.KeyEventHandler(this.comboBoxField_KeyDown);
         	// 
         	// chk_trim
         	// 
