@@ -91,6 +91,12 @@ namespace Alrinex.Tests
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Presses a key on a combo in Mono's order: the combo acts on the key, then raises KeyDown.</summary>
+        public static void Press(ComboBox combo, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { new KeyEventArgs(key) });
+        }
+
         public static void Call(MainFrame frame, string method, params object[] args)
         {
             typeof(MainFrame).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frame, args);

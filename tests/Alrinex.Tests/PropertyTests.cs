@@ -230,9 +230,8 @@ namespace Alrinex.Tests
                 Paper.Pick(fontSize, 1);
                 Assert.Equal(fontName.Items[1], box.fontName);
                 Assert.Equal(float.Parse((string)fontSize.Items[1]), box.fontSize);
-                MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                keyDown.Invoke(fontName, new object[] { new KeyEventArgs(Keys.Down) });
-                keyDown.Invoke(fontSize, new object[] { new KeyEventArgs(Keys.Down) });
+                Paper.Press(fontName, Keys.Down);
+                Paper.Press(fontSize, Keys.Down);
                 Assert.Equal(fontName.Items[2], box.fontName);
                 Assert.Equal(float.Parse((string)fontSize.Items[2]), box.fontSize);
                 TheProgram.Click(frame, "menuObjectSelectObject");

@@ -119,14 +119,14 @@ namespace Alrinex.Tests
                 Paper.Drag(frame, 100, 95, 100, 95);
                 PropSheet.ItiPrpRect prp = PropertyTests.Pane(frame, "tabPage_2");
                 TheProgram.Field<CheckBox>(prp, "checkBoxLinkTable").Checked = true;
-                Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxField"), 1);
+                ComboBox field = TheProgram.Field<ComboBox>(prp, "comboBoxField");
+                Paper.Pick(field, 1);
                 Assert.Equal(2, count.TableFieldIndex);
                 Assert.Equal("2", count.Text);
                 // Up and Down relink at once, as a mouse pick does
-                MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                keyDown.Invoke(TheProgram.Field<ComboBox>(prp, "comboBoxField"), new object[] { new KeyEventArgs(Keys.Up) });
+                Paper.Press(field, Keys.Up);
                 Assert.Equal(1, count.TableFieldIndex);
-                keyDown.Invoke(TheProgram.Field<ComboBox>(prp, "comboBoxField"), new object[] { new KeyEventArgs(Keys.Down) });
+                Paper.Press(field, Keys.Down);
                 Assert.Equal(2, count.TableFieldIndex);
                 four.TextFormat = four.UnifiedTextFormat("4");
                 share.Formula = "n" + four.Index + "/n" + count.Index;
