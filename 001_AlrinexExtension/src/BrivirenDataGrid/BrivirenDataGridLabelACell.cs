@@ -42,7 +42,7 @@ namespace Alrinex.Extension.BrivirenDataGrid
             Pen p = new Pen(DataGridView.GridColor);
 
             Brush brushForeColor;
-            Brush brushForeColorSub = new SolidBrush(_fore_sub_color);
+            Brush brushForeColorSub;
             Brush brushBackColor;
 
             // Selected State must Setting ForeColor,BackColor
@@ -113,6 +113,11 @@ namespace Alrinex.Extension.BrivirenDataGrid
 
             // Restores the graphics state saved when painting began.
             graphics.EndContainer(tGraCont);
+
+            p.Dispose();
+            brushForeColor.Dispose();
+            brushForeColorSub.Dispose();
+            brushBackColor.Dispose();
 
         }
         protected override void PaintBorder(Graphics graphics, Rectangle clipBounds, Rectangle bounds, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle)
