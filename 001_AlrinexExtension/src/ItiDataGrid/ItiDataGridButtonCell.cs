@@ -83,6 +83,7 @@ DataGridViewPaintParts paintParts)
                 {
                     ImageAttributes i_img = new ImageAttributes();
                     i_img.SetOutputChannel(ColorChannelFlag.ColorChannelC, ColorAdjustType.Bitmap);
+                    i_img.Dispose();
                 }
             }
             // Black lines run along the row just above the cell and along its last pixel row.
@@ -134,7 +135,10 @@ DataGridViewPaintParts paintParts)
             {
                 // Stores a new Bitmap drawn from value, so the caller keeps ownership of the image
                 // it passed.
+                Image i_old = _button_image;
                 _button_image = new Bitmap(value);
+                if (i_old != null)
+                    i_old.Dispose();
             }
         }
 
@@ -145,7 +149,8 @@ DataGridViewPaintParts paintParts)
             {
                 // The copy goes through ButtonImage, giving the clone a bitmap separate from this
                 // cell's.
-                cell.ButtonImage = new Bitmap(_button_image);
+                cell._button_image = null;
+                cell.ButtonImage = _button_image;
             }
             return cell;
         }

@@ -164,7 +164,10 @@ namespace Alrinex.Extension.ItiDataGrid
             }
             set
             {
+                Image i_old = _button_image;
                 _button_image = value == null ? null : new Bitmap(value);
+                if (i_old != null)
+                    i_old.Dispose();
             }
         }
 
@@ -173,7 +176,8 @@ namespace Alrinex.Extension.ItiDataGrid
             ItiDataGridLabelBCell cell = (ItiDataGridLabelBCell)base.Clone();
             if (_button_image != null)
             {
-                cell.ButtonImage = new Bitmap(_button_image);
+                cell._button_image = null;
+                cell.ButtonImage = _button_image;
             }
             return cell;
         }
