@@ -34,7 +34,8 @@ namespace Alrinex.extension.ItiDataGrid
             }
             get
             {
-                this.CellTemplate = new ItiDataGridTextBoxCell();
+                if (base.CellTemplate == null)
+                    this.CellTemplate = new ItiDataGridTextBoxCell();
                 return base.CellTemplate;
             }
         }
