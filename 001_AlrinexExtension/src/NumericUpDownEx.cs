@@ -130,14 +130,16 @@ namespace Alrinex.Extension {
 		#region Methods
 
 		public override void DownButton() {
-			this.Value -= this.Increment;
+			this._value = Math.Max(this.Minimum, Math.Min(this.Maximum, this.Value - this.Increment));
+			this.UpdateEditText();
 			if (this.ValueChanged != null) {
 				this.ValueChanged(this, new EventArgs());
 			}
 		}
 
 		public override void UpButton() {
-			this.Value += this.Increment;
+			this._value = Math.Max(this.Minimum, Math.Min(this.Maximum, this.Value + this.Increment));
+			this.UpdateEditText();
 			if (this.ValueChanged != null) {
 				this.ValueChanged(this, new EventArgs());
 			}
@@ -146,7 +148,7 @@ namespace Alrinex.Extension {
 		protected override void UpdateEditText() {
 			// Truncates rather than rounds: 3.14159 with 2 places scales to 314.159, casts to 314
 			// and gives 3.14, and -1.239 gives -1.23. No unit suffix is added.
-			this.Text = ((decimal)((int)(Math.Pow(10, DecimalPlaces) * (double)this._value) / Math.Pow(10, DecimalPlaces))).ToString();
+			this.Text = (Math.Truncate((decimal)Math.Pow(10, DecimalPlaces) * this._value) / (decimal)Math.Pow(10, DecimalPlaces)).ToString();
 		}
 
 		#endregion
@@ -208,6 +210,7 @@ namespace Alrinex.Extension {
 				if (e.KeyData != Keys.Back && e.KeyData != Keys.Delete && e.KeyData != Keys.OemPeriod
 					&& e.KeyData != Keys.Left && e.KeyData != Keys.Right
 					&& e.KeyData != Keys.Decimal && e.KeyData != Keys.End && e.KeyData != Keys.Home
+					&& e.KeyData != Keys.OemMinus && e.KeyData != Keys.Subtract
 					&& e.Modifiers != Keys.Shift && e.KeyData != (Keys.C | Keys.Control)
 					&& e.KeyData != (Keys.V | Keys.Control) && e.KeyData != (Keys.X | Keys.Control)) {
 					e.Handled = true;
@@ -219,10 +222,10 @@ namespace Alrinex.Extension {
 		protected override void OnLeave(EventArgs e) {
 			decimal v = this.value_from_text();
 			decimal org = this._value;
-			// Going through the Value setter clamps the parsed number before it is stored and
+			// The parsed number is clamped before it is stored and
 			// shown.
 			if (this._value != v) {
-				this.Value = v;
+				this._value = Math.Max(this.Minimum, Math.Min(this.Maximum, v));
 			}
 			this.UpdateEditText();
 
