@@ -78,16 +78,18 @@ namespace Alrinex.Extension
         #region IImageDecoder interface
         Bitmap IImageDecoder.Decode(string path)
         {
-			string[] args = path.Split(new char[] { ',' });
+			string[] args = path.Split(new char[] { ',' }, 2);
 			
-            PageSelectDialog psd = new PageSelectDialog();
-            psd.FilePath = args[1];
-            psd.DPI = Convert.ToInt32(args[0]);
+            using (PageSelectDialog psd = new PageSelectDialog())
+            {
+                psd.FilePath = args[1];
+                psd.DPI = Convert.ToInt32(args[0]);
 			
-			if(psd.ShowDialog() == DialogResult.OK)
-			{
-				return psd.Bitmap;
-			}
+                if(psd.ShowDialog() == DialogResult.OK)
+                {
+                    return psd.Bitmap;
+                }
+            }
 			
 			return null;
         }
