@@ -256,8 +256,10 @@ namespace Alrinex
             {
                 if (Application.OpenForms.Count < 1) return new PointF(96, 96);
       
-                Graphics graphics = Application.OpenForms[0].CreateGraphics();
-                return new PointF(graphics.DpiX, graphics.DpiY);
+                using (Graphics graphics = Application.OpenForms[0].CreateGraphics())
+                {
+                    return new PointF(graphics.DpiX, graphics.DpiY);
+                }
 
             }
         }
@@ -948,7 +950,7 @@ namespace Alrinex
                     break;
                 }
             }
-            if (fpSpread != null && fpSpread.Sheets != null && fpSpread.Sheets.Count > 1)
+            if (fpSpread != null && fpSpread.Sheets != null && fpSpread.Sheets.Count > 0)
                 nCurRowIdx = fpSpread.Sheets[0].ActiveRowIndex;
             if (!hasInstallPrinter)
             {
@@ -1002,7 +1004,7 @@ namespace Alrinex
                     }
                 }
 
-                if (fpSpread != null && fpSpread.Sheets != null && fpSpread.Sheets.Count > 1)
+                if (fpSpread != null && fpSpread.Sheets != null && fpSpread.Sheets.Count > 0)
                     fpSpread.Sheets[0].ActiveRowIndex = nCurRowIdx;
                 foreach (ItiDrawObject _target in itiDoc.m_listObjects)
                 {
