@@ -1096,13 +1096,13 @@ namespace Alrinex
           }
           for (int i = 0; i < m_listHGuide.Count; i++)
           {
-            m_listHGuide[i] = m_listHGuide[i] * ptDpi.X;
+            m_listHGuide[i] = m_listHGuide[i] * ptDpi.Y;
           }
           for (int i = 0; i < m_listVGuide.Count; i++)
           {
-            m_listVGuide[i] = m_listVGuide[i] * ptDpi.Y;
+            m_listVGuide[i] = m_listVGuide[i] * ptDpi.X;
           }
-          m_ptGridSize = new SizeF(m_ptGridSize.Width * ptDpi.X, m_ptGridSize.Width * ptDpi.Y);
+          m_ptGridSize = new SizeF(m_ptGridSize.Width * ptDpi.X, m_ptGridSize.Height * ptDpi.Y);
           m_ptCoordinate.X = m_ptCoordinate.X * ptDpi.X;
           m_ptCoordinate.Y = m_ptCoordinate.Y * ptDpi.Y;
         }
@@ -1493,6 +1493,7 @@ namespace Alrinex
         graph.DrawImage(BackgroundImage, -bmpSrc.Width / 2, -bmpSrc.Height / 2, bmpSrc.Width, bmpSrc.Height);
         graph.Dispose();
         ImageCodec.Encode(bmpSrc, strImagePath);
+        bmpSrc.Dispose();
 
         // Stays -1 only when no recognition region exists; in that case the whole image is
         // recognized below.
@@ -1584,6 +1585,7 @@ namespace Alrinex
         graph.DrawImage(BackgroundImage, -bmpSrc.Width / 2, -bmpSrc.Height / 2, bmpSrc.Width, bmpSrc.Height);
         graph.Dispose();
         ImageCodec.Encode(bmpSrc, strImagePath);
+        bmpSrc.Dispose();
         ItiApp.MainFrame.View.ClearSelectObjectList(null);
         int nWithasking = -1;
         // Iterating backwards keeps the indices valid when RemoveAt drops each region after it has
@@ -1741,6 +1743,7 @@ namespace Alrinex
         // The scan path is cleared, so each scan is used for calibration only once.
         ItiApp.MainFrame.strScanImageForAutoPrintAdjust = "";
         System.Drawing.Rectangle rctRecogRegion = new System.Drawing.Rectangle(new Point(), new System.Drawing.Size(bmp.Width, bmp.Height));
+        bmp.Dispose();
         if (rctRecogRegion.IsEmpty)
         {
           MessageBox.Show("認識した範囲がありません。", Application.ProductName);
@@ -1770,7 +1773,7 @@ namespace Alrinex
         if (nWithasking > 0)
         {
           RectangleF rctSelected = new RectangleF();
-          for (int i = 0; i < nWithasking; i++)
+          for (int i = 0; i < nWithasking && i < objList.Count; i++)
           {
             if (Math.Abs(objList[i].Height - ItiDocument.AdjustOffsetRect.Height) < diff)
               if (Math.Abs(objList[i].Width - ItiDocument.AdjustOffsetRect.Width) < diff)
@@ -2127,15 +2130,15 @@ namespace Alrinex
             {
               // When the next character is 0xFF9E, it is consumed together with the base and the
               // result is one code point higher. For 0xFF77 that gives 0x30AD alone and 0x30AE
-              // with the mark. Bases above 0xFF82 get one extra step.
+              // with the mark. Bases from 0xFF82 on get one extra step.
               if (idx + 1 < strHalf.Length && strHalf[idx + 1] == 0xFF9E)
               {
-                strFull += Convert.ToChar(0x30AB + (c - 0xFF76 + 1) * 2 - 1 + ((c > 0xFF82) ? 1 : 0));
+                strFull += Convert.ToChar(0x30AB + (c - 0xFF76 + 1) * 2 - 1 + ((c >= 0xFF82) ? 1 : 0));
                 idx++;
               }
               else
               {
-                strFull += Convert.ToChar(0x30AB + (c - 0xFF76) * 2 + ((c > 0xFF82) ? 1 : 0));
+                strFull += Convert.ToChar(0x30AB + (c - 0xFF76) * 2 + ((c >= 0xFF82) ? 1 : 0));
               }
             }
             else if (0xFF85 <= c && c <= 0xFF89)
@@ -2169,11 +2172,11 @@ namespace Alrinex
             }
             else if (0xFF94 <= c && c <= 0xFF96)
             {
-              strFull += Convert.ToChar(0x30E3 + (c - 0xFF94) * 2);
+              strFull += Convert.ToChar(0x30E4 + (c - 0xFF94) * 2);
             }
             else if (0xFF97 <= c && c <= 0xFF9D)
             {
-              strFull += Convert.ToChar(0x30E9 + (c - 0xFF97));
+              strFull += Convert.ToChar(c == 0xFF9D ? 0x30F3 : 0x30E9 + (c - 0xFF97) + ((c == 0xFF9C) ? 1 : 0));
             }
             else if (c == 0xFF9E || c == 0xFF9F)
             {
@@ -2540,47 +2543,48 @@ namespace Alrinex
       // default decoding, and the output file is overwritten with raw bytes, so no preamble is
       // written. The byte buffer holds at least 64 bytes, or enc's maximum for 10 characters if
       // that is larger, and each read takes four times that many characters.
-      FileStream fso = new FileStream(outputFileName, FileMode.Create);
-      BinaryWriter w = new BinaryWriter(fso);
-
-      StreamReader sr = new StreamReader(inputFileName);
-      Encoder encoder = enc.GetEncoder();
-
-      int bufferSize = 64;
-      if (bufferSize < enc.GetMaxByteCount(10))
+      using (FileStream fso = new FileStream(outputFileName, FileMode.Create))
+      using (BinaryWriter w = new BinaryWriter(fso))
+      using (StreamReader sr = new StreamReader(inputFileName))
       {
-        bufferSize = enc.GetMaxByteCount(10);
-      }
-      char[] charInput = new char[bufferSize * 4];
-      byte[] byteOutput = new byte[bufferSize];
-      int readLength;
-      do
-      {
-        readLength = sr.Read(charInput, 0, (bufferSize * 4));
-        bool completed = false;
-        int i = 0;
-        // Encoder.Convert may stop early when the byte buffer fills, so the loop repeats until it
-        // reports completed, advancing by charsUsed each time. The final read of 0 sets flush,
-        // which writes out any state the encoder still holds.
-        while (completed == false)
+        Encoder encoder = enc.GetEncoder();
+
+        int bufferSize = 64;
+        if (bufferSize < enc.GetMaxByteCount(10))
         {
-          int charsUsed, bytesUsed;
-          bool flush = (readLength == 0);
-          encoder.Convert(
-              charInput, i, readLength - i,
-              byteOutput, 0, bufferSize, flush,
-              out charsUsed, out bytesUsed, out completed);
-          w.Write(byteOutput, 0, bytesUsed);
-
-          i += charsUsed;
+          bufferSize = enc.GetMaxByteCount(10);
         }
-      } while (readLength != 0);
+        char[] charInput = new char[bufferSize * 4];
+        byte[] byteOutput = new byte[bufferSize];
+        int readLength;
+        do
+        {
+          readLength = sr.Read(charInput, 0, (bufferSize * 4));
+          bool completed = false;
+          int i = 0;
+          // Encoder.Convert may stop early when the byte buffer fills, so the loop repeats until it
+          // reports completed, advancing by charsUsed each time. The final read of 0 sets flush,
+          // which writes out any state the encoder still holds.
+          while (completed == false)
+          {
+            int charsUsed, bytesUsed;
+            bool flush = (readLength == 0);
+            encoder.Convert(
+                charInput, i, readLength - i,
+                byteOutput, 0, bufferSize, flush,
+                out charsUsed, out bytesUsed, out completed);
+            w.Write(byteOutput, 0, bytesUsed);
+
+            i += charsUsed;
+          }
+        } while (readLength != 0);
 
 
-      //ファイルを閉じる
-      w.Close();
-      fso.Close();
-      sr.Close();
+        //ファイルを閉じる
+        w.Close();
+        fso.Close();
+        sr.Close();
+      }
     }
 
     public static void DecoderConvert(string inputFileName, string outputFileName, Encoding enc)
@@ -2589,47 +2593,47 @@ namespace Alrinex
       // little-endian, with a byte-order mark written by the StreamWriter. The chunking rules are
       // the same, with Decoder.Convert looping until completed and flushing on the final empty
       // read.
-      StreamWriter w = new StreamWriter(outputFileName, false, System.Text.Encoding.Unicode);
-
-      FileStream fsi = new FileStream(inputFileName, FileMode.Open);
-      BinaryReader r = new BinaryReader(fsi);
-
-      Decoder decoder = enc.GetDecoder();
-
-      int bufferSize = 64;
-      if (bufferSize < enc.GetMaxCharCount(10))
+      using (StreamWriter w = new StreamWriter(outputFileName, false, System.Text.Encoding.Unicode))
+      using (FileStream fsi = new FileStream(inputFileName, FileMode.Open))
+      using (BinaryReader r = new BinaryReader(fsi))
       {
-        bufferSize = enc.GetMaxCharCount(10);
-      }
-      char[] charOutput = new char[bufferSize];
-      byte[] byteInput = new byte[bufferSize * 4];
-      int readLength;
+        Decoder decoder = enc.GetDecoder();
 
-      do
-      {
-        readLength = r.Read(byteInput, 0, (bufferSize * 4));
-        bool completed = false;
-        int i = 0;
-        //文字列がデコード不能の場合のループ
-        while (completed == false)
+        int bufferSize = 64;
+        if (bufferSize < enc.GetMaxCharCount(10))
         {
-          int bytesUsed, charsUsed;
-          bool flush = (readLength == 0);
-          //文字列をUCS-2形式に変換
-          decoder.Convert(
-              byteInput, i, readLength - i,
-              charOutput, 0, bufferSize, flush,
-              out bytesUsed, out charsUsed, out completed);
-          w.Write(charOutput, 0, charsUsed);
-
-          i += bytesUsed;
+          bufferSize = enc.GetMaxCharCount(10);
         }
-      } while (readLength != 0);
+        char[] charOutput = new char[bufferSize];
+        byte[] byteInput = new byte[bufferSize * 4];
+        int readLength;
 
-      //ファイルを閉じる
-      w.Close();
-      fsi.Close();
-      r.Close();
+        do
+        {
+          readLength = r.Read(byteInput, 0, (bufferSize * 4));
+          bool completed = false;
+          int i = 0;
+          //文字列がデコード不能の場合のループ
+          while (completed == false)
+          {
+            int bytesUsed, charsUsed;
+            bool flush = (readLength == 0);
+            //文字列をUCS-2形式に変換
+            decoder.Convert(
+                byteInput, i, readLength - i,
+                charOutput, 0, bufferSize, flush,
+                out bytesUsed, out charsUsed, out completed);
+            w.Write(charOutput, 0, charsUsed);
+
+            i += bytesUsed;
+          }
+        } while (readLength != 0);
+
+        //ファイルを閉じる
+        w.Close();
+        fsi.Close();
+        r.Close();
+      }
     }
 
     #region Functions for SID Ver2.00 to ver3.00

@@ -61,6 +61,11 @@ namespace Alrinex.Tests
                 Assert.Equal(new[] { "Q1", "zzz", "xQx" }, new[] { rects[0].Text, rects[1].Text, rects[2].Text });
                 Assert.Equal(new object[] { "Q", "zzz", "QQ", "x" }, new[] { sheet.GetValue(0, 1), sheet.GetValue(0, 2), sheet.GetValue(1, 1), sheet.GetValue(1, 2) });
                 Assert.Empty(TheProgram.Messages);
+                // Width is ignored unless asked for: half-width katakana find their full-width letters
+                ItiRect kana = Paper.TextBox(frame, 280, "ツヨワン");
+                TheProgram.Field<TextBox>(dialog, "textFind").Text = "ﾂﾖﾜﾝ";
+                Press(dialog, "butRplaceAll");
+                Assert.Equal("Q", kana.Text);
             });
         }
 
