@@ -47,8 +47,8 @@ namespace Alrinex
 
                 if (objTarget is ItiRect)
                 {
-                    if (((ItiRect)objTarget).Index >= 0 && ((ItiRect)objTarget).m_TableCellLabel == null
-                        || ((ItiRect)objTarget).m_TableCellLabel == "") 
+                    if (((ItiRect)objTarget).Index >= 0 && (((ItiRect)objTarget).m_TableCellLabel == null
+                        || ((ItiRect)objTarget).m_TableCellLabel == "")) 
                     {
                         SelectedObjectIdx = "n" + ((ItiRect)objTarget).Index;
                         SelectedObjectName = objTarget.Name;
@@ -518,13 +518,13 @@ namespace Alrinex
                         {
                             int nLoc_X = e.X + (ItiApp.MainFrame.Workspace).Location.X;
                             int nLoc_Y = e.Y + (ItiApp.MainFrame.Workspace).Location.Y;
-                            if (nLoc_X < 0)
+                            if (nLoc_X < 0 && m_listSelectedVGuide.Count > 0)
                             {
                                 float v = m_listSelectedVGuide[0];
                                 _document.m_listVGuide.Remove(v);
                                 m_listSelectedVGuide.Remove(v);
                             }
-                            else if (nLoc_Y < 0)
+                            else if (nLoc_Y < 0 && m_listSelectedHGuide.Count > 0)
                             {
                                 float h = m_listSelectedHGuide[0];
                                 _document.m_listHGuide.Remove(h);
@@ -750,6 +750,7 @@ namespace Alrinex
                             (((PictureBox)sender).FindForm() as MainFrame).UpdateToolStrip();
                             m_itiCreateOption = ItiEnumCreateOption.select;
                         }
+                        dlg.Dispose();
                     }
                     break;
 
@@ -837,6 +838,7 @@ namespace Alrinex
                             _document.IsModified = true;
                             m_itiCreateOption = ItiEnumCreateOption.select;
                         }
+                        dlg.Dispose();
                     }
                     break;
                 case (ItiEnumCreateOption.createRecogRegion):
