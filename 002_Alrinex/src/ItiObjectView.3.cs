@@ -327,7 +327,8 @@ namespace Alrinex
 			rtRegion.Xor(rtLastSelect);		
 				
 
-			if(rtRegion.Equals(lastRegion, ItiApp.MainFrame.Workspace.CreateGraphics()) == false)
+			using(Graphics gWorkspace = ItiApp.MainFrame.Workspace.CreateGraphics())
+			if(rtRegion.Equals(lastRegion, gWorkspace) == false)
 			{				
 				return true;
 			}
