@@ -349,6 +349,9 @@ namespace Alrinex
                     Pen outlinePen = new Pen(Color.Red, 2f);
                     graphics.FillRectangle(editingBackgroundBrush, forcedCellRegion);
                     graphics.DrawRectangle(outlinePen, forcedCellRegion.X, forcedCellRegion.Y, forcedCellRegion.Width, forcedCellRegion.Height);
+                    brush.Dispose();
+                    editingBackgroundBrush.Dispose();
+                    outlinePen.Dispose();
                 }
             }
             if (!bprint && _document.m_bIsGridOn && _document.m_bIsGridOnTopOfObject)
@@ -483,6 +486,7 @@ namespace Alrinex
             szfPageSize2 = new SizeF(_document.m_fZoom * szfPageSize2.Width, _document.m_fZoom * szfPageSize2.Height);
             graphics.DrawRectangle(Pens.Red, 0f, 0f, szfPageSize2.Width, szfPageSize2.Height);
             graphics.DrawRectangle(pen, rtfRealPrintArea.Left * num2, rtfRealPrintArea.Top * num3, rtfRealPrintArea.Width * num2, rtfRealPrintArea.Height * num3);
+            pen.Dispose();
             graphics.EndContainer(transparentContainer);
         }
 
