@@ -202,11 +202,13 @@ namespace Alrinex
             System.Drawing.Region reg = new System.Drawing.Region();
             foreach (ItiDrawObject obj in _itiobject_viewer.SelctedObjectAll)
             {
-                if (obj is ItiShape ||
+                // ロック中か集合体の一員の場合は、無視
+                if (!obj.SetLockRegion && !obj.m_bIsGroupMember &&
+                    (obj is ItiShape ||
                     obj is ItiRect ||
-                    obj is ItiCheck)
+                    obj is ItiCheck))
                 {
-                    obj.Curl -= 90;
+                    obj.Curl = (obj.Curl + 270) % 360;
                     reg.Union(obj.ClipRegion());
                 }
             }
@@ -226,11 +228,13 @@ namespace Alrinex
             System.Drawing.Region reg = new System.Drawing.Region();
             foreach (ItiDrawObject obj in _itiobject_viewer.SelctedObjectAll)
             {
-                if (obj is ItiShape ||
+                // ロック中か集合体の一員の場合は、無視
+                if (!obj.SetLockRegion && !obj.m_bIsGroupMember &&
+                    (obj is ItiShape ||
                     obj is ItiCheck ||
-                    obj is ItiRect)
+                    obj is ItiRect))
                 {
-                    obj.Curl -= 180;
+                    obj.Curl = (obj.Curl + 180) % 360;
                     reg.Union(obj.ClipRegion());
                 }
             }
@@ -696,8 +700,10 @@ namespace Alrinex
 			if (_itiobject_viewer.ObjectCount > 0 && _itiobject_viewer.SelctedObject is ItiRectSet)
 			{
 				ItiRectSet itiRectSetObj = (ItiRectSet)_itiobject_viewer.SelctedObject;
-				_itiobject_viewer.RectSetDlgFunction(sender, itiRectSetObj);
-				return;
+				if (!_itiobject_viewer.RectSetDlgFunction(sender, itiRectSetObj))
+				{
+					return;
+				}
 			}
 
 			if (ItiDocument.GetObjectsCount(_itidocument.m_listObjects) >= 2000)
