@@ -122,7 +122,7 @@ namespace Alrinex
         }
 
         /// <summary>
-        /// Toggles the modeless rect-object dialog, which is owned by this form. Hiding it drops
+        /// Toggles the modeless rect-object dialog, which is owned by this form. Closing it drops
         /// the reference, so the next toggle builds a new dialog instead of showing the old one.
         /// </summary>
         private void menuRectObjectManager_Click(object sender, EventArgs e)
@@ -134,7 +134,7 @@ namespace Alrinex
             }
             else
             {
-                form_view_text_object.Hide();
+                form_view_text_object.Close();
                 form_view_text_object = null;
             }
             UpdateToolStrip();
