@@ -80,7 +80,7 @@ namespace Alrinex
 			pos = strFileNameTP5.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 			if (pos <= 0)
 				pos = 0;
-			if (strFileNameTP5.IndexOf(".") > 0)
+			if (strFileNameTP5.LastIndexOf(".") > pos)
 				strFileNameTP5 = strFileNameTP5.Substring(pos, strFileNameTP5.LastIndexOf(".") - pos );
 			strFileNameTP5 += ".tp5";
 
@@ -606,7 +606,7 @@ namespace Alrinex
 								pos = strFileNameTP5.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 								if (pos <= 0)
 									pos = 0;
-								if (strFileNameTP5.IndexOf(".") > 0)
+								if (strFileNameTP5.LastIndexOf(".") > pos)
 									strFileNameTP5 = strFileNameTP5.Substring(pos, strFileNameTP5.LastIndexOf(".") - pos);
 								strFileNameTP5 += ".tp5";
 
@@ -681,7 +681,7 @@ namespace Alrinex
 			}
 
 			// 모델링 표시 관계 상세창 닫기
-			if (form_view_text_object != null)
+			if (form_view_text_object != null && !e.Cancel)
 				form_view_text_object.Close();
 
             
