@@ -301,7 +301,7 @@ namespace Alrinex
 
                 // First Escape stage: any active create mode is cancelled. The listed drawing
                 // modes also reset the cursor and may discard the object being drawn.
-                if (_itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.select)
+                if (_itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.select && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createHGuide && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createVGuide)
                 {
                     switch (_itiobject_viewer.m_itiCreateOption)
                     {
@@ -365,7 +365,7 @@ namespace Alrinex
                             }
                             break;
                     }
-                    // Every create option other than select, listed or not, ends here in select
+                    // Every create option other than select and the guide modes, listed or not, ends here in select
                     // mode with a repaint, a toolbar refresh and a return.
                     _itiobject_viewer.m_itiCreateOption = ItiEnumCreateOption.select;
                     _picturebox.Invalidate();
@@ -698,9 +698,9 @@ namespace Alrinex
                     {
                         foreach (string fileName in (string[])e.Data.GetData(item))
                         {
-                            // The three characters after the last dot are lowercased, for example
+                            // Up to three characters after the last dot are lowercased, for example
                             // "form.tp5" gives "tp5".
-                            sExt = fileName.Substring(fileName.LastIndexOf(".") + 1, 3);
+                            sExt = fileName.Substring(fileName.LastIndexOf(".") + 1, Math.Min(3, fileName.Length - fileName.LastIndexOf(".") - 1));
                             sExt = sExt.ToLower();
 
                             //1. 기존 문서 형태일 경우 
