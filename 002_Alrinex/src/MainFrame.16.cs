@@ -276,6 +276,7 @@ namespace Alrinex
             this.toolStripArrangeObject.Location = new Point(this.toolStripArrangeObject.Location.X, (this.toolStripArrangeObject.Location.Y - 24) / sbigIcon * ssmallIcon + 24);
             this.toolStripCreateObjects.Location = new Point(this.toolStripCreateObjects.Location.X, (this.toolStripCreateObjects.Location.Y - 24) / sbigIcon * ssmallIcon + 24);
             this.toolStripCreateShape.Location = new Point(this.toolStripCreateShape.Location.X, (this.toolStripCreateShape.Location.Y - 24) / sbigIcon * ssmallIcon + 24); 
+            this.toolStripControlObject.Location = new Point(this.toolStripControlObject.Location.X, (this.toolStripControlObject.Location.Y - 24) / sbigIcon * ssmallIcon + 24);
 
             this.toolStripContainer.ResumeLayout();
             this.StoreToolbarLocation();
@@ -344,7 +345,7 @@ namespace Alrinex
                         }
                     }
                     ItiApp.MainFrame.Workspace.Invalidate(region);
-                    region = null;
+                    region.Dispose();
                     this._itidocument.IsModified = true;
                 }
                 dataObject = null;
@@ -381,7 +382,7 @@ namespace Alrinex
                     region.Union(rect.ClipRegion());
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(region);
-                region = null;
+                region.Dispose();
                 this._itidocument.IsModified = true;
                 this.UpdateToolStrip();
             }
