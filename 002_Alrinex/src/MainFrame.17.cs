@@ -133,7 +133,7 @@ namespace Alrinex
                             {
                                 ItiLabelTable tbl = ItiApp.MainFrame.ForcedEdit_LabelTable;
                                 float itiTopW = tbl.Region.Width /tbl.m_nNumColumns - 10 * (i + 1);
-                                float itiLeftW = tbl.Region.Width / tbl.m_nNumRows - 10 * (i + 1);
+                                float itiLeftW = tbl.Region.Height / tbl.m_nNumRows - 10 * (i + 1);
                                 obj.Region = new RectangleF(
                                     tbl.Region.Left + (tbl.Region.Width / tbl.m_nNumColumns) * tbl.ForcedColIdx + 10 * (i + 1),
                                     tbl.Region.Top + tbl.Region.Height / tbl.m_nNumRows * tbl.ForcedRowIdx + 10 * (i + 1),
@@ -273,7 +273,10 @@ namespace Alrinex
                                         _itidocument.m_listObjects.Remove(item);
                                     }
                                 }
-                                _itidocument.m_listObjects.Add(obj);
+                                if (listNew.Contains(obj))
+                                {
+                                    _itidocument.m_listObjects.Add(obj);
+                                }
                             }
                             else if (obj is Alrinex.Objects.ItiTableLink 
                                 || obj is Alrinex.Objects.ItiLabelTable)
@@ -282,6 +285,11 @@ namespace Alrinex
                                 {
                                     listNew.Remove(obj);
                                     i--;
+                                }
+                                else
+                                {
+                                    obj.Index = _itidocument.GetAvailableObjectIndex(obj.GetType());
+                                    _itidocument.m_listObjects.Add(obj);
                                 }
                             }
                             else

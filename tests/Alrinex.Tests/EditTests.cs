@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Alrinex.Objects;
 using Xunit;
@@ -54,6 +55,16 @@ namespace Alrinex.Tests
                 Assert.NotSame(rect, Assert.Single(frame.Document.m_listObjects));
                 Assert.Equal(new[] { "abc" }, Texts(frame));
                 Assert.Equal(1, frame.Document.m_listObjects[0].Index);
+                // A copied table, pasted once the layout has no other, comes back with the paste
+                TheProgram.OnDialog = form => form.DialogResult = DialogResult.OK;
+                TheProgram.Click(frame, "menuTableNew");
+                ItiTableLink link = (ItiTableLink)Paper.Create(frame, "menuObjectNewTableLinker", 20, 260, 320, 360);
+                TheProgram.Click(frame, "menuEditSelectAll");
+                TheProgram.Click(frame, "menuEditCopy");
+                TheProgram.Click(frame, "menuEditDelete");
+                Assert.Empty(frame.Document.m_listObjects);
+                TheProgram.Click(frame, "menuEditPaste");
+                Assert.NotSame(link, Assert.Single(frame.Document.m_listObjects.OfType<ItiTableLink>()));
             });
         }
 
