@@ -259,6 +259,7 @@ namespace Alrinex
 			this.ShowProperty();
 			if (itiTableLink == null && itiLabelTable == null)
 			{
+				region.Dispose();
 				return;
 			}
 			if (itiTableLink != null && itiTableLink.SetSelection)
@@ -304,6 +305,7 @@ namespace Alrinex
 			}
 			region.Union((itiTableLink != null ? itiTableLink.ClipRegion() : itiLabelTable.ClipRegion()));
 			this.Workspace.Invalidate(region);
+			region.Dispose();
 		}
 
 		private void menuTableZoomIn_Click(object sender, EventArgs e)
@@ -549,7 +551,10 @@ namespace Alrinex
 						continue;
 					}
 					itiRect.Refresh();
-					region.Union(itiRect.ClipRegion());
+					using (System.Drawing.Region clip = itiRect.ClipRegion())
+					{
+						region.Union(clip);
+					}
 				}
 				else if (drawObject is Alrinex.Objects.ItiGroup)
 				{
@@ -561,11 +566,15 @@ namespace Alrinex
 							continue;
 						}
 						groupRect.Refresh();
-						region.Union(groupRect.ClipRegion());
+						using (System.Drawing.Region clip = groupRect.ClipRegion())
+						{
+							region.Union(clip);
+						}
 					}
 				}
 			}
 			this.Workspace.Invalidate(region);
+			region.Dispose();
 		}
 
 		public void RefreshObjects(bool bIsPrint)
