@@ -260,7 +260,7 @@ namespace Alrinex
             {
                 for (int k = 0; k < count; k++)
                 {
-                    fpSpread.ActiveSheet.Cells[j, begin + k + 1].CellType = custype;
+                    fpSpread.ActiveSheet.Cells[j, fpSpread.ActiveSheet.ColumnCount - count + k].CellType = custype;
                 }
             }
 
@@ -302,7 +302,7 @@ namespace Alrinex
                 contextColumnInsert.Enabled = true;
                 contextColumnCopy.Enabled = true;
                 contextColumnClear.Enabled = true;
-                if (fpSpread.ActiveSheet.ColumnCount == 2 || fpSpread.ActiveSheet.ColumnCount - range.ColumnCount < 2)
+                if (fpSpread.ActiveSheet.ColumnCount == 2 || (range != null && fpSpread.ActiveSheet.ColumnCount - range.ColumnCount < 2))
                 {
                     contextColumnDelete.Enabled = false;
                 }
@@ -513,6 +513,8 @@ namespace Alrinex
             CellRange range = new CellRange(fpSpread.ActiveSheet.ActiveRowIndex, fpSpread.ActiveSheet.ActiveColumnIndex, cellinfo.RowCount, cellinfo.ColumnCount);
 
             CellRange rangeSelection = fpSpread.ActiveSheet.GetSelection(0);
+            if (rangeSelection == null)
+                return;
             if (rangeSelection.Column <= 0 && 0 <= rangeSelection.ColumnCount + rangeSelection.Column)
             {
                 return;
@@ -556,7 +558,6 @@ namespace Alrinex
                 if (range == null)
                     return;
 
-                _itidocument.m_itiTable.AddAction(range);
 
                 if (range.Column == -1 || range.ColumnCount == -1)
                 {
@@ -576,6 +577,8 @@ namespace Alrinex
                         fpSpread.ActiveSheet.AddSelection(range.Row, 1, range.RowCount, range.ColumnCount - 1);
                     }
                 }
+
+                _itidocument.m_itiTable.AddAction(range);
 
                 SheetView sheet = _itidocument.m_itiTable.m_sheet;
                 if (sheet.ColumnHeaderRowCount > 1)
@@ -677,7 +680,7 @@ namespace Alrinex
             contextRowRedo.Text = contextRowRedo.Enabled ? ("繰り返す(&R) -" + _itidocument.m_itiTable.GetRedoActionName()) : "繰り返す(&R)";
             contextRowPaste.Enabled = bCutRow;
 
-            if (fpSpread.ActiveSheet.RowCount == 1 || fpSpread.ActiveSheet.RowCount - range.RowCount < 1)
+            if (fpSpread.ActiveSheet.RowCount == 1 || (range != null && fpSpread.ActiveSheet.RowCount - range.RowCount < 1))
             {
                 contextRowDelete.Enabled = false;
             }
@@ -698,7 +701,7 @@ namespace Alrinex
             }
             else if (range.Row == -1 || range.RowCount == -1)
             {
-                count = fpSpread.ActiveSheet.ColumnCount;
+                count = fpSpread.ActiveSheet.RowCount;
             }
             else
             {
@@ -753,7 +756,7 @@ namespace Alrinex
                 else if (range.Row == -1 || range.RowCount == -1)
                 {
                     begin = 0;
-                    count = fpSpread.ActiveSheet.ColumnCount;
+                    count = fpSpread.ActiveSheet.RowCount;
                 }
                 else
                 {
@@ -798,7 +801,7 @@ namespace Alrinex
             if (nRowIdx >= 0)
             {
                 CellRange range = fpSpread.ActiveSheet.GetSelection(0);
-                if (range.Column == -1 && range.ColumnCount == -1 &&
+                if (range != null && range.Column == -1 && range.ColumnCount == -1 &&
                    range.Row != -1 && range.RowCount != -1)
                 {
                     CellRange _range = new CellRange(range.Row, -1, range.RowCount, -1);
