@@ -120,7 +120,7 @@ namespace Alrinex
 
             // A selection starting at column 0 disables copy, paste, cut and clear; otherwise
             // paste keeps the clipboard-based state set above.
-            if (cellRange.Column == 0)
+            if (cellRange == null || cellRange.Column == 0)
             {
                 this.contextCellCopy.Enabled = false;
                 this.contextCellPaste.Enabled = false;
@@ -423,6 +423,7 @@ namespace Alrinex
         #region コンポーネントを利用したメソッド
 
         #region ドッキング操作
+        private ToolTip objListToolTip;
         /// <summary>
         /// ウィンドウをドッキングする
         /// この場合、プロパティウィンドウ、オブジェクトリストウィンドウはドッキングされる
@@ -476,7 +477,9 @@ namespace Alrinex
                 // Tooltips are set again on the docked controls. Each child of the first docked
                 // control is paired with the ToolTipString entry at the same index, so
                 // ToolTipString needs at least as many entries as there are children.
-                ToolTip toolTip = new ToolTip();
+                if (objListToolTip == null)
+                    objListToolTip = new ToolTip();
+                ToolTip toolTip = objListToolTip;
                 foreach (Control ctrl in this.m_prpObjList.Controls[0].Controls)
                 {
                     toolTip.SetToolTip(ctrl, this.form_view_objects.ToolTipString[this.m_prpObjList.Controls[0].Controls.IndexOf(ctrl)]);
@@ -808,7 +811,7 @@ namespace Alrinex
                     {
                         maxSize = new Size(ctrl.Width, maxSize.Height);
                     }
-                    else if (ctrl.Height > maxSize.Height)
+                    if (ctrl.Height > maxSize.Height)
                     {
                         maxSize = new Size(maxSize.Width, ctrl.Height);
                     }
@@ -1015,7 +1018,8 @@ namespace Alrinex
                 if (strFilePath != Alrinex.Properties.Resources.NoTitle)
                 {
                     strFilePath = strFilePath.Substring(strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strFilePath.Length - strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
-                    strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf("."));
+                    if (strFilePath.LastIndexOf(".") >= 0)
+                        strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf("."));
                 }
                 sfdSaveImage.FileName = strFilePath;
 
@@ -1095,7 +1099,7 @@ namespace Alrinex
                         // 1-based: three pages give 1name, 2name and 3name, while a single page
                         // keeps the plain name.
                         this.nNowPage++;
-                        canvas.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, saveImage.Width, saveImage.Height));
+                        canvas.FillRectangle(Brushes.White, new Rectangle(0, 0, saveImage.Width, saveImage.Height));
                         _itiobject_viewer.Paint(_picturebox, canvas, true, true, new PointF(), _itidocument.m_ptCoordinate);
                         if (todaiBango > 1)
                             ImageCodec.Encode(saveImage, filename + "\\" + this.nNowPage.ToString() + str_filename);
@@ -1129,6 +1133,7 @@ namespace Alrinex
                 // Releases the canvas after the last page has been encoded.
                 canvas.Dispose();
                 canvas = null;
+                saveImage.Dispose();
             }
             catch (Exception exc)
             {
