@@ -73,7 +73,8 @@ namespace Alrinex
                     if(strDocName != Resources.NoTitle)
                     {
                         strDocName = strDocName.Substring(strDocName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1, strDocName.Length - strDocName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) - 1);
-                        strDocName = strDocName.Substring(0, strDocName.LastIndexOf("."));
+                        if (strDocName.LastIndexOf(".") >= 0)
+                            strDocName = strDocName.Substring(0, strDocName.LastIndexOf("."));
                     }
                     strDocName += ".pdf";//拡張子を含む
                     this.printDocument.DocumentName = strDocName;
@@ -81,8 +82,10 @@ namespace Alrinex
                     RestoreRowIndex(nBeginIndex);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ItiApp.WriteBJYLogFile(ex.ToString());
+                MessageBox.Show(ex.Message, "PDF形式で保存", MessageBoxButtons.OK);
             }
             _itidocument.m_bPrintBackImage = bIsShowBackground;
         }
@@ -147,6 +150,7 @@ namespace Alrinex
 					nBeginIndex = ItiApp.m_nBeginRow;
 				}
 				previewdlg.ShowDialog();
+				previewdlg.Dispose();
 				RestoreRowIndex(nBeginIndex);
 			}
 			catch(Exception ex)
@@ -282,7 +286,7 @@ namespace Alrinex
             int icnt;
             for (icnt = sv.Rows.Count - 1; icnt >= 0; icnt--)
             {
-                if (!(bool)sv.GetValue(icnt, 0))
+                if (!((sv.GetValue(icnt, 0) as bool?) ?? false))
                 {
                     sv.Rows.Remove(icnt, 1);
                 }
@@ -338,7 +342,7 @@ namespace Alrinex
             {
                 try
                 {
-                    if (!(bool)sv.GetValue(icnt, 0))
+                    if (!((sv.GetValue(icnt, 0) as bool?) ?? false))
                     {
                         sv.Rows.Remove(icnt, 1);
                     }
@@ -677,6 +681,7 @@ namespace Alrinex
             graph.DrawImage(_itidocument.BackgroundImage, -sz.Width / 2, -sz.Height / 2);
             graph.Dispose();
             ImageCodec.Encode(bmp, strSaveFileName);
+            bmp.Dispose();
             allextentions.Clear();
             allextentions = null;
 
@@ -777,6 +782,7 @@ namespace Alrinex
                     ChangeGuideLine(fdpi / objSrcImg.HorizontalResolution);
                     _itiobject_viewer.bIsGot_print_area_info = false;
                     _itidocument.BackgroundImage = objTmpImg;
+                    objSrcImg.Dispose();
                     _picturebox.Invalidate();
 
                     this.ResizeBackScreen(sender, e);
