@@ -61,9 +61,9 @@ namespace Alrinex {
 					}
 				} else if(bTemp && !_itidocument.m_bAppliedOffsetToObjects) {
 					foreach(ItiDrawObject obj in _itidocument.m_listObjects) {
-						obj.Center=new PointF(obj.Center.X-_itidocument.m_ptfOffset.X*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f), obj.Center.Y-_itidocument.m_ptfOffset.Y*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f));
+						obj.Center=new PointF(obj.Center.X-(_itidocument.m_ptfOffset.X+ptfOffsetBefore.X)*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f), obj.Center.Y-(_itidocument.m_ptfOffset.Y+ptfOffsetBefore.Y)*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f));
 						if(obj is ItiShape && (obj as ItiShape).m_shape==ItiKindShape.line) {
-							obj.Region=new RectangleF(new PointF(obj.Region.Left-_itidocument.m_ptfOffset.X*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f), obj.Region.Top-_itidocument.m_ptfOffset.Y*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f)), obj.Region.Size);
+							obj.Region=new RectangleF(new PointF(obj.Region.Left-(_itidocument.m_ptfOffset.X+ptfOffsetBefore.X)*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f), obj.Region.Top-(_itidocument.m_ptfOffset.Y+ptfOffsetBefore.Y)*(ItiDocument.DisplaySystemPixelUnit?1.3888888f:1f)), obj.Region.Size);
 						}
 					}
 				} else if(bTemp && _itidocument.m_bAppliedOffsetToObjects) {
@@ -401,16 +401,23 @@ namespace Alrinex {
 							ItiDocument.m_DPIforAdjust=new PointF(DPIX, DPIY);
 							System.IO.File.Move(strBmpFileName, strScanImageForAutoPrintAdjust);
 							Bitmap bitmap=Alrinex.Extension.ImageCodec.Decode(strScanImageForAutoPrintAdjust);
-							if(bitmap==null)
+							if(bitmap==null) {
+								EndingScan();
+								base.WndProc(ref m);
 								return;
+							}
 							bitmap.SetResolution(DPIX, DPIY);
 							Alrinex.Extension.ImageCodec.Encode(bitmap, strScanImageForAutoPrintAdjust);
+							bitmap.Dispose();
 							ItiDocument.AdjustOffsetAutoSecond();
 						} else {
 							// Read Image 
 							Bitmap bitmap=Alrinex.Extension.ImageCodec.Decode(strBmpFileName);
-							if(bitmap==null)
+							if(bitmap==null) {
+								EndingScan();
+								base.WndProc(ref m);
 								return;
+							}
 							// The old background bitmap is disposed before it is replaced. The new
 							// one gets the scan DPI so its physical size is right, and the
 							// temporary bitmap file is then deleted.
@@ -447,9 +454,9 @@ namespace Alrinex {
 				}
 			} catch(Exception ex) {
 				ItiApp.WriteEVNETECLogFile(ex.ToString());
+				EndingScan();
 			}
-			// Every message, including 1025, still reaches the base window procedure unless a
-			// decode returned early.
+			// Every message, including 1025, still reaches the base window procedure.
 			base.WndProc(ref m);
 		}
 
@@ -570,7 +577,7 @@ namespace Alrinex {
 					break;
 			}
 
-			if(_itidocument.BackgroundImage!=null) {
+			if(_itidocument!=null && _itidocument.BackgroundImage!=null) {
 				ShowRuler(m_bShowRuler);
 			}
 		}
