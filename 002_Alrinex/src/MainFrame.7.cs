@@ -950,6 +950,11 @@ namespace Alrinex{
 								menuObjectTransparency.Checked=bIsNoBackColarExistForRecog;
 								toolStripObjectTransparency.Enabled=true;
 								toolStripObjectTransparency.Checked=bIsNoBackColarExistForRecog;
+							}else{
+								menuObjectTransparency.Enabled=false;
+								menuObjectTransparency.Checked=false;
+								toolStripObjectTransparency.Enabled=false;
+								toolStripObjectTransparency.Checked=false;
 							}
 							//#endregion
 						}
@@ -1066,7 +1071,7 @@ namespace Alrinex{
 							menuTableZoomIn.Enabled=bIsExistTable && ItiTableView.m_nIdxZoomTable>0;
 							menuTableInit.Enabled=bIsExistTable;
 							menuTableMovingDirection.Enabled=bIsExistTable;
-							{
+							if(bIsExistTable){
 								menuTableMovingDirectionLeft.Checked=(_itidocument.m_itiTable.m_enterAction==ItiTableEnterAction.left);
 								menuTableMovingDirectionDown.Checked=(_itidocument.m_itiTable.m_enterAction==ItiTableEnterAction.down);
 								menuTableMovingDirectionRight.Checked=(_itidocument.m_itiTable.m_enterAction==ItiTableEnterAction.right);
