@@ -61,7 +61,7 @@ namespace Alrinex
                 }
                 // The unit label is looked up by the enum's integer value, so every ItiUnit value
                 // must be a valid index into UNIT_TEXT_JAPAN.
-                szSize = string.Format(Properties.Resources.StatusBackSize, nWidth, nHeight, ItiDocument.UNIT_TEXT_JAPAN[(int)ItiApp.MainFrame.Document.m_enumUnit]);
+                szSize = string.Format(Properties.Resources.StatusBackSize, nWidth, nHeight, ItiApp.MainFrame.Document != null ? ItiDocument.UNIT_TEXT_JAPAN[(int)ItiApp.MainFrame.Document.m_enumUnit] : "");
                 szDpi = string.Format(Properties.Resources.StatusBackDPI, nResolution);
                 // タブビューが存在する場合
                 if (_itidocument != null && _itidocument.m_itiTable != null && _itidocument.m_itiTable.m_sheet != null)
@@ -227,6 +227,7 @@ namespace Alrinex
             graphs.DrawLine(dashPen, 0, fRuler * panelOriginRuler.Size.Height, panelOriginRuler.Size.Width, fRuler * panelOriginRuler.Size.Height);
             graphs.DrawLine(dashPen, fRuler * panelOriginRuler.Size.Width, 0, fRuler * panelOriginRuler.Size.Width, panelOriginRuler.Size.Height);
             graphs.DrawEllipse(Pens.Gray, new System.Drawing.RectangleF(fRuler * panelOriginRuler.Size.Width - 2, fRuler * panelOriginRuler.Size.Height - 2, 4F, 4F));
+            dashPen.Dispose();
             graphs.DrawLine(System.Drawing.Pens.Black, 0,
         panelOriginRuler.Height - 1, panelOriginRuler.Width - 1,
             panelOriginRuler.Height - 1);
@@ -1106,6 +1107,7 @@ namespace Alrinex
             System.Drawing.Graphics graphs = _picturebox.CreateGraphics();
             graphs.DrawLine(pen, rt.X, pt.Y, _picturebox.Width, pt.Y);
             graphs.Dispose();
+            pen.Dispose();
             graphs = null;
             DrawRulerCaret(_picturebox.Parent.PointToClient(panelHRuler.PointToScreen(e.Location)));
             pt = panelOriginRuler.PointToScreen(e.Location);
@@ -1147,7 +1149,7 @@ namespace Alrinex
             Cursor = Cursors.Default;
             // A drop beyond the background image's height adds no guide. The cursor has already
             // been reset and the view repainted, so the temporary line is gone.
-            if (ptResult.Y > _itidocument.BackgroundImage.Height)
+            if (ptResult.Y > (ItiDocument.DisplaySystemPixelUnit ? 1f : 72f / _itidocument.BackgroundImage.VerticalResolution) * _itidocument.BackgroundImage.Height)
             {
                 return;
             }
