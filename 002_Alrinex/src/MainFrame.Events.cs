@@ -50,6 +50,7 @@ namespace Alrinex
 
             gr.Dispose();
             gr = null;
+            pen.Dispose();
 
             DrawRulerCaret(_picturebox.Parent.PointToClient(panelVRuler.PointToScreen(e.Location)));
 
@@ -80,7 +81,7 @@ namespace Alrinex
 
             Cursor = Cursors.Default;
 
-            if (ptfPos.X > _itidocument.BackgroundImage.Width) return;
+            if (ptfPos.X > (ItiDocument.DisplaySystemPixelUnit ? 1f : 72f / _itidocument.BackgroundImage.HorizontalResolution) * _itidocument.BackgroundImage.Width) return;
 
             _itidocument.m_listVGuide.Add(ptfPos.X);
             _itiobject_viewer.m_listSelectedVGuide.Clear();
@@ -209,6 +210,11 @@ namespace Alrinex
                     if (ex is SerializationException)
                     {
                         MessageBox.Show(string.Format(Resources.FileNoFile, strFileName), Application.ProductName);
+                        _itidocument = null;
+                    }
+                    else
+                    {
+                        MessageBox.Show(ex.Message, Application.ProductName);
                         _itidocument = null;
                     }
                 }
@@ -351,10 +357,12 @@ namespace Alrinex
             catch (FileNotFoundException e)
             {
                 ItiApp.WriteBJYLogFile(e.ToString());
+                return;
             }
             catch (UnauthorizedAccessException e)
             {
                 MessageBox.Show("権限がありません。\n" + e.Message, Application.ProductName);
+                return;
             }
             finally
             {
