@@ -94,6 +94,8 @@ namespace Alrinex
                     if (fpSpreadForPrint.Sheets.Count > 0)
                     {
                         fpSpread.Sheets.Add(fpSpreadForPrint.ActiveSheet.Clone() as SheetView);
+                        if(fpSpread.Sheets.Count>0)
+                            _itidocument.m_itiTable.m_sheet = fpSpread.Sheets[0];
                         
                         fpSpread.TabStripPolicy = TabStripPolicy.Always;
                         fpSpread.ColumnSplitBoxPolicy = SplitBoxPolicy.Always;
@@ -370,6 +372,8 @@ namespace Alrinex
         {
             if (e.KeyData == Keys.Enter)
             {
+                if (fpSpread.ActiveSheet == null)
+                    return;
                 toolStripComboBoxTableZoom.Text = toolStripComboBoxTableZoom.Text.Replace("%", "");
 
                 float fZoom;
@@ -497,10 +501,10 @@ namespace Alrinex
                     CellRange cr = fpSpread.ActiveSheet.GetSelection(0);
                     CellRange pt = fpSpread.GetCellFromPixel(0, 0, e.X, e.Y);
                     // A left click on one cell of column 0 toggles that row's checkbox. A null or
-                    // non-bool value makes the cast throw, and the catch logs it.
+                    // non-bool value counts as unchecked.
                     if (pt.Column == 0 && pt.ColumnCount == 1 && pt.RowCount == 1)
                     {
-                        bool bChecked = (bool)fpSpread.Sheets[0].GetValue(pt.Row, 0);
+                        bool bChecked = fpSpread.Sheets[0].GetValue(pt.Row, 0) as bool? ?? false;
                         // The undo record is added before the value changes, so it captures the
                         // old state.
                         _itidocument.m_itiTable.AddAction(pt.Row, pt.Column);
@@ -922,7 +926,7 @@ namespace Alrinex
                         Alrinex.Objects.ItiRectTextMode itiMode = rt.TextMode;
                         if (itiMode == Alrinex.Objects.ItiRectTextMode.Formula)
                         {
-                            fValue = Convert.ToDouble(sheetFormula.GetValue(rtRow, rtCol));
+                            fValue = (strValue.Length > 0 && strValue[0] == '#') ? 0.0 : Convert.ToDouble(sheetFormula.GetValue(rtRow, rtCol));
                             // Values with 0 < |v| <= 0.0001 can print in exponent form with "r",
                             // so the sign is added and the leading 1 replaced by 0. For example,
                             // 0.00005 becomes 1.00005, prints as "1.00005", then becomes
