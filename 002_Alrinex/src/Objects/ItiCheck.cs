@@ -150,6 +150,7 @@ namespace Alrinex.Objects
                     {
                         // Cleared before any check, so an early return below leaves the object
                         // unlinked.
+                        int nOldField = _tablefieldindex;
                         _tablefieldindex = -1;
 
 
@@ -181,7 +182,7 @@ namespace Alrinex.Objects
                         // which reads as unchecked.
                         _isCheckedByTable = true;
                         this.IsChecked = IsTrue(Convert.ToString(sheet.GetValue(_tablerowindex, value)));
-                        _nold_table_field = _tablefieldindex;
+                        _nold_table_field = nOldField;
                         _tablefieldindex = value;
                     }
                     else
@@ -249,6 +250,7 @@ namespace Alrinex.Objects
             itichk._ptfcenter = _ptfcenter;
             itichk._Position = _Position;
             itichk._fcurl = _fcurl;
+            itichk.m_bIsFixRate = m_bIsFixRate;
             // Called once the size, center, position and rotation have been copied.
             itichk.EndResize();
             return itichk;
@@ -281,7 +283,7 @@ namespace Alrinex.Objects
                 nTransparent = 200;
             }
             else
-                if (m_itiGroupParent != null && (m_itiGroupParent.OldRegion.Location.IsEmpty == false || rtOldRegion.Size.IsEmpty == false))
+                if (m_itiGroupParent != null && (m_itiGroupParent.OldRegion.Location.IsEmpty == false || m_itiGroupParent.OldRegion.Size.IsEmpty == false))
                 {
                     if (m_itiGroupParent.SetSelection)
                     {
@@ -370,6 +372,8 @@ namespace Alrinex.Objects
                 }
                 graphics.FillRectangle(drawBrush, rtDraw);
                 graphics.DrawRectangle(drawPen, rtDraw);
+                drawBrush.Dispose();
+                drawPen.Dispose();
                 if (ItiDocument.DisplaySystemPixelUnit == false)
                 {
                     graphics.ScaleTransform(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom);
@@ -395,8 +399,11 @@ namespace Alrinex.Objects
                 {
                     graphics.ScaleTransform(1f / ItiApp.MainFrame.Document.m_fZoom, 1f / ItiApp.MainFrame.Document.m_fZoom);
                 }
-                graphics.DrawLine(new Pen(Color.FromArgb(nTransparent, 255, 0, 0)), rtDraw.Left, rtDraw.Top, rtDraw.Right, rtDraw.Bottom);
-                graphics.DrawLine(new Pen(Color.FromArgb(nTransparent, 255, 0, 0)), rtDraw.Right, rtDraw.Top, rtDraw.Left, rtDraw.Bottom);
+                using (Pen crossPen = new Pen(Color.FromArgb(nTransparent, 255, 0, 0)))
+                {
+                    graphics.DrawLine(crossPen, rtDraw.Left, rtDraw.Top, rtDraw.Right, rtDraw.Bottom);
+                    graphics.DrawLine(crossPen, rtDraw.Right, rtDraw.Top, rtDraw.Left, rtDraw.Bottom);
+                }
             }
             graphics.EndContainer(container);
         }
@@ -426,6 +433,7 @@ namespace Alrinex.Objects
             {
                 pen = new Pen(Color.Black, 1);
                 graphics.DrawRectangle(pen, rtf.X, rtf.Y, rtf.Width, rtf.Height);
+                pen.Dispose();
             }
 
             // A checked mark uses CheckColor at full opacity with the chosen line weight;
@@ -484,6 +492,8 @@ namespace Alrinex.Objects
                     graphics.FillRectangle(brush, rtf);
                     break;
             }
+            pen.Dispose();
+            brush.Dispose();
         }
         /// <summary>
         /// Accepts "1", "ON" and "TRUE" after trimming and upper-casing, plus their full-width
