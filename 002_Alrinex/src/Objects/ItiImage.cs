@@ -76,7 +76,7 @@ namespace Alrinex.Objects
         bitmap = _bmpForTrans == null ? bitmap : _bmpForTrans;
       }
       else if (m_itiGroupParent != null
-        && (m_itiGroupParent.OldRegion.Location.IsEmpty == false || rtOldRegion.Size.IsEmpty == false)
+        && (m_itiGroupParent.OldRegion.Location.IsEmpty == false || m_itiGroupParent.OldRegion.Size.IsEmpty == false)
         && m_itiGroupParent.SetSelection)
       {
         bitmap = _bmpForTrans == null ? bitmap : _bmpForTrans;
@@ -163,10 +163,18 @@ namespace Alrinex.Objects
       if (!_is_printed)
       {
         graphics.SmoothingMode = SmoothingMode.HighQuality;
-        graphics.DrawLine(new Pen(Color.FromArgb(255, 255, 0, 0)), Convert.ToInt32(rect.X), Convert.ToInt32(rect.Y), Convert.ToInt32(rect.Right), Convert.ToInt32(rect.Bottom));
-        graphics.DrawLine(new Pen(Color.FromArgb(255, 255, 0, 0)), Convert.ToInt32(rect.Right), Convert.ToInt32(rect.Y), Convert.ToInt32(rect.X), Convert.ToInt32(rect.Bottom));
+        using (Pen penCross = new Pen(Color.FromArgb(255, 255, 0, 0)))
+        {
+          graphics.DrawLine(penCross, Convert.ToInt32(rect.X), Convert.ToInt32(rect.Y), Convert.ToInt32(rect.Right), Convert.ToInt32(rect.Bottom));
+          graphics.DrawLine(penCross, Convert.ToInt32(rect.Right), Convert.ToInt32(rect.Y), Convert.ToInt32(rect.X), Convert.ToInt32(rect.Bottom));
+        }
       }
       graphics.EndContainer(gc);
+      imgAttr.Dispose();
+      if (myFigPath != null)
+      {
+        myFigPath.Dispose();
+      }
     }
     public Bitmap Image
     {
@@ -235,7 +243,7 @@ namespace Alrinex.Objects
       try
       {
         //透過解除対応
-        _bmpForTrans = new Bitmap(_bmpImage);
+        _bmpForTrans = _bmpImage == null ? null : new Bitmap(_bmpImage);
         if (_bmpForTrans != null)
         {
           Color color;
@@ -426,7 +434,7 @@ namespace Alrinex.Objects
       itiImage._ptfcenter = this._ptfcenter;
       itiImage._szfsize = this._szfsize;
       itiImage._bmpImage = (Bitmap)this._bmpImage.Clone();
-      itiImage._bmpForTrans = (Bitmap)this._bmpForTrans.Clone();
+      itiImage._bmpForTrans = this._bmpForTrans == null ? null : (Bitmap)this._bmpForTrans.Clone();
       itiImage.EndResize();
 
       return itiImage;
