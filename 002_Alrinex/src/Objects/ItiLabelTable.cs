@@ -252,7 +252,7 @@ namespace Alrinex.Objects
                                 else
                                 {
                                     pformulatable.SetFormula(m_listRects[cnt].Index - 1, 500, "0");
-                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, 500, m_listRects[j].Text);
+                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, 500, m_listRects[cnt].Text);
                                 }
                             } // for (int j = 0; j < nPerRow; j++)
 
@@ -526,6 +526,8 @@ public override void Draw(object sender, Graphics graphics, bool bprint, bool bP
                     }
 
                     graphics.EndContainer(drawcontainer);
+                    grayBrush.Dispose();
+                    grayPen.Dispose();
 
                     if (_state == ItiLabelTableState.EDITING)
                     {
@@ -552,6 +554,8 @@ public override void Draw(object sender, Graphics graphics, bool bprint, bool bP
             }
 
             graphics.EndContainer(c1);
+            bkBrush.Dispose();
+            yellowPen.Dispose();
         }
 
 
