@@ -134,7 +134,7 @@ namespace Alrinex.Objects
           try
           {
             string t = Convert.ToString(sheetView.GetValue(Index - 1, 500));
-            double r = Convert.ToDouble(sheetView.GetValue(Index - 1, 500));
+            double r = (t.Length > 0 && t[0] == '#') ? 0.0d : Convert.ToDouble(sheetView.GetValue(Index - 1, 500));
             // Non-zero results of magnitude up to 0.0001 are shifted one unit away from zero and
             // printed in round-trip format. The leading 1 is then replaced by 0, so the text stays
             // in plain decimals instead of the 5E-05 form the default conversion gives. Example:
@@ -215,8 +215,9 @@ namespace Alrinex.Objects
     #region get and set about graphics context
     /// <summary>
     /// Creates the measuring Graphics once and keeps it in m_grpOneself until the finalizer
-    /// disposes it. Without the main window, a new Form supplies the surface.
+    /// disposes it. Without the main window, one Form shared by all boxes supplies the surface.
     /// </summary>
+    private static System.Windows.Forms.Form s_measureForm;
     private Graphics GetGraphics()
     {
       if (m_grpOneself == null)
@@ -227,7 +228,7 @@ namespace Alrinex.Objects
         }
         else
         {
-          System.Windows.Forms.Form form = new System.Windows.Forms.Form();
+          System.Windows.Forms.Form form = s_measureForm ?? (s_measureForm = new System.Windows.Forms.Form());
           m_grpOneself = form.CreateGraphics();
         }
       }
@@ -966,13 +967,13 @@ namespace Alrinex.Objects
         if (FormulaText == "" || FormulaText == null)
         {
           FormulaText = Formula;
-          System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(?<name>\w+)(?<index>\d+)");
+          System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(?<name>\w+?)(?<index>\d+)");
           System.Text.RegularExpressions.MatchCollection matches = regex.Matches(Formula);
           foreach (System.Text.RegularExpressions.Match match in matches)
           {
             string name = match.Groups["name"].Value;
             string index = match.Groups["index"].Value;
-            FormulaText = FormulaText.Replace(match.Value, name == "n" ? "\"" + ObjectDefaultNameArrray[1] + index + "\"" : "\"" + match.Value + "\"");
+            FormulaText = System.Text.RegularExpressions.Regex.Replace(FormulaText, @"(?<![\w""])" + System.Text.RegularExpressions.Regex.Escape(match.Value) + @"(?!\d)", m => name == "n" ? "\"" + ObjectDefaultNameArrray[1] + index + "\"" : "\"" + match.Value + "\"");
           }
           FormulaText = FormulaText.Replace("*", "×");
           FormulaText = FormulaText.Replace("/", "÷");
