@@ -104,7 +104,7 @@ namespace Alrinex.Objects
                         m_listTempFont = new List<ItiFont>();
                         for (int i = 0; i < _text.Length; ++i)
                         {
-                            if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+                            if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
                                 m_listTempFont.Add(m_listTempFont[i - 1]);
                             else
                                 m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], System.Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
@@ -129,7 +129,7 @@ namespace Alrinex.Objects
                     m_listTempFont = new List<ItiFont>();
                     for (int i = 0; i < _text.Length; ++i)
                     {
-                        if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+                        if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
                             m_listTempFont.Add(m_listTempFont[i - 1]);
                         else
                             m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], System.Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
