@@ -85,6 +85,8 @@ namespace Alrinex.Objects
 				float fFontDscent = 0;
 				float fFontAscent = 0;
 				IntPtr hObject = IntPtr.Zero;
+				try
+				{
 				if (!_bvertical)
 				{
 					float maxHeight = 0, maxDscentHeight = 0;
@@ -105,6 +107,7 @@ namespace Alrinex.Objects
 
 						//텍스트의 폰트에 따른 행 높이 계산
 						maxHeight = m_listFontBound[nBegin].Height;
+						maxDscentHeight = 0;
 						while (nIdx < _text.Length && ((_bautofontsize || _bnowrap || nIdx == nBegin ||
 							ptBound.X + m_listFontBound[nIdx].Width < _szfsize.Width - _pdMargin.Left - _pdMargin.Right) &&
 							_text.Substring(nIdx, 1) != "\n"))//둘다 true이면서 \n명령이 아닌 경우 열 추가
@@ -384,7 +387,12 @@ namespace Alrinex.Objects
 						}
 					}
 				}
-				g.ReleaseHdc(hdc);
+				}
+				finally
+				{
+					if (hdc != IntPtr.Zero)
+						g.ReleaseHdc(hdc);
+				}
 				#endregion
 			}
 			catch (Exception e)
@@ -578,7 +586,7 @@ namespace Alrinex.Objects
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+							if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
 								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
 								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
@@ -662,7 +670,7 @@ namespace Alrinex.Objects
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+							if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
 								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
 								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
@@ -681,7 +689,7 @@ namespace Alrinex.Objects
 					m_listTempFont = new List<ItiFont>();
 					for (int i = 0; i < _text.Length; i++)
 					{
-						if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+						if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
 							m_listTempFont.Add(m_listTempFont[i - 1]);
 						else
 							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
@@ -721,7 +729,7 @@ namespace Alrinex.Objects
 				m_listTempFont = new List<ItiFont>();
 				for (int i = 0; i < _text.Length; i++)
 				{
-					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1])
+					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
 						m_listTempFont.Add(m_listTempFont[i - 1]);
 					else
 						m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
