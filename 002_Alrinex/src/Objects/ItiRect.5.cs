@@ -44,15 +44,16 @@ namespace Alrinex.Objects
 			m_listTempFont = null;
 			if (m_listFontSize.Count > 0)
 			{
-				// One font is made per character, and a run of equal sizes shares the previous
-				// entry's font object. A new size creates a font from that character's face and
+				// One font is made per character, and a run of equal size, face and style shares the
+				// previous entry's font object. Any other character creates a font from its face and
 				// style, with "@" before the face name when _bvertical is set; that prefix is the
 				// Windows name of a face's vertical form. Convert.ToInt32 rounds the float size to
 				// an integer with halves going to even, so 10.5 becomes 10.
 				m_listTempFont = new List<ItiFont>();
 				for (int i = 0; i < _text.Length; i++)
 				{
-					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1]) //可不做静态数组进行全文统一字体。
+					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
+						m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
 						m_listTempFont.Add(m_listTempFont[i - 1]);
 					else
 						m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
@@ -100,14 +101,15 @@ namespace Alrinex.Objects
 			}
 
 			// Same font rebuild and relayout as the float overload above; fonts are shared only
-			// between neighbours of equal size.
+			// between neighbours of equal size, face and style.
 			m_listTempFont = null;
 			if (m_listFontSize.Count > 0)
 			{
 				m_listTempFont = new List<ItiFont>();
 				for (int i = 0; i < _text.Length; i++)
 				{
-					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1]) //可不做静态数组进行全文统一字体。
+					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
+						m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
 						m_listTempFont.Add(m_listTempFont[i - 1]);
 					else
 						m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
@@ -155,7 +157,8 @@ namespace Alrinex.Objects
 				m_listTempFont = new List<ItiFont>();
 				for (int i = 0; i < _text.Length; i++)
 				{
-					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1]) //可不做静态数组进行全文统一字体。
+					if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
+						m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
 						m_listTempFont.Add(m_listTempFont[i - 1]);
 					else
 						m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
@@ -233,7 +236,8 @@ namespace Alrinex.Objects
 							m_listTempFont = new List<ItiFont>();
 							for (int i = 0; i < _text.Length; i++)
 							{
-								if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1]) //可不做静态数组进行全文统一字体。
+								if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
+									m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
 									m_listTempFont.Add(m_listTempFont[i - 1]);
 								else
 									m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
@@ -255,7 +259,8 @@ namespace Alrinex.Objects
 							m_listTempFont = new List<ItiFont>();
 							for (int i = 0; i < _text.Length; i++)
 							{
-								if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1]) //可不做静态数组进行全文统一字体。
+								if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
+									m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
 									m_listTempFont.Add(m_listTempFont[i - 1]);
 								else
 									m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
@@ -331,7 +336,7 @@ namespace Alrinex.Objects
 						// i moves to the last character of this match. Replacing "cd" with "X" in
 						// "abcdef" gives j 2 and c 2, so i becomes 3 and f becomes "abX", with
 						// "ef" left in a.
-						i = i + j + c - 1;
+						i = f.Length - strReplace.Length + c - 1;
 						i = Math.Max(0, i);
 
 						// A shorter replacement removes c minus its length entries, at i and
@@ -543,7 +548,7 @@ namespace Alrinex.Objects
 					sResult = sResult.Substring((Convert.ToString(CurrencySign[i])).Length);
 				}
 			}
-			sResult.Replace("\\", "");
+			sResult = sResult.Replace("\\", "");
 
 			if (!ItiApp.IsNumeric(sResult, true))
 				return false;
@@ -768,7 +773,7 @@ namespace Alrinex.Objects
 					m_listTempFont = new List<ItiFont>();
 					for (int i = 0; i < _text.Length; i++)
 					{
-						// Unlike the size-change methods, this shares a font with the previous
+						// Like the size-change methods, this shares a font with the previous
 						// character only when size, face name and style all match.
 						if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] &&
 							m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1]) //可不做静态数组进行全文统一字体。
