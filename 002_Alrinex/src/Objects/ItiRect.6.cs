@@ -67,13 +67,13 @@ namespace Alrinex.Objects
 						graphics.FillRectangles(gray, aroutlineTop);
 						if (_fcurl % 90.0f == 0)
 						{
-							byte ucalpha = (byte)((100 - m_nTransparent) / 100.0 * 255);
-							System.Drawing.Pen penEdge=new Pen(Color.FromArgb(System.Math.Min(e,ucalpha),0,0,0));
+							System.Drawing.Pen penEdge;
 							if(SetLockRegion)
 								penEdge = new Pen(Color.FromArgb(e,255,0,0));
 							else
 								penEdge = new Pen(Color.FromArgb(e, EdgeColor.R, EdgeColor.G, EdgeColor.B));
 							graphics.DrawRectangle(penEdge, rt);
+							penEdge.Dispose();
 						}
 					}
 				}
@@ -88,7 +88,10 @@ namespace Alrinex.Objects
 				{
 					SolidBrush solidbrushinv = new SolidBrush(Color.White);//for normal rect
 					if (m_bIsGroupMember)
+					{
+						solidbrushinv.Dispose();
 						solidbrushinv = new SolidBrush(Color.LightGray);
+					}
 
 					
 					RectangleF[] arExt ={
@@ -178,7 +181,9 @@ namespace Alrinex.Objects
 					{
 						graphics.DrawRectangle(Pens.Red, new Rectangle(Convert.ToInt32(arExt[0].X), Convert.ToInt32(arExt[0].Y), Convert.ToInt32(arExt[0].Width), Convert.ToInt32(arExt[0].Height)));
 					}
+					solidbrushinv.Dispose();
 				}
+				pen.Dispose();
 			}
 			graphics.EndContainer(graphigContainer);
 		}
@@ -438,13 +443,13 @@ namespace Alrinex.Objects
 				{
 					FormulaText = Formula;
 
-					System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"(?<name>\w+)(?<index>\d+)");
+					System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"(?<name>\w+?)(?<index>\d+)");
 					System.Text.RegularExpressions.MatchCollection mc = r.Matches(Formula);
 					foreach (System.Text.RegularExpressions.Match m in mc)
 					{
 						string sname = m.Groups["name"].Value;
 						string idx = m.Groups["index"].Value;
-						FormulaText = FormulaText.Replace(m.Value, "\"" + ItiDrawObject.ObjectDefaultNameArrray[1] + idx + "\"");
+						FormulaText = System.Text.RegularExpressions.Regex.Replace(FormulaText, @"(?<![\w""])" + System.Text.RegularExpressions.Regex.Escape(m.Value) + @"(?!\d)", x => "\"" + ItiDrawObject.ObjectDefaultNameArrray[1] + idx + "\"");
 					}
 
 					FormulaText = FormulaText.Replace("*", "×");
