@@ -126,7 +126,7 @@ namespace Alrinex.Objects
 
                 byte nTrans = (byte)((100 - m_nTransparent) / 100.0 * 255);
                 SolidBrush brush = new SolidBrush(Color.FromArgb(Math.Min(alpha, (int)(nTrans)), (int)colorTxt.R, (int)colorTxt.G, (int)colorTxt.B));
-                Pen pen = new Pen(Color.FromArgb(Math.Min(alpha, (int)(nTrans)), 0, 0, 0));
+                Pen pen;
 
                 if (SetLockRegion == true)
                     pen = new Pen(Color.FromArgb(alpha, 255, 0, 0));
@@ -161,6 +161,8 @@ namespace Alrinex.Objects
                 }
                 
                 graphics.DrawRectangle(pen, r);
+                brush.Dispose();
+                pen.Dispose();
 
                 if (ItiDocument.DisplaySystemPixelUnit == false)
                 {
@@ -248,6 +250,10 @@ namespace Alrinex.Objects
                                 graphics.DrawString(strName, font, brushText, new PointF(pt.X, pt.Y + 2), format);
                                 graphics.DrawRectangle(penText, rtF.Left, rtF.Top, rtF.Width, rtF.Height);
                             }
+                            font.Dispose();
+                            brushText.Dispose();
+                            format.Dispose();
+                            penText.Dispose();
                         }
                         else
                         {
@@ -270,6 +276,10 @@ namespace Alrinex.Objects
                                 graphics.DrawString(m_TableCellLabel, font, brushText, new PointF(pt.X, pt.Y + 2), format);
                                 graphics.DrawRectangle(penText, rtF.Left, rtF.Top, rtF.Width, rtF.Height);
                             }
+                            font.Dispose();
+                            brushText.Dispose();
+                            format.Dispose();
+                            penText.Dispose();
                         }
                     }
 
@@ -277,8 +287,11 @@ namespace Alrinex.Objects
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
 
-                        graphics.DrawLine(new Pen(Color.FromArgb(alpha, 255, 0, 0)), r.Left, r.Top, r.Right, r.Bottom);
-                        graphics.DrawLine(new Pen(Color.FromArgb(alpha, 255, 0, 0)), r.Right, r.Top, r.Left, r.Bottom);
+                        using (Pen penCross = new Pen(Color.FromArgb(alpha, 255, 0, 0)))
+                        {
+                            graphics.DrawLine(penCross, r.Left, r.Top, r.Right, r.Bottom);
+                            graphics.DrawLine(penCross, r.Right, r.Top, r.Left, r.Bottom);
+                        }
                     }
 
                     graphics.EndContainer(gContainer);
