@@ -248,6 +248,9 @@ namespace Alrinex.Tests
                 TheProgram.Field<CheckBox>(prp, "checkBoxUseDateFormat").Checked = true;
                 Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat"), ItiRect.ListDateTimeFormat.IndexOf("yyyy"));
                 Assert.Equal(DateTime.Now.Year.ToString(), box.Text);
+                // The era format counts the year in the current era, Reiwa from 2019
+                Paper.Pick(TheProgram.Field<ComboBox>(prp, "comboBoxUseDateFormat"), 6);
+                Assert.Equal(string.Format("令和{0}年{1}月{2}日", DateTime.Now.Year - 2018, DateTime.Now.Month, DateTime.Now.Day), box.Text);
             });
         }
 

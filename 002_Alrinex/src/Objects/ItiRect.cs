@@ -599,22 +599,27 @@ namespace Alrinex.Objects
             {
                 SpecialYear = String.Format("昭和{0}", year - 1926 + 1);
             }
-            else
+            else if (year < 2019)
             {
                 SpecialYear = String.Format("平成{0}", year - 1989 + 1);
+            }
+            else
+            {
+                SpecialYear = String.Format("令和{0}", year - 2019 + 1);
             }
 
             System.Globalization.DateTimeFormatInfo DateInfo = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
 
             ListDateTimeFormat.Add("yyyy");
-            ListDateTimeFormat.Add(SpecialYear.Substring(2, SpecialYear.Length - 2));
+            // A one-digit era year takes %, so that it is read as a custom format and not as a standard one.
+            ListDateTimeFormat.Add((SpecialYear.Length == 3 ? "%" : "") + SpecialYear.Substring(2, SpecialYear.Length - 2));
             ListDateTimeFormat.Add("yy");
             ListDateTimeFormat.Add("MM");
             ListDateTimeFormat.Add("dd");
             ListDateTimeFormat.Add("ddd");
 
             ListDateTimeFormat.Add(String.Format("{0}年M月d日", SpecialYear));
-            ListDateTimeFormat.Add(String.Format("Ｈ{0}.M.d.", SpecialYear.Substring(2, SpecialYear.Length - 2)));
+            ListDateTimeFormat.Add(String.Format("{0}{1}.M.d.", year < 2019 ? "Ｈ" : "Ｒ", SpecialYear.Substring(2, SpecialYear.Length - 2)));
             ListDateTimeFormat.Add("yyyy/MM/d");
             ListDateTimeFormat.Add("yy/MM/d");
             ListDateTimeFormat.Add("yy/M/d");
@@ -749,7 +754,7 @@ namespace Alrinex.Objects
                 {
                     for (int I = 0; I < this.m_listFontName.Count; I++)
                     {
-                        this.m_listFontName[I] = value;
+                        this.m_listFontName[I] = this._defaultfontname;
                     }
                 }
 

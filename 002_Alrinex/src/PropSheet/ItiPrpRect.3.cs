@@ -181,7 +181,7 @@ namespace Alrinex.PropSheet
 						ItiRect.ListDateTimeFormat[n].ToLower() == "yy" ||
 						ItiRect.ListDateTimeFormat[n].ToLower() == "y")
 						comboBoxUseDateFormat.Items.Add("年のみ(" + DateNow.ToString(ItiRect.ListDateTimeFormat[n], dtfi) + ")");
-					else if (ItiRect.ListDateTimeFormat[n] == ItiRect.SpecialYear.Substring(2, ItiRect.SpecialYear.Length - 2))
+					else if (ItiRect.ListDateTimeFormat[n].TrimStart('%') == ItiRect.SpecialYear.Substring(2, ItiRect.SpecialYear.Length - 2))
 						comboBoxUseDateFormat.Items.Add("年のみ(" + DateNow.ToString(ItiRect.ListDateTimeFormat[n], dtfi) + ")");
 					else if (ItiRect.ListDateTimeFormat[n].ToLower() == "mm")
 						comboBoxUseDateFormat.Items.Add("月のみ(" + DateNow.ToString(ItiRect.ListDateTimeFormat[n], dtfi) + ")");
