@@ -351,7 +351,7 @@ namespace Alrinex.Objects
                 this.m_colorBrush = Color.FromArgb(200, m_colorBrush.R, m_colorBrush.G, m_colorBrush.B);
                 this.m_colorPen = Color.FromArgb(200, m_colorPen.R, m_colorPen.G, m_colorPen.B);
             }
-            else if (this.m_itiGroupParent != null && (this.m_itiGroupParent.OldRegion.Location.IsEmpty == false || this.rtOldRegion.Size.IsEmpty == false) && this.m_itiGroupParent.SetSelection)
+            else if (this.m_itiGroupParent != null && (this.m_itiGroupParent.OldRegion.Location.IsEmpty == false || this.m_itiGroupParent.OldRegion.Size.IsEmpty == false) && this.m_itiGroupParent.SetSelection)
             {
                 this.m_colorBrush = Color.FromArgb(200, m_colorBrush.R, m_colorBrush.G, m_colorBrush.B);
                 this.m_colorPen = Color.FromArgb(200, m_colorPen.R, m_colorPen.G, m_colorPen.B);
@@ -373,7 +373,7 @@ namespace Alrinex.Objects
                     graphics.ScaleTransform(ItiApp.MainFrame.Document.m_szfPrintScale.Width, ItiApp.MainFrame.Document.m_szfPrintScale.Height, MatrixOrder.Append);
                     if (!ItiApp.MainFrame.Document.m_bPrintBackImage)
                     {
-                        graphics.DrawLine(GetItiShapePen(false),
+                        using (Pen penLine = GetItiShapePen(false)) graphics.DrawLine(penLine,
                                 _Position.Left * ItiApp.MainFrame.Document.m_szfPrintScale.Width,
                                 _Position.Top * ItiApp.MainFrame.Document.m_szfPrintScale.Height,
                                 _Position.Right * ItiApp.MainFrame.Document.m_szfPrintScale.Width,
@@ -381,7 +381,7 @@ namespace Alrinex.Objects
                     }
                     else
                     {
-                        graphics.DrawLine(GetItiShapePen(false),  //line
+                        using (Pen penLine = GetItiShapePen(false)) graphics.DrawLine(penLine,  //line
                                 _Position.Left / ItiApp.MainFrame.Document.m_szfPrintScale.Width,
                                 _Position.Top / ItiApp.MainFrame.Document.m_szfPrintScale.Height,
                                 _Position.Right / ItiApp.MainFrame.Document.m_szfPrintScale.Width,
@@ -392,7 +392,7 @@ namespace Alrinex.Objects
                 {
                     // On screen and in PDF output the stored end points are drawn unchanged, and
                     // only when the outline switch is on.
-                    graphics.DrawLine(GetItiShapePen(false), _Position.Left, _Position.Top, _Position.Right, _Position.Bottom);
+                    using (Pen penLine = GetItiShapePen(false)) graphics.DrawLine(penLine, _Position.Left, _Position.Top, _Position.Right, _Position.Bottom);
                 }
             }
             else
@@ -434,7 +434,9 @@ namespace Alrinex.Objects
                 if (m_bFilled && m_shape != ItiKindShape.check1 && m_shape != ItiKindShape.check2
                     && m_shape != ItiKindShape.line)
                 {
-                    graphics.FillPath(this.GetItiShapeBrush(), pathShape);
+                    Brush brushShape = this.GetItiShapeBrush();
+                    graphics.FillPath(brushShape, pathShape);
+                    if (brushShape != Brushes.White) brushShape.Dispose();
                 }
 
                 // then outline the shape
@@ -445,10 +447,12 @@ namespace Alrinex.Objects
                     if (m_shape == ItiKindShape.check2)
                     {
                         GraphicsPath pathCheck = GetItiShapeGraphicsPath(ItiKindShape.check3, sfSize, m_nRoundedSize, m_nNumberOfBorn);
-                        graphics.DrawPath(GetItiShapePen(false), pathCheck);
+                        using (Pen penCheck = GetItiShapePen(false)) graphics.DrawPath(penCheck, pathCheck);
+                        pathCheck.Dispose();
                     }
-                    graphics.DrawPath(GetItiShapePen(false), pathShape);  //draw outline of a shape
+                    using (Pen penOutline = GetItiShapePen(false)) graphics.DrawPath(penOutline, pathShape);  //draw outline of a shape
                 }
+                pathShape.Dispose();
             }
 
             graphics.EndContainer(gc);
@@ -498,8 +502,8 @@ namespace Alrinex.Objects
 
             // The rotate-handle rectangle is 18x18 units, six times the fixed tolerance of 3, and
             // is positioned from the point 17/zoom units out from the midpoint.
-            return new RectangleF[]{ new RectangleF(new PointF(rectf.Left-fToleranceRotating, rectf.Top-fToleranceRotating), sizeHandle),
-									 new RectangleF(new PointF(rectf.Right-fToleranceRotating, rectf.Bottom-fToleranceRotating), sizeHandle),
+            return new RectangleF[]{ new RectangleF(new PointF(rectf.Left-fToleranceByMinHandle, rectf.Top-fToleranceByMinHandle), sizeHandle),
+									 new RectangleF(new PointF(rectf.Right-fToleranceByMinHandle, rectf.Bottom-fToleranceByMinHandle), sizeHandle),
 								     new RectangleF(new PointF(pt.X-Convert.ToSingle(17f/ItiApp.MainFrame.Document.m_fZoom*Math.Cos(fRotAngle))
 							         -1.5f*fToleranceRotating,
 							         pt.Y-Convert.ToSingle(17f / ItiApp.MainFrame.Document.m_fZoom * Math.Sin(fRotAngle)) -
@@ -1310,6 +1314,7 @@ namespace Alrinex.Objects
                         customLineCap = new CustomLineCap(grapPath, null, LineCap.Custom, 2.0f);
                         customLineCap.WidthScale = m_fSizeBeginPt;
                         penShape.CustomStartCap = customLineCap;
+                        customLineCap.Dispose(); grapPath.Dispose();
                         break;
 
                     case 2:  //Line head by Triangle
@@ -1328,6 +1333,7 @@ namespace Alrinex.Objects
                         // outline spans 4 units where the other styles span 2.
                         customStart.WidthScale = m_fSizeBeginPt / 2.2f;
                         penShape.CustomStartCap = customStart;
+                        customStart.Dispose(); grppaStart.Dispose();
                         break;
 
                     case 3:  //Line head by Double-Sharp; middle-empty
@@ -1347,6 +1353,7 @@ namespace Alrinex.Objects
                         customStartArraw = new CustomLineCap(grppaStartArraw, null, LineCap.Custom, 1.0f);
                         customStartArraw.WidthScale = m_fSizeBeginPt;  //Line head/endup size
                         penShape.CustomStartCap = customStartArraw;
+                        customStartArraw.Dispose(); grppaStartArraw.Dispose();
                         break;
 
                     case 4:  //Line head by Drill
@@ -1364,6 +1371,7 @@ namespace Alrinex.Objects
                         customStart2Arrow = new CustomLineCap(grppaStart2Arrow, null, LineCap.Custom, 1.0f);
                         customStart2Arrow.WidthScale = m_fSizeBeginPt;
                         penShape.CustomStartCap = customStart2Arrow;
+                        customStart2Arrow.Dispose(); grppaStart2Arrow.Dispose();
                         break;
 
                     case 5:  //Line head by ball
@@ -1373,6 +1381,7 @@ namespace Alrinex.Objects
                         customStart2ArrowC = new CustomLineCap(grppaStart2ArrowC, null, LineCap.Custom, 1.0f);
                         customStart2ArrowC.WidthScale = m_fSizeBeginPt;
                         penShape.CustomStartCap = customStart2ArrowC;
+                        customStart2ArrowC.Dispose(); grppaStart2ArrowC.Dispose();
                         break;
 
                     case 0:
@@ -1405,6 +1414,7 @@ namespace Alrinex.Objects
                         CustomLineCap customLineCapEnd = new CustomLineCap(grapPathEnd, null, LineCap.Custom, 2.0f);
                         customLineCapEnd.WidthScale = m_fSizeEndPt;
                         penShape.CustomEndCap = customLineCapEnd;
+                        customLineCapEnd.Dispose(); grapPathEnd.Dispose();
                         break;
 
 
@@ -1420,6 +1430,7 @@ namespace Alrinex.Objects
                         CustomLineCap customEnd = new CustomLineCap(null, grppaEnd, LineCap.Triangle, 0.0f);
                         customEnd.WidthScale = m_fSizeEndPt / 2.2f;
                         penShape.CustomEndCap = customEnd;
+                        customEnd.Dispose(); grppaEnd.Dispose();
                         break;
 
                     case 3:
@@ -1437,6 +1448,7 @@ namespace Alrinex.Objects
                         CustomLineCap customEndArraw = new CustomLineCap(grppaEndArraw, null, LineCap.Custom, 1.0f);
                         customEndArraw.WidthScale = m_fSizeEndPt;
                         penShape.CustomEndCap = customEndArraw;
+                        customEndArraw.Dispose(); grppaEndArraw.Dispose();
                         break;
 
                     case 4:
@@ -1454,6 +1466,7 @@ namespace Alrinex.Objects
                         CustomLineCap customEnd2Arrow = new CustomLineCap(grppaEnd2Arrow, null, LineCap.Custom, 1.0f);
                         customEnd2Arrow.WidthScale = m_fSizeEndPt;
                         penShape.CustomEndCap = customEnd2Arrow;
+                        customEnd2Arrow.Dispose(); grppaEnd2Arrow.Dispose();
                         break;
 
                     case 5:
@@ -1462,6 +1475,7 @@ namespace Alrinex.Objects
                         CustomLineCap customEnd2ArrowC = new CustomLineCap(grppaEnd2ArrowC, null, LineCap.Custom, 1.0f);
                         customEnd2ArrowC.WidthScale = m_fSizeEndPt;
                         penShape.CustomEndCap = customEnd2ArrowC;
+                        customEnd2ArrowC.Dispose(); grppaEnd2ArrowC.Dispose();
                         break;
 
                     default:
