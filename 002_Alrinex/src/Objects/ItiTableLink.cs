@@ -650,18 +650,19 @@ namespace Alrinex.Objects
                 br = new SolidBrush(c);
                 graphics.FillRectangle(br, _Position);
                 graphics.DrawRectangle(Pens.Black, _Position.X, _Position.Y, _Position.Width, _Position.Height);
+                br.Dispose();
             }
             // Alpha drops to 200 while the grid is being created, while a divider is being
             // dragged, or while it or its group is being moved while selected. The cells learn of
             // this through m_bIsCellAndMoving.
             nAlpha = 255;
             if (m_bIsCreating || m_bIsMovingCrossLine || (!rtOldRegion.Location.IsEmpty || !rtOldRegion.Size.IsEmpty) && SetSelection ||
-                (m_itiGroupParent != null && (!m_itiGroupParent.OldRegion.Location.IsEmpty || !rtOldRegion.Size.IsEmpty) &&
+                (m_itiGroupParent != null && (!m_itiGroupParent.OldRegion.Location.IsEmpty || !m_itiGroupParent.OldRegion.Size.IsEmpty) &&
                 m_itiGroupParent.SetSelection))
                 nAlpha = 200;
             if (m_itiGroupParent != null)
             {
-                if (!m_itiGroupParent.OldRegion.Location.IsEmpty || !rtOldRegion.Size.IsEmpty)
+                if (!m_itiGroupParent.OldRegion.Location.IsEmpty || !m_itiGroupParent.OldRegion.Size.IsEmpty)
                     if (m_itiGroupParent.SetSelection)
                         nAlpha = 200;
             }
@@ -752,6 +753,7 @@ namespace Alrinex.Objects
                 if (bprint && !bPDF)
                     graphics.ScaleTransform(1/ItiApp.MainFrame.Document.m_szfPrintScale.Width, 1/ItiApp.MainFrame.Document.m_szfPrintScale.Height,
                         MatrixOrder.Append );
+                pen.Dispose();
             }
            // The preview runs from the location of m_rtMovingCrossLine to its opposite corner,
            // which gives a straight vertical or horizontal line because one side is zero.
@@ -784,6 +786,7 @@ namespace Alrinex.Objects
                     graphics.DrawLine(pen1, m_rtMovingCrossLine.Location, 
                         new PointF(m_rtMovingCrossLine.Left + m_rtMovingCrossLine.Width,
                         m_rtMovingCrossLine.Top + m_rtMovingCrossLine.Height));
+                pen1.Dispose();
             }
         }
         /// <summary>
@@ -947,7 +950,7 @@ namespace Alrinex.Objects
                         else if (fOldValueY != -1f && nFocusIdxY != -1)
                         {
                             fOldValueY = (float)m_listHeight[nFocusIdxY] - fOldValueY;
-                            for (j = nFocusIdxY; j < m_listHeight.Count; j++)
+                            for (j = nFocusIdxY + 1; j < m_listHeight.Count; j++)
                                 m_listHeight[j] += fOldValueY;
                         }
                         _Position = new RectangleF(_Position.Location, new SizeF(m_listWidth[m_listWidth.Count - 1], m_listHeight[m_listHeight.Count - 1]));
@@ -1705,7 +1708,9 @@ namespace Alrinex.Objects
                         if (strHeader == null)
                             strHeader = sheetFormula.Columns[m_listSelectOrder[xx]].Label;
                     }
-                    itiRect.m_TableCellLabel = "t" + strHeader + yy;
+                    else
+                        strHeader = null;
+                    itiRect.m_TableCellLabel = strHeader == null ? "" : "t" + strHeader + yy;
                 }
                 catch
                 {
