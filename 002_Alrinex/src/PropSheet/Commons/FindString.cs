@@ -417,6 +417,7 @@ namespace Alrinex.PropSheet.Commons
                     // cursor.
                     if (i != nIdx) nSubGroupIdx = -1;
                     ItiGroup groupObj = m_listSelectedObject[i] as ItiGroup;
+                    int nHitSubIdx = nSubGroupIdx;
                     // As at the top level, a last inner hit inside a nested label table steps back
                     // one, so that table is rescanned from its next cell.
                     if(nSubGroupIdx >= 0 && nSubGroupIdx < groupObj.m_listGroupObject.Count && groupObj.m_listGroupObject[nSubGroupIdx] is ItiLabelTable)
@@ -451,7 +452,7 @@ namespace Alrinex.PropSheet.Commons
                         {
                             // The cell cursor is kept only while still inside the group that gave
                             // the previous hit.
-                            if (i != nIdx) nSubLabelTableIdx = -1;
+                            if (i != nIdx || j != nHitSubIdx) nSubLabelTableIdx = -1;
                             ItiLabelTable labelObj = groupObj.m_listGroupObject[j] as ItiLabelTable;
                             for (int k = Math.Max(0, nSubLabelTableIdx + 1); k < labelObj.m_listRects.Count; ++k)
                             {
@@ -609,7 +610,7 @@ namespace Alrinex.PropSheet.Commons
                     {
                         // When a multi-cell selection was captured at load, matches outside it are
                         // skipped and the scan goes on.
-                        if (m_bEnable == false || (m_bEnable == true && m_listSelectedCell[nRow][nCol] == true))
+                        if (m_bEnable == false || (m_bEnable == true && nRow < m_listSelectedCell.Length && nCol < m_listSelectedCell[nRow].Length && m_listSelectedCell[nRow][nCol] == true))
                         {
                             // Object selection is cleared so only the sheet hit stays shown.
                             frame.View.ClearSelectObjectList(frame.Workspace);
