@@ -44,6 +44,9 @@ namespace Alrinex.PropSheet.Commons
 		//--------------------------------------
 		private List<ItiDrawObject> _list_objects;
 
+		// Blank 25 x 25 image shared by every fill-column cell
+		private readonly Bitmap _blank_image = new Bitmap(25, 25);
+
 		//--------------------------------------
 		// ツールチップの文字列
 		//--------------------------------------
@@ -213,7 +216,6 @@ namespace Alrinex.PropSheet.Commons
 				{
 					this.dataGridView.Rows[i].Selected = false;
 				}
-				this.IsLoading = false;
 				this.RefreshGhostVScrollBar();
 				this.dataGridView.Rows.Clear();
 				this.btnMoveUp.Enabled = false;
@@ -224,6 +226,7 @@ namespace Alrinex.PropSheet.Commons
 				this.chkFixAll.Checked = false;
 				this.chkClaryAll.Enabled = false;
 				this.chkClaryAll.Checked = false;
+				this.IsLoading = false;
 				return;
 			}
 
@@ -463,7 +466,7 @@ namespace Alrinex.PropSheet.Commons
 				cell_value1.OBJECT_NAME = "";
 				cell_value1.TYPE = default(ItiDataGridLabelBCell.OBJECT_TYPE);
 				cell4.Value = cell_value1;
-				cell4.ButtonImage = new Bitmap(25, 25);
+				cell4.ButtonImage = this._blank_image;
 			}
 
 			//--------------------------------
@@ -956,6 +959,10 @@ namespace Alrinex.PropSheet.Commons
 				// components owns the ToolTip created with it in InitializeComponent, so this
 				// disposes the tooltip as well.
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				this._blank_image.Dispose();
 			}
 			base.Dispose(disposing);
 		}
