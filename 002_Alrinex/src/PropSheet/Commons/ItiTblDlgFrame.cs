@@ -73,6 +73,7 @@ namespace Alrinex.PropSheet.Commons
                 if (Controls[i] is FarPoint.Win.Spread.FpSpread)
                 {
                     m_prpPanel.Controls.Add(Controls[i]);
+                    i--;
                 }
             }
 
@@ -81,6 +82,7 @@ namespace Alrinex.PropSheet.Commons
                 if (Controls[i] is ToolStrip)
                 {
                     m_prpPanel.Controls.Add(Controls[i]);
+                    i--;
                 }
             }
 
@@ -89,6 +91,7 @@ namespace Alrinex.PropSheet.Commons
                 if (Controls[i] is MenuStrip)
                 {
                     m_prpPanel.Controls.Add(Controls[i]);
+                    i--;
                 }
             }
 
