@@ -376,6 +376,7 @@ namespace Alrinex.PropSheet.Commons
                                         }
                                     }
                                 }
+                                nSubLabelTableIdx = -1;
                             }
                         }
                         // A group with no further match falls through to the next top-level
@@ -713,10 +714,11 @@ namespace Alrinex.PropSheet.Commons
                         if (nSubGroupIdx >= 0)
                         {
                             ItiGroup group2 = this.m_listSelectedObject[nIdxRect] as ItiGroup;
-                            // If the group member at nSubGroupIdx is not an ItiRect, the as-cast
-                            // gives null and the next line throws. The catch then returns false,
-                            // which ends Replace All.
-                            itiRect = group2.m_listGroupObject[nSubGroupIdx] as ItiRect;
+                            // A label table member gives its cell at nSubLabelidx. If the member is
+                            // neither that nor an ItiRect, the as-cast gives null and the next line
+                            // throws. The catch then returns false, which ends Replace All.
+                            ItiDrawObject member2 = group2.m_listGroupObject[nSubGroupIdx];
+                            itiRect = (member2 is ItiLabelTable) ? (member2 as ItiLabelTable).m_listRects[nSubLabelidx] : member2 as ItiRect;
                             itiRect.TextFormat = itiRect.UnifiedTextFormat(strReplace);
                         }
                     }
@@ -774,9 +776,9 @@ namespace Alrinex.PropSheet.Commons
                     int rowCount = view.RowCount;
                     int col = nIdxTable / rowCount;
                     int row = nIdxTable % rowCount;
-                    // The cell's value is read with GetValue, while FindInTable matched against
-                    // GetText.
-                    string stdText = Convert.ToString(view.GetValue(row, col + 1));
+                    // The cell's display text is read with GetText, the same text FindInTable
+                    // matched against.
+                    string stdText = Convert.ToString(view.GetText(row, col + 1));
                     int nStart = 0;
                     string strResult = "";
                     string strSource = stdText;
