@@ -311,6 +311,7 @@ namespace Alrinex.PropSheet
                 ItiApp.MainFrame.Document.IsModified = true;
                 ItiApp.MainFrame.UpdateToolStrip();
             }
+            dlg.Dispose();
         }
 
         // 画像置き換え「btnChangeImage」
@@ -437,12 +438,12 @@ namespace Alrinex.PropSheet
                     // The undo snapshot is taken before any image is replaced, so undo returns the
                     // previous pictures.
                     ItiUndoRedoAction.Add(ItiApp.MainFrame.Document.m_listObjects);
-                    // Each old image is disposed, and every selected image then receives the same
-                    // Bitmap instance.
+                    // Each old image is disposed, and every selected image then receives its own
+                    // copy of the decoded Bitmap.
                     foreach (ItiImage image in m_list_selected_itiImage)
                     {
                         image.Image.Dispose();
-                        image.Image = bitmap;
+                        image.Image = (image == m_list_selected_itiImage[0]) ? bitmap : (Bitmap)bitmap.Clone();
                     }
                 }
 
@@ -541,6 +542,9 @@ namespace Alrinex.PropSheet
                 }
             }
 
+            // 画像オブジェクトがなければ、以下プロパティを更新しない。
+            if (m_list_selected_itiImage.Count < 1) return;
+
             // The name is shown only for a single image and left blank for several, matching the
             // disabled field in UpdateControls.
             if (m_list_selected_itiImage.Count > 1)
@@ -552,8 +556,6 @@ namespace Alrinex.PropSheet
                 txt_name.Text = m_list_selected_itiImage[0].Name;
             }
 
-            // 画像オブジェクトがなければ、以下プロパティを更新しない。
-            if (m_list_selected_itiImage.Count < 1) return;
             // 印刷対象オブジェクトの処理
             {
                 bool flag = true;
