@@ -493,6 +493,7 @@ namespace Alrinex.PropSheet
                         region.Union(itiRect.ClipRegion());
                     }
                     ItiApp.MainFrame.Workspace.Invalidate(region);
+                    region.Dispose();
                 }
                 this.RestoreProperties();
                 ItiApp.MainFrame.UpdateToolStrip();
