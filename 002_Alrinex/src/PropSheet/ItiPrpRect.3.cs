@@ -232,8 +232,10 @@ namespace Alrinex.PropSheet
 				SheetView sheetForFormula = ItiApp.MainFrame.fpSheetForFormula;
 				Cell cellForFormula = null;
 				string CellInputString = "";
+				int nPiece = -1;
 				foreach (string strInp in strQuatationList)
 				{
+					nPiece++;
 					if (strInp == "") continue;
 					CellInputString = strInp;
 					CellInputString = CellInputString.Replace("t", "");
@@ -249,10 +251,10 @@ namespace Alrinex.PropSheet
 					CellInputString = CellInputString.Replace("-", btnMinus.Text);
 					CellInputString = CellInputString.Replace("(", btnLeftBraket.Text);
 					CellInputString = CellInputString.Replace(")", btnRightBraket.Text);
-					strInput = strInput.Replace(strInp, CellInputString);
+					strQuatationList[nPiece] = CellInputString;
 				}
 
-				return strInput;
+				return string.Join("\"", strQuatationList);
 			}
 			else
 			{//正規化された状態から正規化したされていない状態へ
@@ -420,7 +422,10 @@ namespace Alrinex.PropSheet
 				if (strExpression == "")
 				{
 					if (bAllowEmptyFormula)
+					{
+						regionInvalidate.Dispose();
 						return true;
+					}
 				}
 
 				String strFormula = MakeRealFormulaString(strExpression);
@@ -458,6 +463,7 @@ namespace Alrinex.PropSheet
 				}
 			}
 			ItiApp.MainFrame.Workspace.Invalidate(regionInvalidate);
+			regionInvalidate.Dispose();
 
 			// When empty formulas are not allowed, the result is true even after an error message.
 			if (!bAllowEmptyFormula)
