@@ -630,9 +630,11 @@ namespace Alrinex.PropSheet
                 foreach (Objects.ItiRect itiele in m_itiListRect)
                 {
                     itiele.FontAutoSize = checkBoxFontSizeAuto.Checked;
-                    reg.Union(itiele.ClipRegion());
+                    using (System.Drawing.Region clip = itiele.ClipRegion())
+                        reg.Union(clip);
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(reg);
+                reg.Dispose();
 
                 ItiRegistry.AutoValue.FontAutoSize = checkBoxFontSizeAuto.Checked;
                 IsLoading = true;
@@ -688,9 +690,11 @@ namespace Alrinex.PropSheet
                     itiele.SetFontStyle(System.Drawing.FontStyle.Bold, checkBoxFontBold.Checked);
                     itiele.UpdateUserText(itiele.GetFirstFontSize(), itiele.GetFirstFontStyle(), itiele.GetFirstFontName(), itiele.GetFirstFontColor());
 
-                    reg.Union(itiele.ClipRegion());
+                    using (System.Drawing.Region clip = itiele.ClipRegion())
+                        reg.Union(clip);
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(reg);
+                reg.Dispose();
 
                 ItiApp.MainFrame.Document.IsModified = true;
                 ItiApp.MainFrame.UpdateToolStrip();
@@ -738,9 +742,11 @@ namespace Alrinex.PropSheet
                     itiele.SetFontStyle(System.Drawing.FontStyle.Italic, checkBoxFontItalic.Checked);
                     itiele.UpdateUserText(itiele.GetFirstFontSize(), itiele.GetFirstFontStyle(), itiele.GetFirstFontName(), itiele.GetFirstFontColor());
 
-                    reg.Union(itiele.ClipRegion());
+                    using (System.Drawing.Region clip = itiele.ClipRegion())
+                        reg.Union(clip);
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(reg);
+                reg.Dispose();
 
                 ItiApp.MainFrame.Document.IsModified = true;
                 ItiApp.MainFrame.UpdateToolStrip();
@@ -786,9 +792,11 @@ namespace Alrinex.PropSheet
                     itiele.SetFontStyle(System.Drawing.FontStyle.Underline, checkBoxFontUnderline.Checked);
                     itiele.UpdateUserText(itiele.GetFirstFontSize(), itiele.GetFirstFontStyle(), itiele.GetFirstFontName(), itiele.GetFirstFontColor());
 
-                    reg.Union(itiele.ClipRegion());
+                    using (System.Drawing.Region clip = itiele.ClipRegion())
+                        reg.Union(clip);
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(reg);
+                reg.Dispose();
 
                 ItiApp.MainFrame.Document.IsModified = true;
                 ItiApp.MainFrame.UpdateToolStrip();
