@@ -754,6 +754,8 @@ namespace Alrinex.PropSheet
                 invalidRegion.Union(itiRect.ClipRegion());
             }
             ((Control)ItiApp.MainFrame.Workspace).Invalidate(invalidRegion);
+            ItiApp.MainFrame.Document.IsModified = true;
+            ItiApp.MainFrame.UpdateToolStrip();
             ItiApp.MainFrame.RefreshObjectRectList();
         }
 
