@@ -191,6 +191,10 @@ namespace Alrinex.PropSheet
                     // the repaint below, so those run only when objects were changed directly.
                     return;
                 }
+                if (!ItiApp.IsPreviewObjectPanel)
+                {
+                    MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document.m_listObjects);
+                }
                 Region rgn = new Region();
 
                 foreach (ItiRect itiRect in m_itiListRect)
@@ -558,7 +562,11 @@ namespace Alrinex.PropSheet
                         nSameNameItem++;
                 }
                 if (nSameNameItem > 0)
+                {
+                    while (comboBoxField.Items.Contains(strHeader + "(" + nSameNameItem + ")"))
+                        nSameNameItem++;
                     strHeader = strHeader + "(" + nSameNameItem + ")";
+                }
 
                 comboBoxField.Items.Add(strHeader);
             }
@@ -760,6 +768,7 @@ namespace Alrinex.PropSheet
                 ItiObjectView.SelectedObjectName = "";
                 ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
                 num_clarity.Enabled = true;
+                track_clarity.Enabled = true;
             }
         }
 
