@@ -344,7 +344,7 @@ namespace Alrinex.PropSheet
                         }
                         if ( bSame )
                         {
-                            this.checkBoxFontItalic.Checked = ( ( m_itiLink.m_listLinkRect[0].fontStyle & FontStyle.Italic ) == FontStyle.Italic );
+                            this.checkBoxFontItalic.CheckState = ( ( m_itiLink.m_listLinkRect[0].fontStyle & FontStyle.Italic ) == FontStyle.Italic ) ? CheckState.Checked : CheckState.Unchecked;
                         }
                         else
                         {
