@@ -119,6 +119,13 @@ namespace Alrinex.PropSheet
                     // the slot after the last one used, capped at the last old slot, and splits
                     // that slot's width.
                     int num6 = list2.IndexOf(m_itiLink.m_listSelectOrder[num3]);
+                    if (list2.Count == 0)
+                    {
+                        // With no previous selection, every column starts with an equal share.
+                        num5 += m_itiLink.Region.Width;
+                        m_itiLink.m_listWidth.Add(num5);
+                        continue;
+                    }
                     if (num6 < 0)
                     {
                         num4++;
@@ -620,7 +627,9 @@ namespace Alrinex.PropSheet
                         {
                             rect = m_itiLink.m_listLinkRect[i];
                             rect.LineSpace = num3;
-                            region.Union(rect.ClipRegion());
+                            System.Drawing.Region clip = rect.ClipRegion();
+                            region.Union(clip);
+                            clip.Dispose();
                         }
                     }
                     else
@@ -631,11 +640,14 @@ namespace Alrinex.PropSheet
                             // selected count plus the index.
                             rect = m_itiLink.m_listLinkRect[(j * num2) + index];
                             rect.LineSpace = num3;
-                            region.Union(rect.ClipRegion());
+                            System.Drawing.Region clip = rect.ClipRegion();
+                            region.Union(clip);
+                            clip.Dispose();
                         }
                     }
                     UpdateControls();
                     ItiApp.MainFrame.Workspace.Invalidate(region);
+                    region.Dispose();
                     ItiApp.MainFrame.Document.IsModified = true;
                     ItiApp.MainFrame.UpdateToolStrip();
                 }
@@ -756,7 +768,9 @@ namespace Alrinex.PropSheet
                         {
                             rect = m_itiLink.m_listLinkRect[i];
                             rect.CharDistance = num3;
-                            region.Union(rect.ClipRegion());
+                            System.Drawing.Region clip = rect.ClipRegion();
+                            region.Union(clip);
+                            clip.Dispose();
                         }
                     }
                     else
@@ -765,11 +779,14 @@ namespace Alrinex.PropSheet
                         {
                             rect = m_itiLink.m_listLinkRect[(j * num2) + index];
                             rect.CharDistance = num3;
-                            region.Union(rect.ClipRegion());
+                            System.Drawing.Region clip = rect.ClipRegion();
+                            region.Union(clip);
+                            clip.Dispose();
                         }
                     }
                     UpdateControls();
                     ItiApp.MainFrame.Workspace.Invalidate(region);
+                    region.Dispose();
                     ItiApp.MainFrame.Document.IsModified = true;
                     ItiApp.MainFrame.UpdateToolStrip();
                 }
@@ -978,6 +995,7 @@ namespace Alrinex.PropSheet
                     }
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(region);
+                region.Dispose();
                 ItiApp.MainFrame.Document.IsModified = true;
                 ItiApp.MainFrame.UpdateToolStrip();
             }
