@@ -485,7 +485,7 @@ namespace Alrinex.PropSheet
                 return false;
             }
             // Valid sizes are 1 through 999. On failure the text is reset to 1 when there is no
-            // rectangle, to 1000 when the rectangle's size is below 1, and otherwise to the
+            // rectangle, to 1 when the rectangle's size is below 1, and otherwise to the
             // rectangle's size.
             if (val < 1 || val >= 1000)
             {
@@ -493,7 +493,7 @@ namespace Alrinex.PropSheet
                 if (rectForAdjust == null)
                     comboBoxFontSize.Text = 1f.ToString();
                 else if (rectForAdjust.fontSize < 1)
-                    comboBoxFontSize.Text = 1000f.ToString();
+                    comboBoxFontSize.Text = 1f.ToString();
                 else
                     comboBoxFontSize.Text = rectForAdjust.fontSize.ToString();
                 return false;
