@@ -245,7 +245,8 @@ namespace Alrinex.PropSheet.TableView
 			pi.Orientation			= radioPaperPortrait.Checked ? PrintOrientation.Portrait: PrintOrientation.Landscape;
 			pi.PageOrder			= radioPageDirectionHorizon.Checked ? PrintPageOrder.OverThenDown:PrintPageOrder.DownThenOver;
 			// SelectedItem holds one of the PaperSize objects added at load.
-			pi.PaperSize			= (System.Drawing.Printing.PaperSize)this.comboPageSize.SelectedItem;
+			if(this.comboPageSize.SelectedItem != null)
+				pi.PaperSize		= (System.Drawing.Printing.PaperSize)this.comboPageSize.SelectedItem;
 			pi.Margin.Left			= Convert.ToInt32(Convert.ToSingle(numericUDLeft.Value) / fmmInch100Inch);
 			pi.Margin.Right			= Convert.ToInt32(Convert.ToSingle(numericUDRight.Value) / fmmInch100Inch);
 			pi.Margin.Top			= Convert.ToInt32(Convert.ToSingle(numericUDTop.Value) / fmmInch100Inch);
@@ -373,8 +374,8 @@ namespace Alrinex.PropSheet.TableView
 				if(this.textRow.Text != "")
 				{
 					int nRow = Convert.ToInt32(this.textRow.Text);
-					// Accepts 0 to Rows.Count − 1.
-					if(nRow <0 || nRow >  (this.m_Table.m_sheet.Rows.Count - 1))
+					// Accepts 1 to Rows.Count − 1.
+					if(nRow <1 || nRow >  (this.m_Table.m_sheet.Rows.Count - 1))
 					{
 						string ss = string.Format("可能な行番号の範囲は1から{0}までです。",this.m_Table.m_sheet.Rows.Count - 1);
 						MessageBox.Show(ss);
@@ -442,6 +443,10 @@ namespace Alrinex.PropSheet.TableView
 				{
 					components.Dispose();
 				}
+				if(m_bmpPortrait != null) m_bmpPortrait.Dispose();
+				if(m_bmpLandscape != null) m_bmpLandscape.Dispose();
+				if(m_bmpPageTopDown != null) m_bmpPageTopDown.Dispose();
+				if(m_bmpPageLeftRight != null) m_bmpPageLeftRight.Dispose();
 			}
 			base.Dispose( disposing );
 		}
