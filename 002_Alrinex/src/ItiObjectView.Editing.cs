@@ -7,7 +7,7 @@
  * when DisplaySystemPixelUnit is off), as in the other pieces.
  * Moving the selection works on copies: at the first move the selected objects go to
  * m_listCopiedObj and their copies (SetCopying) become the selection and follow the mouse; the
- * originals are hidden (SetPreview) unless Ctrl is held. On_LButtonUp (ItiObjectView.2.cs) then
+ * originals are hidden (SetPreview) unless Ctrl is held. On_LButtonUp (ItiObjectView.MouseUp.cs) then
  * either gives the originals the copies' place or, with Ctrl, adds the copies as new objects.
  */
 using System;
