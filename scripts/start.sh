@@ -4,8 +4,8 @@
 # Arguments are passed to the program (e.g. the command-line print: -i layout.tp5 -d table.csv ...).
 cd "$(dirname "$0")/.."
 bash stubs/printers/setup-cups.sh >/dev/null 2>&1
-EXE=002_Alrinex/bin/Release/Alrinex.exe
-[ -f "$EXE" ] || dotnet build 002_Alrinex/Alrinex.csproj -c Release -nologo -v q || exit 1
+EXE=Alrinex/bin/Release/Alrinex.exe
+[ -f "$EXE" ] || dotnet build Alrinex/Alrinex.csproj -c Release -nologo -v q || exit 1
 export MONO_IOMAP=all
 export FONTCONFIG_FILE=$PWD/scripts/fonts.conf
 if [ -z "${DISPLAY:-}" ]; then
