@@ -70,127 +70,127 @@ namespace Alrinex.PropSheet
             try
             {
                 int index = -1;
-                List<int> list = new List<int>();
-                list.AddRange(m_itiLink.m_listFieldOrder);
-                List<int> list2 = new List<int>();
+                List<int> oldFieldOrder = new List<int>();
+                oldFieldOrder.AddRange(m_itiLink.m_listFieldOrder);
+                List<int> oldSelectOrder = new List<int>();
                 // Snapshot of the previous selection; the width carry-over below maps each newly
                 // selected column to a slot in it.
-                list2.AddRange(m_itiLink.m_listSelectOrder);
+                oldSelectOrder.AddRange(m_itiLink.m_listSelectOrder);
                 m_itiLink.m_listFieldOrder.Clear();
                 m_itiLink.m_listSelectOrder.Clear();
                 SheetView sheet = m_itiLink.m_pDocument.m_itiTable.m_sheet;
-                int num3;
-                for (num3 = 0; num3 < checkedListTableField.Items.Count; num3++)
+                int k;
+                for (k = 0; k < checkedListTableField.Items.Count; k++)
                 {
                     // Items are matched by label text, so the checked list's item order becomes
                     // the field order, and its checked items form the selection in that same
                     // order.
-                    index = listTableColLabel.IndexOf((string) checkedListTableField.Items[num3]) + 1;
+                    index = listTableColLabel.IndexOf((string) checkedListTableField.Items[k]) + 1;
                     if (index >= 0)
                     {
                         m_itiLink.m_listFieldOrder.Add(index);
-                        if (checkedListTableField.GetItemChecked(num3))
+                        if (checkedListTableField.GetItemChecked(k))
                         {
                             m_itiLink.m_listSelectOrder.Add(index);
                         }
                     }
                 }
                 // bIsExpand records whether more columns are selected now than before.
-                this.bIsExpand = m_itiLink.m_listSelectOrder.Count > list2.Count;
-                List<float> list3 = new List<float>();
+                this.bIsExpand = m_itiLink.m_listSelectOrder.Count > oldSelectOrder.Count;
+                List<float> oldEdges = new List<float>();
                 // Copy of the old cumulative edges; it is read and adjusted as widths are handed
                 // out below.
-                list3.AddRange(m_itiLink.m_listWidth);
-                List<ItiRect> list4 = new List<ItiRect>();
+                oldEdges.AddRange(m_itiLink.m_listWidth);
+                List<ItiRect> oldRects = new List<ItiRect>();
                 // Keeps the rects in slots 0 through the previous selection count minus one before
                 // RegulateItiRectCount runs and those slots are reassigned below.
-                for (num3 = 0; num3 < list2.Count; num3++)
+                for (k = 0; k < oldSelectOrder.Count; k++)
                 {
-                    list4.Add(m_itiLink.m_listLinkRect[num3]);
+                    oldRects.Add(m_itiLink.m_listLinkRect[k]);
                 }
                 m_itiLink.m_listWidth.Clear();
-                int num4 = -1;
-                float num5 = 0f;
+                int slot = -1;
+                float edge = 0f;
                 m_itiLink.RegulateItiRectCount();
 
-                for (num3 = 0; num3 < m_itiLink.m_listSelectOrder.Count; num3++)
+                for (k = 0; k < m_itiLink.m_listSelectOrder.Count; k++)
                 {
                     // A column that was selected before reuses its old slot. A new column takes
                     // the slot after the last one used, capped at the last old slot, and splits
                     // that slot's width.
-                    int num6 = list2.IndexOf(m_itiLink.m_listSelectOrder[num3]);
-                    if (list2.Count == 0)
+                    int oldSlot = oldSelectOrder.IndexOf(m_itiLink.m_listSelectOrder[k]);
+                    if (oldSelectOrder.Count == 0)
                     {
                         // With no previous selection, every column starts with an equal share.
-                        num5 += m_itiLink.Region.Width;
-                        m_itiLink.m_listWidth.Add(num5);
+                        edge += m_itiLink.Region.Width;
+                        m_itiLink.m_listWidth.Add(edge);
                         continue;
                     }
-                    if (num6 < 0)
+                    if (oldSlot < 0)
                     {
-                        num4++;
-                        if (num4 >= list2.Count)
+                        slot++;
+                        if (slot >= oldSelectOrder.Count)
                         {
-                            num4 = list2.Count - 1;
+                            slot = oldSelectOrder.Count - 1;
                         }
                     }
                     else
                     {
-                        num4 = num6;
+                        slot = oldSlot;
                     }
 
                     // 列幅をいくつにするかの処理
-                    float num7 = list3[num4] - ((num4 != 0) ? list3[num4 - 1] : 0f);
-                    // num7 is the width of old slot num4, the difference between its edge and the
+                    float slotWidth = oldEdges[slot] - ((slot != 0) ? oldEdges[slot - 1] : 0f);
+                    // slotWidth is the width of the old slot, the difference between its edge and the
                     // previous edge. When this old column survives but its left neighbour was
                     // dropped, it also takes the neighbour's width. Example: old selection 1, 2, 3
-                    // with edges 100, 250, 300 and new selection 1, 3; column 3 gets num4 2, and
+                    // with edges 100, 250, 300 and new selection 1, 3; column 3 gets slot 2, and
                     // since column 2 is gone its width becomes 300 minus 100, which is 200.
-                    if (((num4 > 0) && (m_itiLink.m_listSelectOrder.IndexOf(list2[num4]) >= 0)) && (m_itiLink.m_listSelectOrder.IndexOf(list2[num4 - 1]) < 0))
+                    if (((slot > 0) && (m_itiLink.m_listSelectOrder.IndexOf(oldSelectOrder[slot]) >= 0)) && (m_itiLink.m_listSelectOrder.IndexOf(oldSelectOrder[slot - 1]) < 0))
                     {
-                        num7 = list3[num4] - ((num4 >= 2) ? list3[num4 - 2] : 0f);
+                        slotWidth = oldEdges[slot] - ((slot >= 2) ? oldEdges[slot - 2] : 0f);
                     }
                     // Same column as the old slot, so its width and rect are kept as they were.
-                    if (list2[num4] == m_itiLink.m_listSelectOrder[num3])
+                    if (oldSelectOrder[slot] == m_itiLink.m_listSelectOrder[k])
                     {
-                        m_itiLink.m_listWidth.Add(num7);
-                        m_itiLink.m_listLinkRect[num3] = list4[num4];
+                        m_itiLink.m_listWidth.Add(slotWidth);
+                        m_itiLink.m_listLinkRect[k] = oldRects[slot];
                     }
                     else
                     {
                         // An added column gets half of the slot's width and a fresh rect with
                         // Index -1, zero values shown, printing on, and the first old rect's
                         // transparency. The other half goes onto the edge before the slot in
-                        // list3, so the slot reads narrower for any later column that uses it.
-                        m_itiLink.m_listWidth.Add(num7 / 2f);
-                        m_itiLink.m_listLinkRect[num3] = new ItiRect(m_itiLink.m_pDocument);
-                        m_itiLink.m_listLinkRect[num3].Index = -1;
-                        if (list4.Count > 0)
+                        // oldEdges, so the slot reads narrower for any later column that uses it.
+                        m_itiLink.m_listWidth.Add(slotWidth / 2f);
+                        m_itiLink.m_listLinkRect[k] = new ItiRect(m_itiLink.m_pDocument);
+                        m_itiLink.m_listLinkRect[k].Index = -1;
+                        if (oldRects.Count > 0)
                         {
-                            m_itiLink.m_listLinkRect[num3].m_nTransparent = list4[0].m_nTransparent;
+                            m_itiLink.m_listLinkRect[k].m_nTransparent = oldRects[0].m_nTransparent;
                         }
-                        m_itiLink.m_listLinkRect[num3].m_bHideZero = false;
-                        m_itiLink.m_listLinkRect[num3].IsPrinted = true;
-                        if (num4 > 0)
+                        m_itiLink.m_listLinkRect[k].m_bHideZero = false;
+                        m_itiLink.m_listLinkRect[k].IsPrinted = true;
+                        if (slot > 0)
                         {
-                            int index2 = num4 - 1;
-                            list3[index2] += num7 / 2f;
+                            int leftSlot = slot - 1;
+                            oldEdges[leftSlot] += slotWidth / 2f;
                         }
                         else
                         {
-                           list3[num4] = num7;
+                           oldEdges[slot] = slotWidth;
                         }
                     }
-                    // Turns each width into a cumulative right edge; num5 ends as the total of all
+                    // Turns each width into a cumulative right edge; edge ends as the total of all
                     // widths.
-                    num5 += m_itiLink.m_listWidth[num3];
-                    m_itiLink.m_listWidth[num3] = num5;
+                    edge += m_itiLink.m_listWidth[k];
+                    m_itiLink.m_listWidth[k] = edge;
                 }
-                for (num3 = 0; num3 < m_itiLink.m_listSelectOrder.Count; num3++)
+                for (k = 0; k < m_itiLink.m_listSelectOrder.Count; k++)
                 {
                     // Scales every edge to the region width and rounds it to a whole number.
                     // Example: edges 100 and 300 with a region width of 600 become 200 and 600.
-                    m_itiLink.m_listWidth[num3] = Convert.ToInt32(m_itiLink.m_listWidth[num3] * m_itiLink.Region.Width / num5);
+                    m_itiLink.m_listWidth[k] = Convert.ToInt32(m_itiLink.m_listWidth[k] * m_itiLink.Region.Width / edge);
                 }
             }
             catch (Exception exception)
@@ -237,10 +237,10 @@ namespace Alrinex.PropSheet
             }
             // Reads the last entries, so at least one width and one row must exist.
             float x = m_itiLink.m_listWidth[m_itiLink.m_listWidth.Count - 1];
-            float num4 = m_itiLink.m_listHeight[m_itiLink.m_nNumRows - 1];
+            float height = m_itiLink.m_listHeight[m_itiLink.m_nNumRows - 1];
             // m_bCellSizeFit is cleared before the region is replaced.
             m_itiLink.m_bCellSizeFit = false;
-            m_itiLink.Region = new RectangleF(m_itiLink.Region.X, m_itiLink.Region.Y, x, num4);
+            m_itiLink.Region = new RectangleF(m_itiLink.Region.X, m_itiLink.Region.Y, x, height);
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace Alrinex.PropSheet
         {
             try
             {
-                int sel1 = comboColumn.SelectedIndex;
+                int selected = comboColumn.SelectedIndex;
                 comboColumn.Items.Clear();
                 comboColumn.Items.Add("全体");
                 for (int i = 0; i < m_itiLink.m_listSelectOrder.Count; i++)
@@ -265,26 +265,26 @@ namespace Alrinex.PropSheet
                 // IsLoading is raised while the index is set, so comboColumn_SelectedIndexChanged
                 // does not reload column info. The flag is then put back to its earlier value
                 // rather than cleared, which keeps any outer caller's setting.
-                bool tmp1 = IsLoading;
+                bool wasLoading = IsLoading;
                 IsLoading = true;
                 // An old index past the new end selects the last entry, and -1 selects entry 0.
                 // Example: index 4 with only three items left selects 2.
-                comboColumn.SelectedIndex = comboColumn.Items.Count <= sel1 ? comboColumn.Items.Count - 1 : Math.Max(0, sel1);
-                IsLoading = tmp1;
+                comboColumn.SelectedIndex = comboColumn.Items.Count <= selected ? comboColumn.Items.Count - 1 : Math.Max(0, selected);
+                IsLoading = wasLoading;
 
                 // comboColTable3 scopes the number-point and rounding edits, while comboColumn
                 // scopes width, spacing, margin and font edits.
-                sel1 = comboColTable3.SelectedIndex;
+                selected = comboColTable3.SelectedIndex;
                 comboColTable3.Items.Clear();
                 comboColTable3.Items.Add("全体");
                 for (int i = 0; i < m_itiLink.m_listSelectOrder.Count; i++)
                 {
                     comboColTable3.Items.Add(listTableColLabel[m_itiLink.m_listSelectOrder[i] - 1]);
                 }
-                tmp1 = IsLoading;
+                wasLoading = IsLoading;
                 IsLoading = true;
-                comboColTable3.SelectedIndex = comboColTable3.Items.Count <= sel1 ? comboColTable3.Items.Count - 1 : Math.Max(0, sel1);
-                IsLoading = tmp1;
+                comboColTable3.SelectedIndex = comboColTable3.Items.Count <= selected ? comboColTable3.Items.Count - 1 : Math.Max(0, selected);
+                IsLoading = wasLoading;
             }
             catch (Exception exception)
             {
@@ -364,12 +364,12 @@ namespace Alrinex.PropSheet
                     return;
                 }
                 IsLoading = true;
-                object obj2 = checkedListTableField.Items[selectedIndex];
+                object item = checkedListTableField.Items[selectedIndex];
                 // The check state is read before the move, because an item inserted into a
                 // CheckedListBox comes back unchecked.
                 bool itemChecked = checkedListTableField.GetItemChecked(selectedIndex);
-                checkedListTableField.Items.Remove(obj2);
-                checkedListTableField.Items.Insert(selectedIndex - 1, obj2);
+                checkedListTableField.Items.Remove(item);
+                checkedListTableField.Items.Insert(selectedIndex - 1, item);
                 checkedListTableField.SelectedIndex = selectedIndex - 1;
                 checkedListTableField.SetItemChecked(selectedIndex - 1, itemChecked);
                 IsLoading = false;
@@ -396,10 +396,10 @@ namespace Alrinex.PropSheet
                 if (selectedIndex >= 0 && checkedListTableField.Items.Count >= 2 && selectedIndex <= checkedListTableField.Items.Count - 2)
                 {
                     IsLoading = true;
-                    object obj2 = checkedListTableField.Items[selectedIndex];
+                    object item = checkedListTableField.Items[selectedIndex];
                     bool itemChecked = checkedListTableField.GetItemChecked(selectedIndex);
-                    checkedListTableField.Items.Remove(obj2);
-                    checkedListTableField.Items.Insert(selectedIndex + 1, obj2);
+                    checkedListTableField.Items.Remove(item);
+                    checkedListTableField.Items.Insert(selectedIndex + 1, item);
                     checkedListTableField.SelectedIndex = selectedIndex + 1;
                     checkedListTableField.SetItemChecked(selectedIndex + 1, itemChecked);
                     IsLoading = false;
@@ -424,13 +424,13 @@ namespace Alrinex.PropSheet
             {
                 if (tabControl.SelectedIndex != 0)
                 {
-                    int sel1;
-                    int sel2;
-                    int tmp3;
+                    int selectedColumn;
+                    int selectedColTable3;
+                    int selectedNow;
                     // bLoadingPage2 silences the value-changed handlers while the pickers are
                     // rebuilt and reselected.
                     bLoadingPage2 = true;
-                    sel1 = comboColumn.SelectedIndex;
+                    selectedColumn = comboColumn.SelectedIndex;
                     MakeFieldOrdder();
                     MakeColumnFieldCombobox();
                     // A highlighted field that is checked is preselected in the picker; an
@@ -440,28 +440,28 @@ namespace Alrinex.PropSheet
                         comboColumn.SelectedItem = checkedListTableField.SelectedItem;
                     }
 
-                    tmp3 = comboColumn.SelectedIndex;
-                    if (tmp3 < 0)
+                    selectedNow = comboColumn.SelectedIndex;
+                    if (selectedNow < 0)
                     {
                         IsLoading = true;
                         // With no selection, falls back to the saved index, clamped to 0 through
                         // the field count minus one.
-                        comboColumn.SelectedIndex = Math.Min(m_itiLink.m_listFieldOrder.Count - 1, Math.Max(0, sel1));
+                        comboColumn.SelectedIndex = Math.Min(m_itiLink.m_listFieldOrder.Count - 1, Math.Max(0, selectedColumn));
                         UpdateControls();
                         IsLoading = false;
                     }
 
-                    sel2 = comboColTable3.SelectedIndex;
+                    selectedColTable3 = comboColTable3.SelectedIndex;
                     if (checkedListTableField.SelectedIndex >= 0 && checkedListTableField.GetItemChecked(checkedListTableField.SelectedIndex))
                     {
                         comboColTable3.SelectedItem = checkedListTableField.SelectedItem;
                     }
 
-                    tmp3 = comboColTable3.SelectedIndex;
-                    if (tmp3 < 0)
+                    selectedNow = comboColTable3.SelectedIndex;
+                    if (selectedNow < 0)
                     {
                         IsLoading = true;
-                        comboColTable3.SelectedIndex = Math.Min(m_itiLink.m_listFieldOrder.Count - 1, Math.Max(0, sel2));
+                        comboColTable3.SelectedIndex = Math.Min(m_itiLink.m_listFieldOrder.Count - 1, Math.Max(0, selectedColTable3));
                         UpdateControls();
                         IsLoading = false;
                     }
@@ -538,20 +538,20 @@ namespace Alrinex.PropSheet
                     int index = comboColumn.SelectedIndex - 1;
                     // Rounds the control value to a whole number; that rounded value is also
                     // written back to the text below.
-                    int num2 = Convert.ToInt32(numericWidth.Value);
+                    int width = Convert.ToInt32(numericWidth.Value);
                     if (index < 0)
                     {
                         for (int i = 0; i < m_itiLink.m_listSelectOrder.Count; i++)
                         {
-                            m_itiLink.m_listWidth[i] = (i == 0) ? num2 : (m_itiLink.m_listWidth[i - 1] + num2);
+                            m_itiLink.m_listWidth[i] = (i == 0) ? width : (m_itiLink.m_listWidth[i - 1] + width);
                         }
                     }
                     else
                     {
-                        m_itiLink.m_listWidth[index] = (index == 0) ? num2 : (m_itiLink.m_listWidth[index - 1] + num2);
+                        m_itiLink.m_listWidth[index] = (index == 0) ? width : (m_itiLink.m_listWidth[index - 1] + width);
                     }
                     m_itiLink.UpdateCellRegion();
-                    numericWidth.Text = Convert.ToString(num2);
+                    numericWidth.Text = Convert.ToString(width);
                     ItiApp.MainFrame.Workspace.Invalidate();
                     UpdateControls();
                     ItiApp.MainFrame.Document.IsModified = true;
@@ -618,15 +618,15 @@ namespace Alrinex.PropSheet
                 {
                     int index = comboColumn.SelectedIndex - 1;
                     ItiRect rect;
-                    int num2 = m_itiLink.m_listSelectOrder.Count;
-                    int num3 = Convert.ToInt32(numericLineSpaceACell.Value);
+                    int columnCount = m_itiLink.m_listSelectOrder.Count;
+                    int lineSpace = Convert.ToInt32(numericLineSpaceACell.Value);
                     System.Drawing.Region region = new System.Drawing.Region();
                     if (index < 0)
                     {
                         for (int i = 0; i < m_itiLink.m_listLinkRect.Count; i++)
                         {
                             rect = m_itiLink.m_listLinkRect[i];
-                            rect.LineSpace = num3;
+                            rect.LineSpace = lineSpace;
                             System.Drawing.Region clip = rect.ClipRegion();
                             region.Union(clip);
                             clip.Dispose();
@@ -638,8 +638,8 @@ namespace Alrinex.PropSheet
                         {
                             // Row-major lookup: for row j, the picked column sits at j times the
                             // selected count plus the index.
-                            rect = m_itiLink.m_listLinkRect[(j * num2) + index];
-                            rect.LineSpace = num3;
+                            rect = m_itiLink.m_listLinkRect[(j * columnCount) + index];
+                            rect.LineSpace = lineSpace;
                             System.Drawing.Region clip = rect.ClipRegion();
                             region.Union(clip);
                             clip.Dispose();
@@ -759,15 +759,15 @@ namespace Alrinex.PropSheet
                 {
                     int index = comboColumn.SelectedIndex - 1;
                     ItiRect rect;
-                    int num2 = m_itiLink.m_listSelectOrder.Count;
-                    int num3 = Convert.ToInt32(numericDistanceALetter.Value);
+                    int columnCount = m_itiLink.m_listSelectOrder.Count;
+                    int charDistance = Convert.ToInt32(numericDistanceALetter.Value);
                     System.Drawing.Region region = new System.Drawing.Region();
                     if (index < 0)
                     {
                         for (int i = 0; i < m_itiLink.m_listLinkRect.Count; i++)
                         {
                             rect = m_itiLink.m_listLinkRect[i];
-                            rect.CharDistance = num3;
+                            rect.CharDistance = charDistance;
                             System.Drawing.Region clip = rect.ClipRegion();
                             region.Union(clip);
                             clip.Dispose();
@@ -777,8 +777,8 @@ namespace Alrinex.PropSheet
                     {
                         for (int j = 0; j < m_itiLink.m_nNumRows; j++)
                         {
-                            rect = m_itiLink.m_listLinkRect[(j * num2) + index];
-                            rect.CharDistance = num3;
+                            rect = m_itiLink.m_listLinkRect[(j * columnCount) + index];
+                            rect.CharDistance = charDistance;
                             System.Drawing.Region clip = rect.ClipRegion();
                             region.Union(clip);
                             clip.Dispose();
@@ -825,11 +825,11 @@ namespace Alrinex.PropSheet
                 // The old count is kept to find the rows that fell off.
                 int num = m_itiLink.m_nNumRows;
                 m_itiLink.m_nNumRows = Convert.ToInt32((decimal) numericRowNumPerPage.Value);
-                float num2 = m_itiLink.Region.Height / m_itiLink.m_nNumRows;
+                float rowHeight = m_itiLink.Region.Height / m_itiLink.m_nNumRows;
                 m_itiLink.m_listHeight.Clear();
                 for (int i = 0; i < m_itiLink.m_nNumRows; i++)
                 {
-                    m_itiLink.m_listHeight.Add(((i + 1) * num2));
+                    m_itiLink.m_listHeight.Add(((i + 1) * rowHeight));
                 }
                 m_itiLink.RegulateItiRectCount();
                 m_itiLink.UpdateCellRegion();
@@ -942,8 +942,8 @@ namespace Alrinex.PropSheet
             {
                 Padding margin;
                 System.Drawing.Region region = new System.Drawing.Region();
-                int num = comboColumn.SelectedIndex;
-                if (num == 0)
+                int column = comboColumn.SelectedIndex;
+                if (column == 0)
                 {
                     margin = m_itiLink.m_listLinkRect[0].GetMargin();
                     if (sender == numLeft)
@@ -970,7 +970,7 @@ namespace Alrinex.PropSheet
                 }
                 else
                 {
-                    margin = m_itiLink.m_listLinkRect[num - 1].GetMargin();
+                    margin = m_itiLink.m_listLinkRect[column - 1].GetMargin();
                     if (sender == numLeft)
                     {
                         margin.Left = Convert.ToInt32((decimal) numLeft.Value);
@@ -989,9 +989,9 @@ namespace Alrinex.PropSheet
                     }
                     for (int i = 0; i < m_itiLink.m_nNumRows; i++)
                     {
-                        ItiRect rect2 = m_itiLink.m_listLinkRect[(i * m_itiLink.m_listSelectOrder.Count) + (num - 1)];
-                        rect2.SetMargin(margin);
-                        region.Union(rect2.Region);
+                        ItiRect cell = m_itiLink.m_listLinkRect[(i * m_itiLink.m_listSelectOrder.Count) + (column - 1)];
+                        cell.SetMargin(margin);
+                        region.Union(cell.Region);
                     }
                 }
                 ItiApp.MainFrame.Workspace.Invalidate(region);
