@@ -3,7 +3,7 @@
  * after a resize. Each toolbar's placement is a text entry in
  * ItiRegistry.AutoValue.ToolBarLocation, in the form "X,Y,floating flag,panel code".
  * StoreToolbarLocation writes these entries, using GetToolStripLocation for the panel code.
- * LoadToolbarLocation parses them with Sparsing, sorts them, and puts each strip into a
+ * LoadToolbarLocation parses them with ParseToolbarLocation, sorts them, and puts each strip into a
  * ToolStripContainer edge panel or its floating DockingForm. Entry slots 0 to 5 map to the
  * Standard, Edit, Create Objects, Arrange Object, Create Shape and Control Object toolbars on both
  * the load and store sides. DrawRulerCaret stores the last ruler marker point and repaints both
@@ -43,12 +43,12 @@ namespace Alrinex
             List<TBarLocation> tBarLocation = new List<TBarLocation>();
             // Each call appends one parsed entry and tags it with its slot number. The later
             // switch uses that tag to pick the toolbar, since sorting changes the list order.
-            Sparsing(toolBarLocation[0], tBarLocation, 0);
-            Sparsing(toolBarLocation[1], tBarLocation, 1);
-            Sparsing(toolBarLocation[2], tBarLocation, 2);
-            Sparsing(toolBarLocation[3], tBarLocation, 3);
-            Sparsing(toolBarLocation[4], tBarLocation, 4);
-            Sparsing(toolBarLocation[5], tBarLocation, 5);
+            ParseToolbarLocation(toolBarLocation[0], tBarLocation, 0);
+            ParseToolbarLocation(toolBarLocation[1], tBarLocation, 1);
+            ParseToolbarLocation(toolBarLocation[2], tBarLocation, 2);
+            ParseToolbarLocation(toolBarLocation[3], tBarLocation, 3);
+            ParseToolbarLocation(toolBarLocation[4], tBarLocation, 4);
+            ParseToolbarLocation(toolBarLocation[5], tBarLocation, 5);
             // Exchange sort on Y, ascending, so entries come out top row first. Entries with equal
             // Y keep no particular order here, and the next pass orders them by X.
             for (int i = 0; i < tBarLocation.Count - 1; i++)
@@ -64,30 +64,30 @@ namespace Alrinex
                 }
             }
 
-            // num marks the first index of the current run of equal Y values. When Y changes at i,
-            // the run [num, i) is sorted by X. The final run is handled in the i == Count - 1
+            // runStart marks the first index of the current run of equal Y values. When Y changes at i,
+            // the run [runStart, i) is sorted by X. The final run is handled in the i == Count - 1
             // branch. Example: after the Y sort, A(30,0), B(0,0), C(5,25). At i=2 the Y value
             // changes, so [0,2) becomes B, A. The result is B(0,0), A(30,0), C(5,25).
-            int num = 0;
+            int runStart = 0;
             for (int i = 1; i < tBarLocation.Count; i++)
             {
-                if (tBarLocation[num].pt.Y != tBarLocation[i].pt.Y)
+                if (tBarLocation[runStart].pt.Y != tBarLocation[i].pt.Y)
                 {
                     // Run length. For a run of one, the inner loops do nothing.
-                    int num2 = i - num;
-                    for (int j = 0; j < num2 - 1; j++)
+                    int runLength = i - runStart;
+                    for (int j = 0; j < runLength - 1; j++)
                     {
-                        for (int k = j + 1; k < num2; k++)
+                        for (int k = j + 1; k < runLength; k++)
                         {
-                            if (tBarLocation[num + j].pt.X > tBarLocation[num + k].pt.X)
+                            if (tBarLocation[runStart + j].pt.X > tBarLocation[runStart + k].pt.X)
                             {
-                                TBarLocation tBarLocation2 = tBarLocation[num + j];
-                                tBarLocation[num + j] = tBarLocation[num + k];
-                                tBarLocation[num + k] = tBarLocation2;
+                                TBarLocation tBarLocation2 = tBarLocation[runStart + j];
+                                tBarLocation[runStart + j] = tBarLocation[runStart + k];
+                                tBarLocation[runStart + k] = tBarLocation2;
                             }
                         }
                     }
-                    num = i;
+                    runStart = i;
                 }
                 else if (i == tBarLocation.Count - 1)
                 {
@@ -95,16 +95,16 @@ namespace Alrinex
                     // the list. It is sorted here because no later Y change would trigger the
                     // first branch. If the last element starts a new Y, the first branch has
                     // already handled the run before it, and a run of one needs no sort.
-                    int num2 = tBarLocation.Count - num;
-                    for (int j = 0; j < num2 - 1; j++)
+                    int runLength = tBarLocation.Count - runStart;
+                    for (int j = 0; j < runLength - 1; j++)
                     {
-                        for (int k = j + 1; k < num2; k++)
+                        for (int k = j + 1; k < runLength; k++)
                         {
-                            if (tBarLocation[num + j].pt.X > tBarLocation[num + k].pt.X)
+                            if (tBarLocation[runStart + j].pt.X > tBarLocation[runStart + k].pt.X)
                             {
-                                TBarLocation tBarLocation2 = tBarLocation[num + j];
-                                tBarLocation[num + j] = tBarLocation[num + k];
-                                tBarLocation[num + k] = tBarLocation2;
+                                TBarLocation tBarLocation2 = tBarLocation[runStart + j];
+                                tBarLocation[runStart + j] = tBarLocation[runStart + k];
+                                tBarLocation[runStart + k] = tBarLocation2;
                             }
                         }
                     }
@@ -120,39 +120,39 @@ namespace Alrinex
             // toolStripTable is taken out of the view panel while the toolbars are placed and is
             // put back at the end.
             splitContainerView.Panel2.Controls.Remove(toolStripTable);
-            int num3 = 0;
-            int num4 = 0;
+            int iconSize = 0;
+            int stripHeight = 0;
             // The big setting gives 24-pixel icons on 31-pixel-high strips. Otherwise icons are 16
             // pixels and strips 24 pixels high.
             if (ItiRegistry.AutoValue.IsToolbarBig)
             {
-                num3 = 24;
-                num4 = 31;
+                iconSize = 24;
+                stripHeight = 31;
             }
             else
             {
-                num3 = 16;
-                num4 = 24;
+                iconSize = 16;
+                stripHeight = 24;
             }
             // Every strip gets the same icon and height values. Width is kept. Visibility comes
             // from each toolbar's own registry flag.
-            toolStripStandard.ImageScalingSize = new Size(num3, num3);
-            toolStripStandard.Size = new Size(toolStripStandard.Size.Width, num4);
+            toolStripStandard.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripStandard.Size = new Size(toolStripStandard.Size.Width, stripHeight);
             toolStripStandard.Visible = ItiRegistry.AutoValue.IsMainTBar;
-            toolStripEdit.ImageScalingSize = new Size(num3, num3);
-            toolStripEdit.Size = new Size(toolStripEdit.Size.Width, num4);
+            toolStripEdit.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripEdit.Size = new Size(toolStripEdit.Size.Width, stripHeight);
             toolStripEdit.Visible = ItiRegistry.AutoValue.IsEditTBar;
-            toolStripCreateObjects.ImageScalingSize = new Size(num3, num3);
-            toolStripCreateObjects.Size = new Size(toolStripCreateObjects.Size.Width, num4);
+            toolStripCreateObjects.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripCreateObjects.Size = new Size(toolStripCreateObjects.Size.Width, stripHeight);
             toolStripCreateObjects.Visible = ItiRegistry.AutoValue.IsObjectTBar;
-            toolStripArrangeObject.ImageScalingSize = new Size(num3, num3);
-            toolStripArrangeObject.Size = new Size(toolStripArrangeObject.Size.Width, num4);
+            toolStripArrangeObject.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripArrangeObject.Size = new Size(toolStripArrangeObject.Size.Width, stripHeight);
             toolStripArrangeObject.Visible = ItiRegistry.AutoValue.IsArrangeTBar;
-            toolStripCreateShape.ImageScalingSize = new Size(num3, num3);
-            toolStripCreateShape.Size = new Size(toolStripCreateShape.Size.Width, num4);
+            toolStripCreateShape.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripCreateShape.Size = new Size(toolStripCreateShape.Size.Width, stripHeight);
             toolStripCreateShape.Visible = ItiRegistry.AutoValue.IsCreateShapeTBar;
-            toolStripControlObject.ImageScalingSize = new Size(num3, num3);
-            toolStripControlObject.Size = new Size(toolStripControlObject.Size.Width, num4);
+            toolStripControlObject.ImageScalingSize = new Size(iconSize, iconSize);
+            toolStripControlObject.Size = new Size(toolStripControlObject.Size.Width, stripHeight);
             toolStripControlObject.Visible = ItiRegistry.AutoValue.IsControlTBar;
             // The loop runs in the sorted order, so strips sharing a panel are added top row first
             // and left to right within a row.
@@ -511,7 +511,7 @@ namespace Alrinex
         /// Writes one "X,Y,flag,panel" entry per toolbar slot. A floating toolbar stores its form's
         /// location with flag 1. A docked toolbar stores the strip's location inside its panel with
         /// flag 0. For example, a strip docked at (3, 25) in the top panel is stored as "3,25,0,0",
-        /// which Sparsing reads back as docked, point (3, 25), code 0.
+        /// which ParseToolbarLocation reads back as docked, point (3, 25), code 0.
         /// </summary>
         public void StoreToolbarLocation()
         {
@@ -649,57 +649,57 @@ namespace Alrinex
         /// 2, 5 and 7, so X=10, Y=40, flag 1 (floating) and panel code 2. Text with no comma makes
         /// Substring throw, and non-numeric fields make Convert.ToInt32 throw.
         /// </summary>
-        private void Sparsing(string strPos, List<TBarLocation> tBarLocation, int nIndex)
+        private void ParseToolbarLocation(string strPos, List<TBarLocation> tBarLocation, int nIndex)
         {
             TBarLocation item = default(TBarLocation);
-            int num = -1;
-            num = strPos.IndexOf(",");
-            int num2 = strPos.IndexOf(",", num + 1);
-            int num3 = -1;
-            // With no second comma, num2 is moved to the end of the string, so Y takes all text
+            int firstComma = -1;
+            firstComma = strPos.IndexOf(",");
+            int secondComma = strPos.IndexOf(",", firstComma + 1);
+            int thirdComma = -1;
+            // With no second comma, secondComma is moved to the end of the string, so Y takes all text
             // after the first comma and the flag and panel fields are both absent.
-            if (num2 < 0)
+            if (secondComma < 0)
             {
-                num2 = strPos.Length;
+                secondComma = strPos.Length;
             }
             else
             {
-                num3 = strPos.IndexOf(",", num2 + 1);
+                thirdComma = strPos.IndexOf(",", secondComma + 1);
             }
             // With no third comma, the flag runs to the end of the string and the panel code is
             // absent.
-            if (num3 < 0)
+            if (thirdComma < 0)
             {
-                num3 = strPos.Length;
+                thirdComma = strPos.Length;
             }
-            int x = Convert.ToInt32(strPos.Substring(0, num));
-            int y = Convert.ToInt32(strPos.Substring(num + 1, num2 - (num + 1)));
-            int num4;
-            // num2 equal to Length is the marker that no flag field exists.
-            if (num2 != strPos.Length)
+            int x = Convert.ToInt32(strPos.Substring(0, firstComma));
+            int y = Convert.ToInt32(strPos.Substring(firstComma + 1, secondComma - (firstComma + 1)));
+            int flag;
+            // secondComma equal to Length is the marker that no flag field exists.
+            if (secondComma != strPos.Length)
             {
-                num4 = Convert.ToInt32(strPos.Substring(num2 + 1, num3 - (num2 + 1)));
-            }
-            else
-            {
-                num4 = 0;
-            }
-            int num5;
-            if (num3 != strPos.Length)
-            {
-                num5 = Convert.ToInt32(strPos.Substring(num3 + 1, strPos.Length - (num3 + 1)));
+                flag = Convert.ToInt32(strPos.Substring(secondComma + 1, thirdComma - (secondComma + 1)));
             }
             else
             {
-                num5 = 0;
+                flag = 0;
+            }
+            int panel;
+            if (thirdComma != strPos.Length)
+            {
+                panel = Convert.ToInt32(strPos.Substring(thirdComma + 1, strPos.Length - (thirdComma + 1)));
+            }
+            else
+            {
+                panel = 0;
             }
             item.pt = new Point(0, 0);
             item.pt.X = x;
             item.pt.Y = y;
             item.nIndex = nIndex;
             // Any flag above zero means floating. StoreToolbarLocation writes only 0 or 1.
-            item.bSeperated = num4 > 0;
-            item.alignLocation = (ToolStripLocation)num5;
+            item.bSeperated = flag > 0;
+            item.alignLocation = (ToolStripLocation)panel;
             tBarLocation.Add(item);
         }
 
