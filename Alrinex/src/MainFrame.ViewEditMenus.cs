@@ -311,11 +311,11 @@ namespace Alrinex
                 MessageBox.Show(Resources.MsgEquInputSettle, Application.ProductName);
                 return;
             }
-            ItiRectSet set2;
+            ItiRectSet set;
             if (((this._itiobject_viewer.IsSelectedObject && (this._itiobject_viewer.SelctedObject is ItiRectSet))))
             {
-                set2 = (ItiRectSet)this._itiobject_viewer.SelctedObject;
-                this._itiobject_viewer.RectSetDlgFunction(sender, set2);
+                set = (ItiRectSet)this._itiobject_viewer.SelctedObject;
+                this._itiobject_viewer.RectSetDlgFunction(sender, set);
             }
             else
             {
@@ -325,13 +325,13 @@ namespace Alrinex
                     ItiUndoRedoAction.Add(this._itidocument.m_listObjects);
                     string textFormat = dataObject.GetText();
                     Region region = new Region();
-                    foreach (ItiDrawObject obj2 in this._itiobject_viewer.SelctedObjectAll)
+                    foreach (ItiDrawObject obj in this._itiobject_viewer.SelctedObjectAll)
                     {
-                        if (!(obj2 is ItiRect))
+                        if (!(obj is ItiRect))
                         {
                             continue;
                         }
-                        ItiRect rect = obj2 as ItiRect;
+                        ItiRect rect = obj as ItiRect;
                         rect.TextFormat = textFormat;
                         region.Union(rect.ClipRegion());
                         try
@@ -364,20 +364,20 @@ namespace Alrinex
             }
             if (((this._itiobject_viewer.ObjectCount > 0) && (this._itiobject_viewer.SelctedObject is ItiRectSet)))
             {
-                ItiRectSet set2 = (ItiRectSet)this._itiobject_viewer.SelctedObject;
-                this._itiobject_viewer.RectSetDlgFunction(sender, set2);
+                ItiRectSet set = (ItiRectSet)this._itiobject_viewer.SelctedObject;
+                this._itiobject_viewer.RectSetDlgFunction(sender, set);
             }
             else
             {
                 ItiUndoRedoAction.Add(this._itidocument.m_listObjects);
                 Region region = new Region();
-                foreach (ItiDrawObject obj2 in this._itiobject_viewer.SelctedObjectAll)
+                foreach (ItiDrawObject obj in this._itiobject_viewer.SelctedObjectAll)
                 {
-                    if (!(obj2 is ItiRect))
+                    if (!(obj is ItiRect))
                     {
                         continue;
                     }
-                    ItiRect rect = obj2 as ItiRect;
+                    ItiRect rect = obj as ItiRect;
                     rect.TextFormat = rect.MakingFormatText("", rect.GetFirstFontSize(), rect.GetFirstFontStyle(), rect.GetFirstFontName(), rect.GetFirstFontColor());
                     region.Union(rect.ClipRegion());
                 }
@@ -462,16 +462,16 @@ namespace Alrinex
                     {
                         this.ForcedEdit_LabelTable = null;
                     }
-                    foreach (ItiDrawObject obj2 in this._itidocument.m_listObjects)
+                    foreach (ItiDrawObject obj in this._itidocument.m_listObjects)
                     {
-                        if (obj2 is ItiGroup)
+                        if (obj is ItiGroup)
                         {
-                            ((ItiGroup)obj2).m_bDrawOutLine = true;
+                            ((ItiGroup)obj).m_bDrawOutLine = true;
                         }
-                        else if (obj2 is ItiRectSet)
+                        else if (obj is ItiRectSet)
                         {
-                            this._itiobject_viewer.SelctedObjectAll.Add(obj2);
-                            obj2.SetSelection = true;
+                            this._itiobject_viewer.SelctedObjectAll.Add(obj);
+                            obj.SetSelection = true;
                         }
                     }
                     this._picturebox.Invalidate();
@@ -505,16 +505,16 @@ namespace Alrinex
                 }
                 if (this._itiobject_viewer.Redo())
                 {
-                    foreach (ItiDrawObject obj2 in this._itidocument.m_listObjects)
+                    foreach (ItiDrawObject obj in this._itidocument.m_listObjects)
                     {
-                        if (obj2 is ItiGroup)
+                        if (obj is ItiGroup)
                         {
-                            ((ItiGroup)obj2).m_bDrawOutLine = true;
+                            ((ItiGroup)obj).m_bDrawOutLine = true;
                         }
-                        else if (obj2 is ItiRectSet)
+                        else if (obj is ItiRectSet)
                         {
-                            this._itiobject_viewer.SelctedObjectAll.Add(obj2);
-                            obj2.SetSelection = true;
+                            this._itiobject_viewer.SelctedObjectAll.Add(obj);
+                            obj.SetSelection = true;
                         }
                     }
                     this._picturebox.Invalidate();
@@ -546,33 +546,33 @@ namespace Alrinex
                 if (this._itiobject_viewer.ObjectCount >= 1)
                 {
                     List<ItiDrawObject> objs = new List<ItiDrawObject>();
-                    ItiTableLink obj3 = null;
+                    ItiTableLink link = null;
                     ItiLabelTable table = null;
-                    foreach (ItiDrawObject obj2 in this._itiobject_viewer.SelctedObjectAll)
+                    foreach (ItiDrawObject obj in this._itiobject_viewer.SelctedObjectAll)
                     {
-                        if (obj2.m_bIsGroupMember && (obj2.m_itiGroupParent != null))
+                        if (obj.m_bIsGroupMember && (obj.m_itiGroupParent != null))
                         {
-                            if (objs.IndexOf(obj2.m_itiGroupParent) < 0)
+                            if (objs.IndexOf(obj.m_itiGroupParent) < 0)
                             {
-                                objs.Add(obj2.m_itiGroupParent);
+                                objs.Add(obj.m_itiGroupParent);
                             }
                         }
-                        else if (obj2 is ItiTableLink)
+                        else if (obj is ItiTableLink)
                         {
-                            obj2.SetSelection = false;
-                            obj3 = (ItiTableLink)obj2;
+                            obj.SetSelection = false;
+                            link = (ItiTableLink)obj;
                         }
-                        else if (obj2 is ItiLabelTable)
+                        else if (obj is ItiLabelTable)
                         {
-                            obj2.SetSelection = false;
-                            table = (ItiLabelTable)obj2;
+                            obj.SetSelection = false;
+                            table = (ItiLabelTable)obj;
                         }
                         else
                         {
-                            objs.Add(obj2);
+                            objs.Add(obj);
                         }
                     }
-                    this._itiobject_viewer.SelctedObjectAll.Remove(obj3);
+                    this._itiobject_viewer.SelctedObjectAll.Remove(link);
                     this._itiobject_viewer.SelctedObjectAll.Remove(table);
                     ItiClipboard.SetData(objs);
                     objs.Clear();
@@ -604,18 +604,18 @@ namespace Alrinex
                 if (this._itiobject_viewer.ObjectCount >= 1)
                 {
                     List<ItiDrawObject> objs = new List<ItiDrawObject>();
-                    foreach (ItiDrawObject obj2 in this._itiobject_viewer.SelctedObjectAll)
+                    foreach (ItiDrawObject obj in this._itiobject_viewer.SelctedObjectAll)
                     {
-                        if (obj2.m_bIsGroupMember && (obj2.m_itiGroupParent != null))
+                        if (obj.m_bIsGroupMember && (obj.m_itiGroupParent != null))
                         {
-                            if (objs.IndexOf(obj2.m_itiGroupParent) < 0)
+                            if (objs.IndexOf(obj.m_itiGroupParent) < 0)
                             {
-                                objs.Add(obj2.m_itiGroupParent);
+                                objs.Add(obj.m_itiGroupParent);
                             }
                         }
                         else
                         {
-                            objs.Add(obj2);
+                            objs.Add(obj);
                         }
                     }
                     ItiClipboard.SetData(objs);
