@@ -57,7 +57,7 @@ namespace Alrinex
             {
                 return;
             }
-            float num = 1f;
+            float imageScale = 1f;
             GraphicsContainer transparentContainer = graphics.BeginContainer();
             graphics.ResetTransform();
             if (!ItiDocument.DisplaySystemPixelUnit)
@@ -128,13 +128,13 @@ namespace Alrinex
                     {
                         if (szfPageSize.Height / szfPageSize.Width > szfImageSize.Height / szfImageSize.Width)
                         {
-                            num = szfPageSize.Width / szfImageSize.Width;
-                            graphics.ScaleTransform(num, num, MatrixOrder.Append);
+                            imageScale = szfPageSize.Width / szfImageSize.Width;
+                            graphics.ScaleTransform(imageScale, imageScale, MatrixOrder.Append);
                         }
                         else
                         {
-                            num = szfPageSize.Height / szfImageSize.Height;
-                            graphics.ScaleTransform(num, num, MatrixOrder.Append);
+                            imageScale = szfPageSize.Height / szfImageSize.Height;
+                            graphics.ScaleTransform(imageScale, imageScale, MatrixOrder.Append);
                         }
                     }
                     else
@@ -469,9 +469,9 @@ namespace Alrinex
                 {
                     rectangleF = printDocument.DefaultPageSettings.PrintableArea;
                 }
-                float num = 0f;
-                num = ((!ItiDocument.DisplaySystemPixelUnit) ? 72f / 100f : (_document.BackgroundImage.HorizontalResolution / 100f));
-                rtfRealPrintArea = new RectangleF(rectangleF.Left * num, rectangleF.Top * num, rectangleF.Width * num, rectangleF.Height * num);
+                float unitScale = 0f;
+                unitScale = ((!ItiDocument.DisplaySystemPixelUnit) ? 72f / 100f : (_document.BackgroundImage.HorizontalResolution / 100f));
+                rtfRealPrintArea = new RectangleF(rectangleF.Left * unitScale, rectangleF.Top * unitScale, rectangleF.Width * unitScale, rectangleF.Height * unitScale);
                 bIsGot_print_area_info = true;
             }
             SizeF szfPageSize2 = new SizeF(szfPageSize);
@@ -479,13 +479,13 @@ namespace Alrinex
             graphics.ResetTransform();
             graphics.ScaleTransform(1f / _document.m_fZoom, 1f / _document.m_fZoom, MatrixOrder.Append);
             szfPageSize2 = new SizeF(szfPageSize2.Width * _document.m_szfPrintScale.Width, szfPageSize2.Height * _document.m_szfPrintScale.Height);
-            float num2 = _document.m_fZoom * szfPageSize2.Width / szfPageSize.Width;
-            float num3 = _document.m_fZoom * szfPageSize2.Height / szfPageSize.Height;
+            float scaleX = _document.m_fZoom * szfPageSize2.Width / szfPageSize.Width;
+            float scaleY = _document.m_fZoom * szfPageSize2.Height / szfPageSize.Height;
             Pen pen = new Pen(Color.Red);
             pen.DashStyle = DashStyle.Dash;
             szfPageSize2 = new SizeF(_document.m_fZoom * szfPageSize2.Width, _document.m_fZoom * szfPageSize2.Height);
             graphics.DrawRectangle(Pens.Red, 0f, 0f, szfPageSize2.Width, szfPageSize2.Height);
-            graphics.DrawRectangle(pen, rtfRealPrintArea.Left * num2, rtfRealPrintArea.Top * num3, rtfRealPrintArea.Width * num2, rtfRealPrintArea.Height * num3);
+            graphics.DrawRectangle(pen, rtfRealPrintArea.Left * scaleX, rtfRealPrintArea.Top * scaleY, rtfRealPrintArea.Width * scaleX, rtfRealPrintArea.Height * scaleY);
             pen.Dispose();
             graphics.EndContainer(transparentContainer);
         }

@@ -157,18 +157,18 @@ namespace Alrinex
             {
                 ItiGroup itiGroup = itiDrawObject.m_itiGroupParent as ItiGroup;
                 // The target index is the current index plus one, clamped to the last index. It is
-                // applied after removal. In a list of 4, an object at index 1 gets num 2 and lands
-                // at 2 in the rebuilt list. An object already at 3 gets num 3 and is appended
+                // applied after removal. In a list of 4, an object at index 1 gets newIndex 2 and lands
+                // at 2 in the rebuilt list. An object already at 3 gets newIndex 3 and is appended
                 // again, so it stays last.
-                int num = Math.Max(0, Math.Min(itiGroup.m_listGroupObject.IndexOf(itiDrawObject) + 1, itiGroup.m_listGroupObject.Count - 1));
+                int newIndex = Math.Max(0, Math.Min(itiGroup.m_listGroupObject.IndexOf(itiDrawObject) + 1, itiGroup.m_listGroupObject.Count - 1));
                 itiGroup.m_listGroupObject.Remove(itiDrawObject);
-                itiGroup.m_listGroupObject.Insert(num, itiDrawObject);
+                itiGroup.m_listGroupObject.Insert(newIndex, itiDrawObject);
             }
             else
             {
-                int num = Math.Max(0, Math.Min(_itidocument.m_listObjects.IndexOf(itiDrawObject) + 1, _itidocument.m_listObjects.Count - 1));
+                int newIndex = Math.Max(0, Math.Min(_itidocument.m_listObjects.IndexOf(itiDrawObject) + 1, _itidocument.m_listObjects.Count - 1));
                 _itidocument.m_listObjects.Remove(itiDrawObject);
-                _itidocument.m_listObjects.Insert(num, itiDrawObject);
+                _itidocument.m_listObjects.Insert(newIndex, itiDrawObject);
             }
             _itidocument.IsModified = true;
             UpdateToolStrip();
@@ -193,15 +193,15 @@ namespace Alrinex
                 ItiGroup itiGroup = itiDrawObject.m_itiGroupParent as ItiGroup;
                 // Index minus one, clamped at 0. An object at index 2 moves to 1. An object at
                 // index 0 computes -1, which clamps to 0, so it stays first.
-                int num = Math.Max(0, Math.Min(itiGroup.m_listGroupObject.IndexOf(itiDrawObject) - 1, itiGroup.m_listGroupObject.Count - 1));
+                int newIndex = Math.Max(0, Math.Min(itiGroup.m_listGroupObject.IndexOf(itiDrawObject) - 1, itiGroup.m_listGroupObject.Count - 1));
                 itiGroup.m_listGroupObject.Remove(itiDrawObject);
-                itiGroup.m_listGroupObject.Insert(num, itiDrawObject);
+                itiGroup.m_listGroupObject.Insert(newIndex, itiDrawObject);
             }
             else
             {
-                int num = Math.Max(0, Math.Min(_itidocument.m_listObjects.IndexOf(itiDrawObject) - 1, _itidocument.m_listObjects.Count - 1));
+                int newIndex = Math.Max(0, Math.Min(_itidocument.m_listObjects.IndexOf(itiDrawObject) - 1, _itidocument.m_listObjects.Count - 1));
                 _itidocument.m_listObjects.Remove(itiDrawObject);
-                _itidocument.m_listObjects.Insert(num, itiDrawObject);
+                _itidocument.m_listObjects.Insert(newIndex, itiDrawObject);
             }
             _itidocument.IsModified = true;
             UpdateToolStrip();
@@ -434,18 +434,18 @@ namespace Alrinex
                     }
                 }
             }
-            float num = array[0].Region.Top + array[0].Region.Height / 2f;
-            float num2 = array[array.Length - 1].Region.Top + array[array.Length - 1].Region.Height / 2f;
+            float firstCenter = array[0].Region.Top + array[0].Region.Height / 2f;
+            float lastCenter = array[array.Length - 1].Region.Top + array[array.Length - 1].Region.Height / 2f;
             // Step between centres. Centres 100, 130 and 400 give a step of (400 - 100) / 2 = 150,
             // so the middle object's centre moves to 250.
-            float num3 = (num2 - num) / (array.Length - 1);
+            float step = (lastCenter - firstCenter) / (array.Length - 1);
             for (int k = 1; k < array.Length - 1; k++)
             {
                 // A locked middle object keeps its place, but its slot is still counted. The other
                 // objects are spaced as if it had moved.
                 if (!array[k].SetLockRegion)
                 {
-                    array[k].Region = new RectangleF(new PointF(array[k].Region.Left, num + (float)k * num3 - array[k].Region.Height / 2f), array[k].Region.Size);
+                    array[k].Region = new RectangleF(new PointF(array[k].Region.Left, firstCenter + (float)k * step - array[k].Region.Height / 2f), array[k].Region.Size);
                     if (array[k].m_itiGroupParent != null && array[k].m_bIsGroupMember)
                     {
                         ItiGroup itiGroup = array[k].m_itiGroupParent as ItiGroup;
@@ -489,16 +489,16 @@ namespace Alrinex
                         }
                     }
                 }
-                float num = array[0].Region.Left + array[0].Region.Width / 2f;
-                float num2 = array[array.Length - 1].Region.Left + array[array.Length - 1].Region.Width / 2f;
+                float firstCenter = array[0].Region.Left + array[0].Region.Width / 2f;
+                float lastCenter = array[array.Length - 1].Region.Left + array[array.Length - 1].Region.Width / 2f;
                 // Centres at 50, 60 and 250 give a step of 100, so the middle object's horizontal
                 // centre moves to 150.
-                float num3 = (num2 - num) / (array.Length - 1);
+                float step = (lastCenter - firstCenter) / (array.Length - 1);
                 for (int k = 1; k < array.Length - 1; k++)
                 {
                     if (!array[k].SetLockRegion)
                     {
-                        array[k].Region = new RectangleF(new PointF(num + (float)k * num3 - array[k].Region.Width / 2f, array[k].Region.Top), array[k].Region.Size);
+                        array[k].Region = new RectangleF(new PointF(firstCenter + (float)k * step - array[k].Region.Width / 2f, array[k].Region.Top), array[k].Region.Size);
                         if (array[k].m_itiGroupParent != null && array[k].m_bIsGroupMember)
                         {
                             ItiGroup itiGroup = array[k].m_itiGroupParent as ItiGroup;

@@ -214,33 +214,33 @@ namespace Alrinex.PropSheet
             if (this.bIsChanged)
             {
                 this.bIsChanged = false;
-                int num = this.txtFormula.SelectionStart - 1;
+                int charIndex = this.txtFormula.SelectionStart - 1;
                 try
                 {
-                    string text = this.txtFormula.Text.Substring(num, 1);
-                    int num2 = this.strD8Express.IndexOf(text);
-                    if (num2 >= 0 && num2 <= 1)
+                    string text = this.txtFormula.Text.Substring(charIndex, 1);
+                    int keyIndex = this.strD8Express.IndexOf(text);
+                    if (keyIndex >= 0 && keyIndex <= 1)
                     {
-                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, num) + this.btnLeftBraket.Text + this.txtFormula.Text.Substring(num + 1, this.txtFormula.Text.Length - num - 1);
+                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, charIndex) + this.btnLeftBraket.Text + this.txtFormula.Text.Substring(charIndex + 1, this.txtFormula.Text.Length - charIndex - 1);
                     }
-                    else if (num2 >= 2 && num2 <= 3)
+                    else if (keyIndex >= 2 && keyIndex <= 3)
                     {
-                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, num) + this.btnMultiply.Text + this.txtFormula.Text.Substring(num + 1, this.txtFormula.Text.Length - num - 1);
+                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, charIndex) + this.btnMultiply.Text + this.txtFormula.Text.Substring(charIndex + 1, this.txtFormula.Text.Length - charIndex - 1);
                     }
-                    else if (num2 >= 4 && num2 <= 5)
+                    else if (keyIndex >= 4 && keyIndex <= 5)
                     {
-                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, num) + this.btnRightBraket.Text + this.txtFormula.Text.Substring(num + 1, this.txtFormula.Text.Length - num - 1);
+                        this.txtFormula.Text = this.txtFormula.Text.Substring(0, charIndex) + this.btnRightBraket.Text + this.txtFormula.Text.Substring(charIndex + 1, this.txtFormula.Text.Length - charIndex - 1);
                     }
-                    if (num2 > -1)
+                    if (keyIndex > -1)
                     {
-                        this.txtFormula.SelectionStart = num + 1;
+                        this.txtFormula.SelectionStart = charIndex + 1;
                     }
                 }
                 catch
                 {
                 }
             }
-            string text2 = this.txtFormula.Text;
+            string formulaText = this.txtFormula.Text;
             if (!this.IsLoading)
             {
                 this.bIsChanged = false;
@@ -248,7 +248,7 @@ namespace Alrinex.PropSheet
                 ItiApp.MainFrame.UpdateToolStrip();
                 return;
             }
-            this.txtFormula.Text = this.NomalizeFormula(text2, false);
+            this.txtFormula.Text = this.NomalizeFormula(formulaText, false);
         }
 
         private void txtFormula_KeyDown(object sender, KeyEventArgs e)
@@ -385,8 +385,8 @@ namespace Alrinex.PropSheet
             }
             else
             {
-                int num = Math.Max(text.LastIndexOfAny(strOperator.ToCharArray()), text.LastIndexOfAny(strBracketOpen.ToCharArray()));
-                text = text.Substring(0, num + 1);
+                int lastOperator = Math.Max(text.LastIndexOfAny(strOperator.ToCharArray()), text.LastIndexOfAny(strBracketOpen.ToCharArray()));
+                text = text.Substring(0, lastOperator + 1);
             }
             this.txtFormula.Text = text;
             this.txtFormula.SelectionStart = text.Length;
@@ -696,9 +696,9 @@ namespace Alrinex.PropSheet
             try
             {
                 string str = (string)this.lstRectObject.SelectedItem;
-                int num = 0;
-                int num2 = str.IndexOf("=") - 1;
-                str = str.Substring(num, num2 - num);
+                int nameStart = 0;
+                int nameEnd = str.IndexOf("=") - 1;
+                str = str.Substring(nameStart, nameEnd - nameStart);
                 this.txtFormula.Text = this.AddStringInEquation(this.txtFormula.Text, "\"" + str + "\"");
                 this.txtFormula.SelectionStart = this.txtFormula.TextLength;
                 this.txtFormula.Focus();
