@@ -147,7 +147,6 @@ namespace Alrinex
                             #endregion 
                            
                             obj.SetSelection = true;
-                            // 014_020【本社課題-No168】
                             // ----------------------------------------
                             if (obj is Alrinex.Objects.ItiRect)
                             {
@@ -195,7 +194,7 @@ namespace Alrinex
                                 _itidocument.m_listObjects.Add(iti_obj);
                                 
                                 // -------------------------------------------------
-                                // 111　No.031【ラベル：貼付時INS使用量】
+                                // ラベル：貼付時INS使用量
                                 ItiLabelTable itl = this.ForcedEdit_LabelTable;
                                 if (itl != null && itl.State == ItiLabelTable.ItiLabelTableState.EDITING)
                                 {
@@ -265,7 +264,7 @@ namespace Alrinex
                                         }
                                     }
                                 }
-                                // 061_055　グループの中の形状を別オブジェクトに分離
+                                // グループの中の形状を別オブジェクトに分離
                                 foreach (ItiDrawObject item in ((Alrinex.Objects.ItiGroup)obj).m_listGroupObject)
                                 {
                                     if (item is Alrinex.Objects.ItiRect)
@@ -332,7 +331,6 @@ namespace Alrinex
             // OBJがある場合のみUndoに登録する
             if (_itiobject_viewer.ObjectCount != 0)
             {
-                // 037_006
                 // ラベル表編集中は、ラベル表のRectという色別コーディングによるUndoRedo環境を
                 //使用する必要がある。
                 if (ItiApp.MainFrame.ForcedEdit_LabelTable != null)
@@ -416,12 +414,11 @@ namespace Alrinex
                         }
                     }
                     #endregion
-                    // 041_004　ラベル表のオブジェクトをGUIで削除した場合の処理
+                    // ラベル表のオブジェクトをGUIで削除した場合の処理
                     #region グループ処理：統合・削除
                     if (objdrw.m_bIsGroupMember && objdrw.m_itiGroupParent !=null)
                     {
                         ItiGroup grp = objdrw.m_itiGroupParent as ItiGroup;
-                        // 041_002
                         // Grpメンバーとして指定されている
                         if(objdrw is Alrinex.Objects.ItiLabelTable )
                         {
@@ -457,7 +454,7 @@ namespace Alrinex
                             grp.m_listGroupObject.Clear();
                         }
                     }
-                        // Jalrelin Debug 027　031_003【編集中の画面は操作を受け付けない】
+                        // 編集中の画面は操作を受け付けない
                     else if (objdrw is Alrinex.Objects.ItiLabelTable)
                     {
                         ItiLabelTable lbltbl = objdrw as ItiLabelTable;

@@ -52,7 +52,6 @@ namespace Alrinex
 
         
 
-        //2016.01.20 Item700 検証強化
         [DllImport("user32.dll")]
         private static extern bool GetCursorPos(ref System.Drawing.Point lpPoint);
 

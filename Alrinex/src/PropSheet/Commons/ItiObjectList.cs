@@ -244,7 +244,7 @@ namespace Alrinex.PropSheet.Commons
 				}
 				if (!bIsClarityAllRequired)
 				{
-					if (obj is ItiRect || obj is ItiImage || obj is ItiCheck || obj is ItiTableLink //2013/01/09 SPREADプロパティ追加対応class分離
+					if (obj is ItiRect || obj is ItiImage || obj is ItiCheck || obj is ItiTableLink
 						|| obj is ItiLabelTable && ((ItiLabelTable)obj).m_listRects.Count > 0)
 						bIsClarityAllRequired = true;
 				}
@@ -273,7 +273,6 @@ namespace Alrinex.PropSheet.Commons
 			// can print, otherwise false. Every printable object must match it for the toggle to
 			// show a plain checked or unchecked state.
 			bool bFirstObjectPrint = _list_objects[0] is ItiRect || _list_objects[0] is ItiCheck || _list_objects[0] is ItiImage ? _list_objects[0].IsPrinted : false;
-			//2013/01/09 SPREADプロパティ追加対応class分離
 			int nFirstObjIndex = -1;
 			bool bIsScrolled = false;
 			// When a selected object is a rect inside a label table, that table is marked as
@@ -483,7 +482,6 @@ namespace Alrinex.PropSheet.Commons
 			else
 				this.btnMoveUp.Enabled = this.btnMoveDown.Enabled = false;
 
-			//2013/01/09 SPREADプロパティ追加対応class分離
 			chkPrintAll.CheckState = bIsPrintTheSame ? (bFirstObjectPrint ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate;
 			// These assignments run with IsLoading still set, so the CheckedChanged handlers
 			// return at once instead of rewriting every object. The print toggle set just above
@@ -545,7 +543,6 @@ namespace Alrinex.PropSheet.Commons
 			// Indeterminate, writes false.
 			for (int i = 0; i < this._list_objects.Count; i++)
 			{
-				//2013/01/09 SPREADプロパティ追加対応class分離
 				if (this._list_objects[i] is ItiRect || this._list_objects[i] is ItiCheck || this._list_objects[i] is ItiImage)
 				{
 					this._list_objects[i].IsPrinted = (this.chkPrintAll.CheckState == CheckState.Checked);
@@ -629,7 +626,6 @@ namespace Alrinex.PropSheet.Commons
 			// links.
 			for (int i = 0; i < this._list_objects.Count; i++)
 			{
-				//2013/01/09 SPREADプロパティ追加対応class分離
 				if (this._list_objects[i] is ItiRect || this._list_objects[i] is ItiImage || this._list_objects[i] is ItiCheck || this._list_objects[i] is ItiTableLink)
 				{
 					this._list_objects[i].IsNoBackColor = (this.chkClaryAll.CheckState == CheckState.Checked);
@@ -757,7 +753,6 @@ namespace Alrinex.PropSheet.Commons
 			// members.
 			if (e.ColumnIndex == 3) //--> 背景透過設定
 			{
-				//2013/01/09 SPREADプロパティ追加対応class分離
 				if (this._list_objects[nObjIndex] is ItiRect || this._list_objects[nObjIndex] is ItiCheck || this._list_objects[nObjIndex] is ItiImage || this._list_objects[nObjIndex] is ItiTableLink)
 				{
 					this._list_objects[nObjIndex].IsNoBackColor = (bool)this.dataGridView.Rows[e.RowIndex].Cells[3].Value;
@@ -795,7 +790,6 @@ namespace Alrinex.PropSheet.Commons
 			}
 			else if (e.ColumnIndex == 1) //--> 印刷対象
 			{
-				//2013/01/09 SPREADプロパティ追加対応class分離
 				if (this._list_objects[nObjIndex] is ItiRect || this._list_objects[nObjIndex] is ItiCheck || this._list_objects[nObjIndex] is ItiImage)
 				{
 					this._list_objects[nObjIndex].IsPrinted = (bool)this.dataGridView.Rows[e.RowIndex].Cells[1].Value;
