@@ -445,7 +445,7 @@ namespace Alrinex
                 // objects are spaced as if it had moved.
                 if (!array[k].SetLockRegion)
                 {
-                    array[k].Region = new RectangleF(new PointF(array[k].Region.Left, firstCenter + (float)k * step - array[k].Region.Height / 2f), array[k].Region.Size);
+                    array[k].Region = new RectangleF(new PointF(array[k].Region.Left, firstCenter + k * step - array[k].Region.Height / 2f), array[k].Region.Size);
                     if (array[k].m_itiGroupParent != null && array[k].m_bIsGroupMember)
                     {
                         ItiGroup itiGroup = array[k].m_itiGroupParent as ItiGroup;
@@ -498,7 +498,7 @@ namespace Alrinex
                 {
                     if (!array[k].SetLockRegion)
                     {
-                        array[k].Region = new RectangleF(new PointF(firstCenter + (float)k * step - array[k].Region.Width / 2f, array[k].Region.Top), array[k].Region.Size);
+                        array[k].Region = new RectangleF(new PointF(firstCenter + k * step - array[k].Region.Width / 2f, array[k].Region.Top), array[k].Region.Size);
                         if (array[k].m_itiGroupParent != null && array[k].m_bIsGroupMember)
                         {
                             ItiGroup itiGroup = array[k].m_itiGroupParent as ItiGroup;

@@ -125,13 +125,13 @@ namespace Alrinex.Objects
                 }
 
                 byte nTrans = (byte)((100 - m_nTransparent) / 100.0 * 255);
-                SolidBrush brush = new SolidBrush(Color.FromArgb(Math.Min(alpha, (int)(nTrans)), (int)colorTxt.R, (int)colorTxt.G, (int)colorTxt.B));
+                SolidBrush brush = new SolidBrush(Color.FromArgb(Math.Min(alpha, nTrans), colorTxt.R, colorTxt.G, colorTxt.B));
                 Pen pen;
 
                 if (SetLockRegion == true)
                     pen = new Pen(Color.FromArgb(alpha, 255, 0, 0));
                 else
-                    pen = new Pen(Color.FromArgb(alpha, (int)EdgeColor.R, (int)(EdgeColor.G), (int)EdgeColor.B));
+                    pen = new Pen(Color.FromArgb(alpha, EdgeColor.R, EdgeColor.G, EdgeColor.B));
 
                 gContainer = graphics.BeginContainer();
 

@@ -363,10 +363,10 @@ namespace Alrinex.Objects
 						{
 							for (int k = 0; k < strReplace.Length - c; k++)
 							{
-								m_listFontStyle.Insert((int)i, m_listFontStyle[(int)i]);
-								m_listFontSize.Insert((int)i, m_listFontSize[(int)i]);
-								m_listFontName.Insert((int)i, m_listFontName[(int)i]);
-								m_listFontColor.Insert((int)i, m_listFontColor[(int)i]);
+								m_listFontStyle.Insert(i, m_listFontStyle[i]);
+								m_listFontSize.Insert(i, m_listFontSize[i]);
+								m_listFontName.Insert(i, m_listFontName[i]);
+								m_listFontColor.Insert(i, m_listFontColor[i]);
 							}
 						}
 					}

@@ -924,12 +924,12 @@ namespace Alrinex.Objects
                     float fOldValueX = -1f, fOldValueY = -1f;
                     if (nFocusIdxX >= 0)
                     {
-                        fOldValueX = (float)m_listWidth[nFocusIdxX];
+                        fOldValueX = m_listWidth[nFocusIdxX];
                         m_listWidth[nFocusIdxX] = (float)Math.Min(_Position.Width, Math.Max(0, ptf2.X - _Position.Left));
                     }
                     else if (nFocusIdxY >= 0)
                     {
-                        fOldValueY = (float)m_listHeight[nFocusIdxY];
+                        fOldValueY = m_listHeight[nFocusIdxY];
                         m_listHeight[nFocusIdxY] = (float)Math.Min(_Position.Height, Math.Max(0, ptf2.Y - _Position.Top));
                     }
                     rtResizingLine = new Rectangle(0, 0, 0, 0);
@@ -943,13 +943,13 @@ namespace Alrinex.Objects
                         int j;
                         if (fOldValueX != -1f && nFocusIdxX != -1)
                         {
-                            fOldValueX = (float)m_listWidth[nFocusIdxX] - fOldValueX;
+                            fOldValueX = m_listWidth[nFocusIdxX] - fOldValueX;
                             for (i = nFocusIdxX + 1; i < m_listWidth.Count; i++)
                                 m_listWidth[i] += fOldValueX;
                         }
                         else if (fOldValueY != -1f && nFocusIdxY != -1)
                         {
-                            fOldValueY = (float)m_listHeight[nFocusIdxY] - fOldValueY;
+                            fOldValueY = m_listHeight[nFocusIdxY] - fOldValueY;
                             for (j = nFocusIdxY + 1; j < m_listHeight.Count; j++)
                                 m_listHeight[j] += fOldValueY;
                         }
