@@ -512,15 +512,15 @@ namespace Alrinex
             {
                 if (itiRect.TextMode == ItiRectTextMode.Formula)
                 {
-                    activeSpread.SetFormula(itiRect.Index - 1, 500, itiRect.Formula.Replace("n", "SG").Replace("t", ""));
+                    activeSpread.SetFormula(itiRect.Index - 1, ItiDocument.MaxColumns, itiRect.Formula.Replace("n", "SG").Replace("t", ""));
                 }
                 else
                 {
-                    activeSpread.SetFormula(itiRect.Index - 1, 500, "");
+                    activeSpread.SetFormula(itiRect.Index - 1, ItiDocument.MaxColumns, "");
                     if (itiRect.TextMode == ItiRectTextMode.Date || itiRect.m_strNumerical == "")
-                        activeSpread.SetValue(itiRect.Index - 1, 500, itiRect.Text == "" ? "0" : itiRect.Text);
+                        activeSpread.SetValue(itiRect.Index - 1, ItiDocument.MaxColumns, itiRect.Text == "" ? "0" : itiRect.Text);
                     else
-                        activeSpread.SetValue(itiRect.Index - 1, 500, itiRect.m_strNumerical);
+                        activeSpread.SetValue(itiRect.Index - 1, ItiDocument.MaxColumns, itiRect.m_strNumerical);
                 }
             }
             catch (Exception ex)

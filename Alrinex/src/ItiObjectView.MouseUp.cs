@@ -194,15 +194,15 @@ namespace Alrinex
                                         {
                                             string sFormula = objRect.Formula.Replace("n", "SG");
                                             sFormula = sFormula.Replace("t", "");
-                                            activeSpread.SetFormula(objRect.Index - 1, 500, sFormula);
+                                            activeSpread.SetFormula(objRect.Index - 1, ItiDocument.MaxColumns, sFormula);
                                         }
                                         else
                                         {
-                                            activeSpread.SetFormula(objRect.Index - 1, 500, "0");
+                                            activeSpread.SetFormula(objRect.Index - 1, ItiDocument.MaxColumns, "0");
                                             if (objRect.TextMode == ItiRectTextMode.Date || objRect.m_strNumerical == "")
-                                                activeSpread.SetValue(objRect.Index - 1, 500, objRect.Text);
+                                                activeSpread.SetValue(objRect.Index - 1, ItiDocument.MaxColumns, objRect.Text);
                                             else
-                                                activeSpread.SetValue(objRect.Index - 1, 500, objRect.m_strNumerical);
+                                                activeSpread.SetValue(objRect.Index - 1, ItiDocument.MaxColumns, objRect.m_strNumerical);
                                         }
                                     }
                                     catch (System.Exception ex)
@@ -236,15 +236,15 @@ namespace Alrinex
                                                 {
                                                     string sFormula = objRectGrp.Formula.Replace("n", "SG");
                                                     sFormula = sFormula.Replace("t", "");
-                                                    activeSpread.SetFormula(objRectGrp.Index - 1, 500, sFormula);
+                                                    activeSpread.SetFormula(objRectGrp.Index - 1, ItiDocument.MaxColumns, sFormula);
                                                 }
                                                 else
                                                 {
-                                                    activeSpread.SetFormula(objRectGrp.Index - 1, 500, "");
+                                                    activeSpread.SetFormula(objRectGrp.Index - 1, ItiDocument.MaxColumns, "");
                                                     if (objRectGrp.TextMode == ItiRectTextMode.Date || objRectGrp.m_strNumerical == "")
-                                                        activeSpread.SetValue(objRectGrp.Index - 1, 500, objRectGrp.Text);
+                                                        activeSpread.SetValue(objRectGrp.Index - 1, ItiDocument.MaxColumns, objRectGrp.Text);
                                                     else
-                                                        activeSpread.SetValue(objRectGrp.Index - 1, 500, objRectGrp.m_strNumerical);
+                                                        activeSpread.SetValue(objRectGrp.Index - 1, ItiDocument.MaxColumns, objRectGrp.m_strNumerical);
                                                 }
                                             }
                                             catch (System.Exception ex)
@@ -602,9 +602,9 @@ namespace Alrinex
                         _selected_objects[0].m_bIsCreating = false;
                         _selected_objects[0].CalcHW(3);
                         activeSpread.SetFormula(((ItiRect)(_selected_objects[0])).Index - 1,
-                            500, "");
+                            ItiDocument.MaxColumns, "");
                         activeSpread.SetValue(((ItiRect)(_selected_objects[0])).Index - 1,
-                            500, "0");
+                            ItiDocument.MaxColumns, "0");
                         _selected_objects[0].Invalidate();
                     }
 

@@ -164,25 +164,25 @@ namespace Alrinex
                                     if (iti_obj.TextMode == ItiRectTextMode.Formula)
                                     {
                                         sheetView.SetFormula(iti_obj.Index - 1,
-                                                                    500,
+                                                                    ItiDocument.MaxColumns,
                                                                     iti_obj.Formula);
                                     }
                                     else
                                     {
                                         sheetView.SetFormula(iti_obj.Index - 1,
-                                                                    500,
+                                                                    ItiDocument.MaxColumns,
                                                                     "");
                                         if (iti_obj.TextMode == ItiRectTextMode.Date 
                                             || iti_obj.m_strNumerical == "")
                                         {
                                             sheetView.SetValue(iti_obj.Index - 1,
-                                                               500,
+                                                               ItiDocument.MaxColumns,
                                                                iti_obj.Text);
                                         }
                                         else
                                         {
                                             sheetView.SetValue(iti_obj.Index - 1,
-                                                              500,
+                                                              ItiDocument.MaxColumns,
                                                               iti_obj.m_strNumerical);
                                         }
                                     }
@@ -225,25 +225,25 @@ namespace Alrinex
                                             if (iti_obj.TextMode == ItiRectTextMode.Formula)
                                            {
                                                sheetView.SetFormula(iti_obj.Index - 1,
-                                                                           500,
+                                                                           ItiDocument.MaxColumns,
                                                                            iti_obj.Formula);
                                            }
                                            else
                                            {
                                                sheetView.SetFormula(iti_obj.Index - 1,
-                                                                           500,
+                                                                           ItiDocument.MaxColumns,
                                                                            "");
                                                if (iti_obj.TextMode == ItiRectTextMode.Date
                                                    || iti_obj.m_strNumerical == "")
                                                {
                                                    sheetView.SetValue(iti_obj.Index - 1,
-                                                                      500,
+                                                                      ItiDocument.MaxColumns,
                                                                       iti_obj.Text);
                                                }
                                                else
                                                {
                                                    sheetView.SetValue(iti_obj.Index - 1,
-                                                                     500,
+                                                                     ItiDocument.MaxColumns,
                                                                      iti_obj.m_strNumerical);
                                                }
                                            }
@@ -377,9 +377,9 @@ namespace Alrinex
                         try
                         {
                             sheetView.SetFormula(iti_obj.Index - 1,
-                                                 500, "");
+                                                 ItiDocument.MaxColumns, "");
                             sheetView.SetValue(iti_obj.Index - 1,
-                                               500, "0");
+                                               ItiDocument.MaxColumns, "0");
                         }
                         catch (Exception e2)
                         {

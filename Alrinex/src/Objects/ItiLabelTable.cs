@@ -246,13 +246,13 @@ namespace Alrinex.Objects
 
                                 if (tbool)
                                 {
-                                    pformulatable.SetFormula(m_listRects[cnt].Index - 1, 500, "");
-                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, 500, tstr);
+                                    pformulatable.SetFormula(m_listRects[cnt].Index - 1, ItiDocument.MaxColumns, "");
+                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, ItiDocument.MaxColumns, tstr);
                                 }
                                 else
                                 {
-                                    pformulatable.SetFormula(m_listRects[cnt].Index - 1, 500, "0");
-                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, 500, m_listRects[cnt].Text);
+                                    pformulatable.SetFormula(m_listRects[cnt].Index - 1, ItiDocument.MaxColumns, "0");
+                                    pformulatable.SetValue(m_listRects[cnt].Index - 1, ItiDocument.MaxColumns, m_listRects[cnt].Text);
                                 }
                             } // for (int j = 0; j < nPerRow; j++)
 
@@ -270,8 +270,8 @@ namespace Alrinex.Objects
                                 if (tRect.TableFieldIndex >= 1)
                                 {
                                     tRect.TextFormat = tRect.UnifiedTextFormat("");
-                                    pformulatable.SetFormula(tRect.Index - 1, 500, "");
-                                    pformulatable.SetValue(tRect.Index - 1, 500, "");
+                                    pformulatable.SetFormula(tRect.Index - 1, ItiDocument.MaxColumns, "");
+                                    pformulatable.SetValue(tRect.Index - 1, ItiDocument.MaxColumns, "");
                                 }
                             }
 

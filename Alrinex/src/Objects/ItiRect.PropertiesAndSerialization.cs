@@ -104,11 +104,11 @@ namespace Alrinex.Objects
           // cell holds no earlier expression.
           if (_formula == "")
           {
-            sheetView.SetFormula(Index - 1, 500, "0");
+            sheetView.SetFormula(Index - 1, ItiDocument.MaxColumns, "0");
           }
           else
           {
-            sheetView.SetFormula(Index - 1, 500, strCalc);
+            sheetView.SetFormula(Index - 1, ItiDocument.MaxColumns, strCalc);
           }
         }
         catch (Exception e)
@@ -133,8 +133,8 @@ namespace Alrinex.Objects
         {
           try
           {
-            string t = Convert.ToString(sheetView.GetValue(Index - 1, 500));
-            double r = (t.Length > 0 && t[0] == '#') ? 0.0d : Convert.ToDouble(sheetView.GetValue(Index - 1, 500));
+            string t = Convert.ToString(sheetView.GetValue(Index - 1, ItiDocument.MaxColumns));
+            double r = (t.Length > 0 && t[0] == '#') ? 0.0d : Convert.ToDouble(sheetView.GetValue(Index - 1, ItiDocument.MaxColumns));
             // Non-zero results of magnitude up to 0.0001 are shifted one unit away from zero and
             // printed in round-trip format. The leading 1 is then replaced by 0, so the text stays
             // in plain decimals instead of the 5E-05 form the default conversion gives. Example:

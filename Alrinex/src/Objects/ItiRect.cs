@@ -848,8 +848,8 @@ namespace Alrinex.Objects
                             MakeFormatNumber();
                             if (Index > 0)
                             {
-                                fpSheet.SetFormula(Index - 1, 500, ""); //計算用のセルの式は消して
-                                fpSheet.SetValue(Index - 1, 500, targetstr); //値を設定する
+                                fpSheet.SetFormula(Index - 1, ItiDocument.MaxColumns, ""); //計算用のセルの式は消して
+                                fpSheet.SetValue(Index - 1, ItiDocument.MaxColumns, targetstr); //値を設定する
                                 return;
                             }
                         }
@@ -858,8 +858,8 @@ namespace Alrinex.Objects
                             m_strNumerical = "";
                             if (Index > 0)
                             {
-                                fpSheet.SetFormula(Index - 1, 500, "0");
-                                fpSheet.SetValue(Index - 1, 500, _text);
+                                fpSheet.SetFormula(Index - 1, ItiDocument.MaxColumns, "0");
+                                fpSheet.SetValue(Index - 1, ItiDocument.MaxColumns, _text);
                             }
                         }
                     }
@@ -867,9 +867,9 @@ namespace Alrinex.Objects
                     {
                         m_strNumerical = "0";
                         if (ItiApp.IsProcessCommandLine == false)
-                            ItiApp.MainFrame.fpSheetForFormula.SetValue(Index - 1, 500, "0");
+                            ItiApp.MainFrame.fpSheetForFormula.SetValue(Index - 1, ItiDocument.MaxColumns, "0");
                         else
-                            ItiApp.fpSheetForFormula.SetValue(Index - 1, 500, "0");
+                            ItiApp.fpSheetForFormula.SetValue(Index - 1, ItiDocument.MaxColumns, "0");
                     }
                 }
                 if (this._bautofontsize)

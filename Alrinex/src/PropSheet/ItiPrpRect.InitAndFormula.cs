@@ -387,7 +387,7 @@ namespace Alrinex.PropSheet
 			{
 				// Other fields read their value from the formula sheet at row Index - 1, column
 				// 500.
-				strCalc = Convert.ToString(sheetForFormula.GetValue(itiRect.Index - 1, 500));
+				strCalc = Convert.ToString(sheetForFormula.GetValue(itiRect.Index - 1, ItiDocument.MaxColumns));
 			}
 
 			if (m_itiListRect.IndexOf(itiRect) < 0)
