@@ -301,7 +301,9 @@ namespace Alrinex
 
                 // First Escape stage: any active create mode is cancelled. The listed drawing
                 // modes also reset the cursor and may discard the object being drawn.
-                if (_itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.select && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createHGuide && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createVGuide)
+                if (_itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.select
+                    && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createHGuide
+                    && _itiobject_viewer.m_itiCreateOption != ItiEnumCreateOption.createVGuide)
                 {
                     switch (_itiobject_viewer.m_itiCreateOption)
                     {
@@ -365,8 +367,8 @@ namespace Alrinex
                             }
                             break;
                     }
-                    // Every create option other than select and the guide modes, listed or not, ends here in select
-                    // mode with a repaint, a toolbar refresh and a return.
+                    // Every create option other than select and the guide modes, listed or not, ends
+                    // here in select mode with a repaint, a toolbar refresh and a return.
                     _itiobject_viewer.m_itiCreateOption = ItiEnumCreateOption.select;
                     _picturebox.Invalidate();
                     UpdateToolStrip();

@@ -611,7 +611,7 @@ namespace Alrinex.Objects
             System.Globalization.DateTimeFormatInfo DateInfo = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
 
             ListDateTimeFormat.Add("yyyy");
-            // A one-digit era year takes %, so that it is read as a custom format and not as a standard one.
+            // A one-digit era year gets %, so it is read as a custom format, not a standard one.
             ListDateTimeFormat.Add((SpecialYear.Length == 3 ? "%" : "") + SpecialYear.Substring(2, SpecialYear.Length - 2));
             ListDateTimeFormat.Add("yy");
             ListDateTimeFormat.Add("MM");
