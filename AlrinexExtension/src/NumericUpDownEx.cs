@@ -129,20 +129,13 @@ namespace Alrinex.Extension {
 		#endregion
 		#region Methods
 
+		// The Value setter clamps, rewrites the text and raises ValueChanged once.
 		public override void DownButton() {
-			this._value = Math.Max(this.Minimum, Math.Min(this.Maximum, this.Value - this.Increment));
-			this.UpdateEditText();
-			if (this.ValueChanged != null) {
-				this.ValueChanged(this, new EventArgs());
-			}
+			this.Value -= this.Increment;
 		}
 
 		public override void UpButton() {
-			this._value = Math.Max(this.Minimum, Math.Min(this.Maximum, this.Value + this.Increment));
-			this.UpdateEditText();
-			if (this.ValueChanged != null) {
-				this.ValueChanged(this, new EventArgs());
-			}
+			this.Value += this.Increment;
 		}
 
 		protected override void UpdateEditText() {
