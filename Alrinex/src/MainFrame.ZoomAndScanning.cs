@@ -403,7 +403,6 @@ namespace Alrinex {
 							Bitmap bitmap=Alrinex.Extension.ImageCodec.Decode(strScanImageForAutoPrintAdjust);
 							if(bitmap==null) {
 								EndingScan();
-								base.WndProc(ref m);
 								return;
 							}
 							bitmap.SetResolution(DPIX, DPIY);
@@ -415,7 +414,6 @@ namespace Alrinex {
 							Bitmap bitmap=Alrinex.Extension.ImageCodec.Decode(strBmpFileName);
 							if(bitmap==null) {
 								EndingScan();
-								base.WndProc(ref m);
 								return;
 							}
 							// The old background bitmap is disposed before it is replaced. The new
@@ -455,9 +453,10 @@ namespace Alrinex {
 			} catch(Exception ex) {
 				ItiApp.WriteEVNETECLogFile(ex.ToString());
 				EndingScan();
+			} finally {
+				// Every message, including 1025, still reaches the base window procedure.
+				base.WndProc(ref m);
 			}
-			// Every message, including 1025, still reaches the base window procedure.
-			base.WndProc(ref m);
 		}
 
 		/// <summary>
