@@ -656,7 +656,7 @@ namespace Alrinex
             fpSheetForFormula.CellChanged += new SheetViewEventHandler(SheetFormula_CellChanged);
             printDocument = new System.Drawing.Printing.PrintDocument();
             printDocument.PrintPage += new PrintPageEventHandler(PrintPageOfCommandLine);
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new ItiDocumentBinder() };
 
             FileStream fs = null;
             string strFileName = FileName;

@@ -165,7 +165,7 @@ namespace Alrinex
                 strFileName == _itidocument.m_strFileName && !_itidocument.IsModified)
                 return false;
 
-            BinaryFormatter binFormat = new BinaryFormatter();
+            BinaryFormatter binFormat = new BinaryFormatter { Binder = new ItiDocumentBinder() };
             FileStream fileStream = null;
 
             if (!CloseDocument())

@@ -62,12 +62,13 @@ namespace Alrinex.Tests
         }
 
         [Fact]
-        public void AWrongOptionOrderAndABadCopyCountAreRefusedWithTheProgramsMessage()
+        public void AWrongOptionOrderABadCopyCountAndAFileThatHoldsNoLayoutAreRefusedWithTheProgramsMessage()
         {
             string layout = Path.Combine(TheProgram.TempDir(), "layout.tp5");
             foreach (string[] run in new[] {
                 new[] { "-d table.csv -i " + layout, Properties.Resources.InvalidOptionOrder },
-                new[] { "-i " + layout + " -n 0", Properties.Resources.InvalidPrintCopies } })
+                new[] { "-i " + layout + " -n 0", Properties.Resources.InvalidPrintCopies },
+                new[] { "-i " + LayoutFileTests.NotALayout(), typeof(StringBuilder).FullName } })
             {
                 StringBuilder output = new StringBuilder();
                 Process process = Start(run[0], output);

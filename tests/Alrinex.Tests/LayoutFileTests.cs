@@ -5,6 +5,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
 using System.Windows.Forms;
 using Alrinex.Objects;
 using Alrinex.Properties;
@@ -64,6 +66,17 @@ namespace Alrinex.Tests
             BitConverter.GetBytes(7874).CopyTo(data, 38);
             BitConverter.GetBytes(7874).CopyTo(data, 42);
             File.WriteAllBytes(path, data);
+            return path;
+        }
+
+        /// <summary>
+        /// A .tp5 file that holds a text object in place of a layout.
+        /// </summary>
+        internal static string NotALayout()
+        {
+            string path = Path.Combine(TheProgram.TempDir(), "text.tp5");
+            using (FileStream stream = File.Create(path))
+                new BinaryFormatter().Serialize(stream, new StringBuilder("not a layout"));
             return path;
         }
 
@@ -158,7 +171,7 @@ namespace Alrinex.Tests
         }
 
         [Fact]
-        public void OlderLayoutsThatTheConvertersRefuseEndInTheProgramsMessageAndAnEmptyLayout()
+        public void OlderLayoutsThatTheConvertersRefuseAndFilesThatHoldNoLayoutEndInTheProgramsMessageAndAnEmptyLayout()
         {
             MainFrame frame = TheProgram.Open();
             try
@@ -176,6 +189,13 @@ namespace Alrinex.Tests
                 Assert.Equal(new[] { Resources.NotifyOldVersionFile }, TheProgram.Messages);
                 Assert.Null(frame.Document.BackgroundImage);
                 Assert.Empty(frame.Document.m_listObjects);
+
+                // a .tp5 that names a type no layout is made of is refused before that object is made
+                string text = NotALayout();
+                TheProgram.Messages.Clear();
+                frame.ProcessReqireOfStartUpDlg(ItiStartUpReqire.FileOpen, text, false);
+                Assert.Equal(new[] { string.Format(Resources.FileNoFile, text) }, TheProgram.Messages);
+                Assert.Null(frame.Document.BackgroundImage);
             }
             finally
             {
